@@ -1,0 +1,52 @@
+using System;
+using System.Web;
+using System.Web.UI.WebControls;
+using System.Web.UI.HtmlControls;
+
+namespace Admin.Character
+{
+	/// <summary>
+	/// Summary description for CharacterEdit.
+	/// </summary>
+	public class CharacterEdit : System.Web.UI.Page
+	{
+		protected Admin.Controls.Navigator menu;
+		protected System.Web.UI.HtmlControls.HtmlForm Form1;
+		protected Admin.Controls.CharacterEdit CharacterEdit1;
+
+		private void Page_Load(object sender, System.EventArgs e)
+		{
+			// Put user code to initialize the page here
+			string ID;
+			ID = Request.QueryString["CharacterID"];
+			if(ID != null && ID.Length>0)
+			{
+				CharacterEdit1.characterID = Convert.ToInt32(ID);; 
+			}		
+		
+		}
+
+		#region Web Form Designer generated code
+		override protected void OnInit(EventArgs e)
+		{
+			//
+			// CODEGEN: This call is required by the ASP.NET Web Form Designer.
+			//
+			InitializeComponent();
+			base.OnInit(e);
+		}
+		
+		/// <summary>
+		///		Required method for Designer support - do not modify
+		///		the contents of this method with the code editor.
+		/// </summary>
+		private void InitializeComponent()
+		{    
+			this.Load += new System.EventHandler(this.Page_Load);
+
+		}
+		#endregion
+
+		
+	}
+}

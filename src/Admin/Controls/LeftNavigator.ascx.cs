@@ -1,0 +1,45 @@
+using System;
+using System.Web;
+using System.Web.UI.WebControls;
+using System.Web.UI.HtmlControls;
+using Priremex.SciRec.DataAccess.CommonDAL;
+
+namespace Admin.Controls
+{
+	/// <summary>
+	///		Summary description for LeftNavigator.
+	/// </summary>
+	public class LeftNavigator : System.Web.UI.UserControl
+	{
+
+		private void Page_Load(object sender, System.EventArgs e)
+		{
+			// Put user code to initialize the page here
+		}
+
+		#region Web Form Designer generated code
+		/// <summary>
+		/// InitializeComponent must run before base.OnInit so that the Load handler is attached
+		/// before the load stage.
+		/// </summary>
+		override protected void OnInit(EventArgs e)
+		{
+			//
+			// CODEGEN: This call is required by the ASP.NET Web Form Designer.
+			//
+			InitializeComponent();
+			base.OnInit(e);
+		}
+		
+		/// <summary>
+		///		Required method for Designer support - do not modify
+		///		the contents of this method with the code editor.
+		/// </summary>
+		private void InitializeComponent()
+		{    
+			this.Load += new System.EventHandler(this.Page_Load);
+		}
+		#endregion
+
+	}
+}

@@ -1,0 +1,35 @@
+namespace Admin.Controls {
+	using System;
+	using System.Web;
+	using System.Web.UI.WebControls;
+	using System.Web.UI.HtmlControls;
+
+	/// <summary>
+	///		Summary description for Template_Bottom.
+	/// </summary>
+	public class Template_Bottom : System.Web.UI.UserControl {
+		/// <summary>
+		/// Nothing is loaded here; all content comes from the markup.
+		/// </summary>
+		private void Page_Load(object sender, System.EventArgs e) {
+		}
+
+		#region Web Form Designer generated code
+		override protected void OnInit(EventArgs e) {
+			//
+			// CODEGEN: This call is required by the ASP.NET Web Form Designer.
+			//
+			InitializeComponent();
+			base.OnInit(e);
+		}
+		
+		/// <summary>
+		///		Required method for Designer support - do not modify
+		///		the contents of this method with the code editor.
+		/// </summary>
+		private void InitializeComponent() {
+			this.Load += new System.EventHandler(this.Page_Load);
+		}
+		#endregion
+	}
+}

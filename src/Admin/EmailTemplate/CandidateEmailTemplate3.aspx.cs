@@ -1,0 +1,20 @@
+using System;
+using System.Web;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.HtmlControls;
+
+namespace Admin.EmailTemplate
+{
+	/// <summary>
+	/// Summary description for CandidateEmailTemplate3.
+	/// </summary>
+	public class CandidateEmailTemplate3 : System.Web.UI.Page
+	{
+	
+
+		protected void Page_Load(object sender, System.EventArgs e)
+		{
+		}
+	}
+}

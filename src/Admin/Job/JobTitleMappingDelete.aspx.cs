@@ -1,0 +1,59 @@
+namespace Admin.Job
+{
+	using System;
+	using System.Data.SqlClient;
+	using System.Web;
+	using System.Web.UI;
+	using System.Web.UI.WebControls;
+	using System.Web.UI.HtmlControls;
+	using SciRec.DBUtils;
+	using SciRec.CommonClasses;
+	using Brilabex.Admin.Framework;
+	using Brilabex.Admin.Biz.Entity ;
+
+	/// <summary>
+	/// Summary description for JobTitleMappingDelete.
+	/// </summary>
+	public class JobTitleMappingDelete : System.Web.UI.Page
+	{
+		protected Admin.Controls.JobTitleMappingDelete JobTitleMappingDelete1;
+
+		private void Page_Load(object sender, System.EventArgs e)
+		{
+			// Same loading rule as the edit page: the job is set only when FreeFormJobID is
+			// present.
+			string sid  = Request.QueryString["FreeFormJobID"];
+			if (sid != null && sid.Length > 0)
+			{
+				// int.Parse throws on a non-numeric id, and the null check after new always
+				// passes.
+				FreeFormJobTitle freeFormJob = new FreeFormJobTitle(int.Parse(sid));
+				if (null != freeFormJob)
+				{
+					JobTitleMappingDelete1.FreeFormJob = freeFormJob;
+				}
+			}
+		}
+
+		#region Web Form Designer generated code
+		override protected void OnInit(EventArgs e)
+		{
+			//
+			// CODEGEN: This call is required by the ASP.NET Web Form Designer.
+			//
+			InitializeComponent();
+			base.OnInit(e);
+		}
+		
+		/// <summary>
+		///		Required method for Designer support - do not modify
+		///		the contents of this method with the code editor.
+		/// </summary>
+		private void InitializeComponent()
+		{    
+			this.Load += new System.EventHandler(this.Page_Load);
+
+		}
+		#endregion
+	}
+}

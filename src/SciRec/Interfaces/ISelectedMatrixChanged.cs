@@ -1,0 +1,16 @@
+namespace SciRec.Interfaces
+{
+    ///<summary>
+    /// Summary description for ISelectedMatrixChanged.
+    ///</summary>
+	public interface ISelectedMatrixChanged
+	{	
+		/// <summary>
+		/// Mutator for IsSelectedMatrixChanged Property
+		/// </summary>
+		bool IsSelectedMatrixChanged
+		{
+			set;
+		}
+	}
+}
