@@ -12,7 +12,6 @@ using System.Web.Security;
 using Brilabex.Admin.Biz.Entity;
 using BrilaBex.DBUtils;
 using Brilabex.Admin.Framework;
-using Brilabex.Admin.Biz.Service;
 
 namespace Admin
 {

@@ -12,7 +12,7 @@ namespace Site.Tests
         [Fact]
         public async Task RecruitmentAdminServesAMailTemplateThroughTheHost()
         {
-            var b = new Browser();
+            var b = await SignInTests.SignIn(site);
             string html = await b.Get(site.AdminUrl + "EmailTemplate/CompanyEmailTemplate4.aspx");
             Assert.Equal(System.Net.HttpStatusCode.OK, b.Status);
             Assert.Contains("${Url}", html);

@@ -1,0 +1,3 @@
+<%@ Control Language="C#" AutoEventWireup="false" Inherits="Admin.Controls.Footer" %>
+<hr />
+<asp:Label id="feetorMesseger" runat="server" />

@@ -1,0 +1,30 @@
+using System.Web.SessionState;
+
+namespace Brilabex.Admin.Framework
+{
+	/// <summary>
+	/// Helpers shared by the admin pages.
+	/// </summary>
+	public class Utility
+	{
+		private Utility()
+		{
+		}
+
+		/// <summary>
+		/// Keeps an item of the signed-in company user's work in the session.
+		/// </summary>
+		public static void SetCompanyItem(string key, HttpSessionState session, object value)
+		{
+			session[key] = value;
+		}
+
+		/// <summary>
+		/// The item kept under the key, or null.
+		/// </summary>
+		public static object GetCompanyItem(string key, HttpSessionState session)
+		{
+			return session[key];
+		}
+	}
+}

@@ -1,0 +1,37 @@
+using System.Collections;
+using System.Data;
+using System.Data.SqlClient;
+using Microsoft.ApplicationBlocks.Data;
+using Brilabex.Admin.Biz.Entity;
+
+namespace SciRec.DBUtils
+{
+	/// <summary>
+	/// Site-wide data.
+	/// </summary>
+	public class GeneralDBUtil
+	{
+		private GeneralDBUtil()
+		{
+		}
+
+		/// <summary>
+		/// The configuration rows, keyed by name.
+		/// </summary>
+		public static Hashtable RetrieveConfiguration()
+		{
+			Hashtable hshConfiguration = new Hashtable();
+			using (SqlConnection conn = new SqlConnection(SqlHelper.CONN_STRING_NON_DTC))
+			{
+				SqlDataReader reader = SqlHelper.ExecuteReader(conn, CommandType.StoredProcedure, "spS_Configuration");
+				while (reader.Read())
+				{
+					Configuration config = new Configuration();
+					config.ConfigValue = reader["configValue"].ToString();
+					hshConfiguration[reader["configName"].ToString()] = config;
+				}
+			}
+			return hshConfiguration;
+		}
+	}
+}
