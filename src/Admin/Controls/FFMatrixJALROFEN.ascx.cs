@@ -46,7 +46,7 @@ namespace Admin.Controls
 		{
 			int matrixType = 0;
 			int rowCount = 0;
-			ArrayList grws = JobMatrixDAL.GetFFGRWList(out matrixType);
+			ArrayList grws = JobMatrixDAL.GetFFGRWList(ref matrixType);
 
 			FFGRWDataGrid.DataSource = grws;
 			// With no rows, the form and submit button are hidden.

@@ -12,11 +12,6 @@ using Brilabex.Admin.Framework;
 namespace Admin.Controls
 {
 	/// <summary>
-	///		Summary description for Filter.
-	/// </summary>
-	public delegate void FilterDelegate();
-
-	/// <summary>
 	/// Validates a column, operator and value, then publishes them in session and raises
 	/// FilterCallBack so the host page refilters its grid.
 	/// </summary>

@@ -689,11 +689,9 @@ namespace Admin.Controls
                     {
                         SqlParameter[] parm = new SqlParameter[2];
                         parm[0] = new SqlParameter("@GoalSid", SqlDbType.Int);
-                        // Only the emptiness test uses NEWGoalSid. The value sent is the GoalSid
-                        // column.
-                        parm[0].Value = string.IsNullOrEmpty(dtGoalsMapEnglishWords.Rows[i]["NEWGoalSid"].ToString()) ? null : dtGoalsMapEnglishWords.Rows[i]["GoalSid"].ToString();
+                        parm[0].Value = string.IsNullOrEmpty(dtGoalsMapEnglishWords.Rows[i]["NEWGoalSid"].ToString()) ? null : dtGoalsMapEnglishWords.Rows[i]["NEWGoalSid"].ToString();
                         parm[1] = new SqlParameter("@EnglishWordStemSid", SqlDbType.Int);
-                        parm[1].Value = string.IsNullOrEmpty(dtGoalsMapEnglishWords.Rows[i]["NEWEnglishWordStemSid"].ToString()) ? null : dtGoalsMapEnglishWords.Rows[i]["EnglishWordStemSid"].ToString();
+                        parm[1].Value = string.IsNullOrEmpty(dtGoalsMapEnglishWords.Rows[i]["NEWEnglishWordStemSid"].ToString()) ? null : dtGoalsMapEnglishWords.Rows[i]["NEWEnglishWordStemSid"].ToString();
 
                         foreach (SqlParameter par in parm)
                         {
@@ -713,11 +711,9 @@ namespace Admin.Controls
                     {
                         SqlParameter[] parm = new SqlParameter[2];
                         parm[0] = new SqlParameter("@ResponsibilitySid", SqlDbType.Int);
-                        // The emptiness test looks at NEWResponsibilitySid, while the value comes
-                        // from ResponsibilitySid.
-                        parm[0].Value = string.IsNullOrEmpty(dtResponsibilitiesMapEnglishWords.Rows[i]["NEWResponsibilitySid"].ToString()) ? null : dtResponsibilitiesMapEnglishWords.Rows[i]["ResponsibilitySid"].ToString();
+                        parm[0].Value = string.IsNullOrEmpty(dtResponsibilitiesMapEnglishWords.Rows[i]["NEWResponsibilitySid"].ToString()) ? null : dtResponsibilitiesMapEnglishWords.Rows[i]["NEWResponsibilitySid"].ToString();
                         parm[1] = new SqlParameter("@EnglishWordStemSid", SqlDbType.Int);
-                        parm[1].Value = string.IsNullOrEmpty(dtResponsibilitiesMapEnglishWords.Rows[i]["NEWEnglishWordStemSid"].ToString()) ? null : dtResponsibilitiesMapEnglishWords.Rows[i]["EnglishWordStemSid"].ToString();
+                        parm[1].Value = string.IsNullOrEmpty(dtResponsibilitiesMapEnglishWords.Rows[i]["NEWEnglishWordStemSid"].ToString()) ? null : dtResponsibilitiesMapEnglishWords.Rows[i]["NEWEnglishWordStemSid"].ToString();
 
                         foreach (SqlParameter par in parm)
                         {
@@ -737,11 +733,9 @@ namespace Admin.Controls
                     {
                         SqlParameter[] parm = new SqlParameter[2];
                         parm[0] = new SqlParameter("@WinningAttributeSid", SqlDbType.Int);
-                        // The emptiness test looks at NEWWinningAttributeSid, while the value
-                        // comes from WinningAttributeSid.
-                        parm[0].Value = string.IsNullOrEmpty(dtWinningAttributesMapEnglishWords.Rows[i]["NEWWinningAttributeSid"].ToString()) ? null : dtWinningAttributesMapEnglishWords.Rows[i]["WinningAttributeSid"].ToString();
+                        parm[0].Value = string.IsNullOrEmpty(dtWinningAttributesMapEnglishWords.Rows[i]["NEWWinningAttributeSid"].ToString()) ? null : dtWinningAttributesMapEnglishWords.Rows[i]["NEWWinningAttributeSid"].ToString();
                         parm[1] = new SqlParameter("@EnglishWordStemSid", SqlDbType.Int);
-                        parm[1].Value = string.IsNullOrEmpty(dtWinningAttributesMapEnglishWords.Rows[i]["NEWEnglishWordStemSid"].ToString()) ? null : dtWinningAttributesMapEnglishWords.Rows[i]["EnglishWordStemSid"].ToString();
+                        parm[1].Value = string.IsNullOrEmpty(dtWinningAttributesMapEnglishWords.Rows[i]["NEWEnglishWordStemSid"].ToString()) ? null : dtWinningAttributesMapEnglishWords.Rows[i]["NEWEnglishWordStemSid"].ToString();
 
                         foreach (SqlParameter par in parm)
                         {

@@ -66,37 +66,37 @@ namespace Admin.Controls
             FCACC = key.Substring(5, 1);
 
             // first case
-            if (A == "8")
-            {
-                levelID = 2;
-                businessFuncID = 2;
-                fillData();
-            }
-            if (B == "5")
-            {
-                levelID = 1;
-                businessFuncID = 2;
-                fillData();
-            }
-            if (C == "7")
+            if (A == "1")
             {
                 levelID = 2;
                 businessFuncID = 1;
                 fillData();
             }
-            if (ITC == "4")
+            if (B == "1")
             {
-                levelID = 1;
-                businessFuncID = 1;
+                levelID = 2;
+                businessFuncID = 2;
                 fillData();
             }
-            if (ICC == "9")
+            if (C == "1")
             {
                 levelID = 2;
                 businessFuncID = 3;
                 fillData();
             }
-            if (FCACC == "6")
+            if (ITC == "1")
+            {
+                levelID = 1;
+                businessFuncID = 1;
+                fillData();
+            }
+            if (ICC == "1")
+            {
+                levelID = 1;
+                businessFuncID = 2;
+                fillData();
+            }
+            if (FCACC == "1")
             {
                 levelID = 1;
                 businessFuncID = 3;

@@ -11,7 +11,6 @@ using Brilabex.Admin.Biz.Service;
 using Brilabex.Admin.Framework;
 using SciRec.CommonClasses;
 using SciRec.DBUtils;
-using Admin.Pages;
 
 namespace Admin.Controls
 {

@@ -12,7 +12,6 @@ namespace Admin.Controls
 	using Brilabex.Admin.Biz.Service;
 	using Infragistics.WebUI.UltraWebTab;
 	using Brilabex.Admin.Framework;
-	using SciRec.CommonCalculations;
 
 
 	/// <summary>

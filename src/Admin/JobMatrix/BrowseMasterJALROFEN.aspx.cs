@@ -535,7 +535,7 @@ namespace Admin.JobMatrix
 				// The root words are mapped only after the insert, using the new record's ID.
 				JobResponsibilityService .AddResponsibility(objJobResponsibility ,0 ,funobj.GetAdminUser() );
 				GRWCIndexingDBUtil dbUtil = new GRWCIndexingDBUtil();
-				JobMatrixService.JALROFENUpdateMapEnglishWords(objJobResponsibility.ID, 1,
+				JobMatrixService.JALROFENUpdateMapEnglishWords(objJobResponsibility.ID, 2,
 					dbUtil.GetRootWords(objJobResponsibility.Name, "en-US"));
 				string scriptStr = "<script language='JavaScript'>alert('The responsibility has been added.')</script>";
 				this.Page.ClientScript.RegisterStartupScript(this.GetType(), "PopUp", scriptStr, false);
@@ -578,7 +578,7 @@ namespace Admin.JobMatrix
 				// The root words are mapped only after the insert, using the new record's ID.
 				JobWinningAttrService .AddWinningAttr(objJobWinningAttr ,0 ,funobj.GetAdminUser());
 				GRWCIndexingDBUtil dbUtil = new GRWCIndexingDBUtil();
-				JobMatrixService.JALROFENUpdateMapEnglishWords(objJobWinningAttr.ID, 1,
+				JobMatrixService.JALROFENUpdateMapEnglishWords(objJobWinningAttr.ID, 3,
 					dbUtil.GetRootWords(objJobWinningAttr.Name, "en-US"));
 				string scriptStr = "<script language='JavaScript'>alert('The winning attribute has been added.')</script>";
 				this.Page.ClientScript.RegisterStartupScript(this.GetType(), "PopUp", scriptStr, false);

@@ -7,7 +7,6 @@ namespace Admin.JobMatrix
 
     using Brilabex.Admin.Biz.Entity;
     using Brilabex.Admin.Biz.Service;
-    using Scirec.App.Utility;
 
     using Admin.Common;
     using Priremex.SciRec.DataAccess.AdminDAL;

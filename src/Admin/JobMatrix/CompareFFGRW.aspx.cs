@@ -12,9 +12,7 @@ using SciRec.DBUtils;
 
 using Brilabex.Admin.Biz.Entity;
 using Brilabex.Admin.Biz.Service;
-using Brilabex.Admin.Framework.BusinessLogicLayer;
 using SciRec.Interfaces;
-using Admin.Controls.Common;
 using Admin.Common;
 
 namespace Admin.JobMatrix
@@ -400,17 +398,17 @@ namespace Admin.JobMatrix
 				{
 					if (lblStatus.Text == "FForm Goal")
 					{
-						TempGRWDBUtil.ConvertFFToMaster(sid, companyUser.Sid,"Goals",lblDescription.Text);
+						sid = TempGRWDBUtil.ConvertFFToMaster(sid, companyUser.Sid,"Goals",lblDescription.Text);
 						JobMatrixService.InsertJobMatrixDataSetJALROFEN("",intMatrixId,sid,"Goals",companyUser.Sid,0,true);
 					}
 					else if (lblStatus.Text == "FForm Resp")
 					{
-						TempGRWDBUtil.ConvertFFToMaster(sid, companyUser.Sid,"Responsibilities",lblDescription.Text);
+						sid = TempGRWDBUtil.ConvertFFToMaster(sid, companyUser.Sid,"Responsibilities",lblDescription.Text);
 						JobMatrixService.InsertJobMatrixDataSetJALROFEN("",intMatrixId,sid,"Responsibilities",companyUser.Sid,0,true);
 					}
 					else if (lblStatus.Text == "FForm Watr")
 					{
-						TempGRWDBUtil.ConvertFFToMaster(sid, companyUser.Sid,"Winning Attributes",lblDescription.Text);
+						sid = TempGRWDBUtil.ConvertFFToMaster(sid, companyUser.Sid,"Winning Attributes",lblDescription.Text);
 						JobMatrixService.InsertJobMatrixDataSetJALROFEN("",intMatrixId,sid,"Winning Attributes",companyUser.Sid,0,true);
 					}
 				}

@@ -9,6 +9,7 @@ using Admin.Common;
 using Brilabex.Admin.Biz.Entity;
 using Brilabex.Admin.Biz.Service;
 using Priremex.SciRec.DataAccess.AdminDAL;
+using AdminDAL = Priremex.SciRec.DataAccess.AdminDAL;
 
 
 namespace Admin.JobMatrix

@@ -407,7 +407,7 @@ namespace Admin.JobMatrix
         private int GetJobMatrixSid()
         {
             int sidCols = 0;
-            JobMatrix jobMatrix = new JobMatrix();
+            Brilabex.Admin.Biz.Entity.Common.JobMatrix jobMatrix = new Brilabex.Admin.Biz.Entity.Common.JobMatrix();
 
             if (null == controlJobMatrix)
             {

@@ -316,7 +316,7 @@ namespace Admin.JobMatrix
 			ref int newJobMatrixDataSetSid)
 		{
 			return JobMatrixService.InsertJobMatrixDataSet(sid, description, classification, managementFunctionSid,
-				businessFunctionSid, levelOfPositionSid, industrySid, isActive, enteredBy, updatedBy, out newJobMatrixDataSetSid);
+				businessFunctionSid, levelOfPositionSid, industrySid, isActive, enteredBy, updatedBy, ref newJobMatrixDataSetSid);
 		}
 
 		/// <summary>
@@ -328,7 +328,7 @@ namespace Admin.JobMatrix
 			ref int newJobMatrixDataSetSid)
 		{
 			return JobMatrixService.UpdateJobMatrixDataSet(sid, description, classification, managementFunctionSid,
-				businessFunctionSid, levelOfPositionSid, industrySid, isActive, enteredBy, updatedBy, out newJobMatrixDataSetSid);
+				businessFunctionSid, levelOfPositionSid, industrySid, isActive, enteredBy, updatedBy, ref newJobMatrixDataSetSid);
 		}
 		/// <summary>
 		/// Sets the managementFunctionSid,

@@ -1,3 +1,4 @@
+using System;
 using System.Collections;
 using System.Data;
 using System.Data.SqlClient;
@@ -32,6 +33,39 @@ namespace SciRec.DBUtils
 				}
 			}
 			return hshConfiguration;
+		}
+
+		/// <summary>
+		/// Sets the combination's Sid: -1 when it is not applicable, 0 when it has no data set,
+		/// else its data set.
+		/// </summary>
+		public static void NonApplicableMatrixCombinations_Select(Brilabex.Admin.Biz.Entity.Common.JobMatrix jobMatrix)
+		{
+			SqlParameter sid = new SqlParameter("@sid", SqlDbType.Int);
+			sid.Direction = ParameterDirection.Output;
+			using (SqlConnection conn = new SqlConnection(SqlHelper.CONN_STRING_NON_DTC))
+			{
+				SqlHelper.ExecuteNonQuery(conn, CommandType.StoredProcedure, "spS_NonApplicableMatrixCombinations",
+					new SqlParameter("@managementFunctionSid", jobMatrix.ManagementFunctionSid), new SqlParameter("@levelSid", jobMatrix.LevelSid),
+					new SqlParameter("@businessFunctionSid", jobMatrix.BusinessFunctionSid), new SqlParameter("@industrySid", jobMatrix.IndustrySid), sid);
+			}
+			jobMatrix.Sid = Convert.ToInt32(sid.Value);
+		}
+
+		/// <summary>
+		/// The master entry of a kind ("Goals", "Responsibilities", "WinningAttributes",
+		/// "Characters") with this text, or 0.
+		/// </summary>
+		public static int GetGRWCMasterSid(string description, string kind, string lingo)
+		{
+			SqlParameter sid = new SqlParameter("@sid", SqlDbType.Int);
+			sid.Direction = ParameterDirection.Output;
+			using (SqlConnection conn = new SqlConnection(SqlHelper.CONN_STRING_NON_DTC))
+			{
+				SqlHelper.ExecuteNonQuery(conn, CommandType.StoredProcedure, "spS_GRWCMasterSid", new SqlParameter("@description", description),
+					new SqlParameter("@kind", kind), new SqlParameter("@lingo", lingo), sid);
+			}
+			return Convert.ToInt32(sid.Value);
 		}
 	}
 }

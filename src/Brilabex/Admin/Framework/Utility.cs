@@ -26,5 +26,14 @@ namespace Brilabex.Admin.Framework
 		{
 			return session[key];
 		}
+
+		/// <summary>
+		/// Whether the text is a date (mm/dd/yyyy).
+		/// </summary>
+		public static bool IsDate(string text)
+		{
+			System.DateTime date;
+			return System.DateTime.TryParse(text, System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out date);
+		}
 	}
 }

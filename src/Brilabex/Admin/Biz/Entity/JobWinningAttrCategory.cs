@@ -1,0 +1,20 @@
+using System;
+
+namespace Brilabex.Admin.Biz.Entity
+{
+	/// <summary>
+	/// A category of winning attributes (the sub-category of a matrix entry).
+	/// </summary>
+	[Serializable]
+	public class JobWinningAttrCategory : BaseBizClass
+	{
+		public JobWinningAttrCategory()
+		{
+		}
+
+		public JobWinningAttrCategory(int categoryId)
+		{
+			ID = categoryId;
+		}
+	}
+}
