@@ -2,7 +2,7 @@
 using System;
 
 using SciRec.CommonClasses;
-using SciRec.ExceptionHandling;
+using SciRecCommonSession = SciRec.CommonClasses.SciRecCommonSession;
 using SciRec.DBUtils;
 using Brilabex.Admin.Biz.Service;
 using Brilabex.Admin.Biz.Entity;

@@ -5,6 +5,7 @@ namespace Admin.Controls {
 	using System.Web.UI.HtmlControls;
 
 	using SciRec.CommonClasses;
+	using SciRecCommonSession = SciRec.CommonClasses.SciRecCommonSession;
 	using SciRec.DBUtils;
 	using Brilabex.Admin.Biz.Entity;
 

@@ -7,6 +7,7 @@ using System.Web.UI.HtmlControls;
 using Brilabex.Admin.Framework;
 using Brilabex.Admin.Biz.Entity;
 using SciRec.CommonClasses;
+using SciRecCommonSession = SciRec.CommonClasses.SciRecCommonSession;
 
 namespace Admin.Controls
 {

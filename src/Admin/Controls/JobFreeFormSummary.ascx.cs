@@ -7,12 +7,9 @@ using Brilabex.Admin.Biz.Entity;
 using Brilabex.Admin.Biz.Service;
 using SciRec.DBUtils;
 using Brilabex.Admin.Framework;
-using BELSADEXDao.KWLEDRecordset;
-using BELSADEXDao.ZeadRecordset;
-using BELSADEXDao.APPLY;
 using System.Collections;
 using System.Web.UI.WebControls;
-using Admin.Pages;
+using SciRecCommonSession = SciRec.CommonClasses.SciRecCommonSession;
 
 
 namespace Admin.Controls

@@ -10,7 +10,7 @@ using Brilabex.Admin.Biz.Service;
 using Brilabex.Admin.Framework;
 using SciRec.CommonClasses;
 using SciRec.DBUtils;
-using Admin.Pages;
+using SciRecCommonSession = SciRec.CommonClasses.SciRecCommonSession;
 
 namespace Admin.Controls
 {
@@ -576,6 +576,7 @@ namespace Admin.Controls
 		/// </summary>
 		private void InitializeComponent()
 		{    
+			this.btnSubmit.Click += new System.EventHandler(this.btnSubmit_Click);
 			this.Load += new System.EventHandler(this.Page_Load);
 
 		}

@@ -1,8 +1,7 @@
 using System;
 
 using SciRec.CommonClasses;
-using
- SciRec.ExceptionHandling;
+using SciRecCommonSession = SciRec.CommonClasses.SciRecCommonSession;
 using SciRec.DBUtils;
 
 using Brilabex.Admin.Biz.Service;

@@ -19,5 +19,24 @@ namespace SciRec.CommonClasses
 		{
 			return request.UserAgent == null || !Regex.IsMatch(request.UserAgent, @"MSIE [1-5]\.");
 		}
+
+		/// <summary>
+		/// Whether the text reads as a number.
+		/// </summary>
+		public static bool IsNumeric(string text)
+		{
+			double number;
+			return double.TryParse(text, out number);
+		}
+
+		/// <summary>
+		/// A script block defining the function name(url), which opens the url in a new window
+		/// with a menu bar (so that it can be printed).
+		/// </summary>
+		public static string createOpenWindowJavascriptWithMenuBar(string name)
+		{
+			return "<script type=\"text/javascript\">function " + name + "(url) { window.open(url, '" + name
+				+ "', 'menubar=yes,scrollbars=yes,resizable=yes'); }</script>";
+		}
 	}
 }

@@ -1,0 +1,25 @@
+using System.Web.SessionState;
+using Brilabex.Admin.Framework;
+
+namespace SciRec.CommonClasses.SciRecCommonSession
+{
+	/// <summary>
+	/// The items of the user's work kept in the session.
+	/// </summary>
+	public class SciRecSession
+	{
+		private SciRecSession()
+		{
+		}
+
+		public static object GetCompanyItem(string key, HttpSessionState session)
+		{
+			return Utility.GetCompanyItem(key, session);
+		}
+
+		public static void SetCompanyItem(string key, HttpSessionState session, object value)
+		{
+			Utility.SetCompanyItem(key, session, value);
+		}
+	}
+}
