@@ -283,7 +283,7 @@ namespace Admin.Controls
                 //Get the original view from session
                 DataView dv=(DataView)Session["SESSIONKEY_BROWSEREWARDPARTNERDATAVIEW"];
                 //Sort the view by company sid
-                DataView sortedView = new DataView(dv.Table,"","CompanySid",DataViewRowState.CurrentRows);
+                DataView sortedView = new DataView(dv.Table,"","Sid",DataViewRowState.CurrentRows);
 
                 for (i=0;i<BrowseRewardPartnerDataGrid.Items.Count;i++)
                 {
@@ -319,10 +319,8 @@ namespace Admin.Controls
 
                 //Save the session before going to userregistraion
                 BuildFilterString();
-                // The state is saved under "SAVESTATECOMPANY", but Page_Load restores from
-                // "SAVESTATEREWARDPARTNER", so this control does not read it back.
                 AdminSessionState adminSessionState=new AdminSessionState(this.BrowseRewardPartnerDataGrid.CurrentPageIndex,filterExpression,this.FilterColumnsList.SelectedIndex,this.FilterOperaterList.SelectedIndex,this.FilterStrTextBox.Text);
-                Session["SAVESTATECOMPANY"]=adminSessionState;
+                Session["SAVESTATEREWARDPARTNER"]=adminSessionState;
 
                 return true;
             }

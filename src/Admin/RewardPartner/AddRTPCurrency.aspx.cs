@@ -8,10 +8,7 @@ namespace Admin.RewardPartner
 	using System.Web.UI.HtmlControls;
 	using SciRec.DBUtils;
 	using SciRec.CommonClasses;
-	using SciRec.Exceptions;
-	using SciRec.PrintTemplates;
 	using Brilabex.Admin.Framework;
-	using Brilabex.Admin.Biz.Service;
 
 	
 	/// <summary>

@@ -1,11 +1,12 @@
 namespace Admin.RewardPartner
 {
 	using System;
+	using System.Collections;
 	using System.Web;
 	using System.Web.UI.WebControls;
 	using System.Web.UI.HtmlControls;
-	using SciRec.RTP.DataAccess;
 	using Brilabex.Admin.Framework;
+	using SciRec.DBUtils;
 
 	/// <summary>
 	/// Summary description for BrowseActorIdentification.
@@ -13,8 +14,8 @@ namespace Admin.RewardPartner
 	public class BrowseActorIdentification : System.Web.UI.Page
 	{
 		/// <summary>
-		/// Both the delete handler and the load handler are empty, so the page's behavior comes
-		/// from its markup and the moduleBrowseCompany control.
+		/// The load handler is empty, so the page's behavior comes from its markup and the
+		/// moduleBrowseCompany control; the delete handler saves the deleted flags changed there.
 		/// </summary>
 		protected System.Web.UI.WebControls.Button btnDelete;
 		protected Admin.Controls.Navigator menu;
@@ -52,6 +53,13 @@ namespace Admin.RewardPartner
 
 		private void btnDelete_Click(object sender, System.EventArgs e)
 		{
+			Hashtable rowsToBeDeleted = new Hashtable();
+			if (moduleBrowseCompany.DeleteSelected(ref rowsToBeDeleted))
+			{
+				foreach (DictionaryEntry deleteRows in rowsToBeDeleted)
+					RewardPartnerDBUtil.UpdateRewardPartner_isDeleted(Convert.ToInt32(deleteRows.Key), Convert.ToBoolean(deleteRows.Value));
+				Response.Redirect("BrowseRewardPartner.aspx");
+			}
 		}
 	}
 }

@@ -7,11 +7,9 @@ namespace Admin.RewardPartner
 	using System.Web.UI.WebControls;
 	using System.Web.UI.HtmlControls;
 	using Brilabex.Admin.Biz.Entity;
-	using Brilabex.Admin.Biz.Service;
 	using SciRec.DBUtils;
 	using Brilabex.Admin.Framework;
 	using SciRec.CommonClasses;
-	using LMTool.IBM;
 	using System.Web.Mail;
 	using Admin.Utilities;
 	/// <summary>

@@ -19,5 +19,14 @@ namespace SciRec.CommonClasses
 		{
 			return request.UserAgent == null || !Regex.IsMatch(request.UserAgent, @"MSIE [1-5]\.");
 		}
+
+		/// <summary>
+		/// Whether the text is a number.
+		/// </summary>
+		public static bool IsNumeric(string text)
+		{
+			double value;
+			return double.TryParse(text, out value);
+		}
 	}
 }

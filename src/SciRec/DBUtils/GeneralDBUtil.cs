@@ -33,5 +33,16 @@ namespace SciRec.DBUtils
 			}
 			return hshConfiguration;
 		}
+
+		/// <summary>
+		/// The currencies (the reward partners' point currencies), sid to name, in sid order.
+		/// </summary>
+		public static SortedList GetCurrencyMaster()
+		{
+			SortedList currencies = new SortedList();
+			foreach (RTPCurrency currency in RewardPartnerDBUtil.RetrieveRTPCurrency(0))
+				currencies[currency.Sid] = currency.CurrencyName;
+			return currencies;
+		}
 	}
 }
