@@ -38,7 +38,7 @@ namespace Site.Tests
                 var b = await SignIn(site, email, password);
                 Assert.EndsWith("/Admin/AdminLogin.aspx", b.Url.AbsolutePath);
                 Assert.Contains("The e-mail address or password is not right.", b.Html);
-                Assert.Empty(b.Cookies.GetAllCookies().Where(c => c.Name == ".ADMINAUTH"));
+                Assert.DoesNotContain(b.Cookies.GetAllCookies(), c => c.Name == ".ADMINAUTH");
             }
         }
 
@@ -49,7 +49,7 @@ namespace Site.Tests
             Assert.EndsWith("/Admin/AdminLogin.aspx", b.Url.AbsolutePath);
             Assert.Matches("id=\"requiredEmailValidator\" style=\"color:Red;\"", b.Html);
             Assert.Matches("id=\"customLoginValidator\" style=\"display:none;", b.Html);
-            Assert.Empty(b.Cookies.GetAllCookies().Where(c => c.Name == ".ADMINAUTH"));
+            Assert.DoesNotContain(b.Cookies.GetAllCookies(), c => c.Name == ".ADMINAUTH");
         }
 
         [Fact]
