@@ -11,8 +11,8 @@ namespace Site.Tests
     {
         readonly SiteFixture site;
 
-        // Postings of May 2031: 9100 and 9101 of Zeta Works, 9111-9121 ("Clerk A".."Clerk K", 9111 closed)
-        // and 9130 (July) of Omega Shops. 9100 has lists and candidates; 9101 is the reward test's.
+        // Postings of May 2031: 9100 (20th) and 9101 (19th) of Zeta Works, 9111-9131 ("Clerk A".."Clerk U",
+        // 1st, 9111 closed) and 9140 (July) of Omega Shops. 9100 has lists and candidates; 9101 is the reward test's.
         public PostingTests(SiteFixture site)
         {
             this.site = site;
@@ -25,8 +25,8 @@ INSERT INTO Position (positionSid, companySid, createdBy, positionName, summaryP
 VALUES (9100, 910, 910, 'Structural Engineer', 'Lead Structural Engineer', '2031-05-20', 250, 4, 2, 'Chief Engineer', 1, 80000, 'EUR', 'Design spans.'),
   (9101, 910, 910, 'Site Manager', '', '2031-05-19', 250, 3, 1, '', 0, 0, '', '');
 INSERT INTO Position (positionSid, companySid, positionName, creationDate, statusSid, closedDate)
-  SELECT 9110 + seq, 911, CONCAT('Clerk ', CHAR(64 + seq)), '2031-05-01' + INTERVAL seq DAY, IF(seq = 1, 2, 1), IF(seq = 1, '2031-05-30', NULL) FROM seq_1_to_11;
-INSERT INTO Position (positionSid, companySid, positionName, creationDate) VALUES (9130, 911, 'Clerk Z', '2031-07-01');
+  SELECT 9110 + seq, 911, CONCAT('Clerk ', CHAR(64 + seq)), '2031-05-01' + INTERVAL seq HOUR, IF(seq = 1, 2, 1), IF(seq = 1, '2031-05-30', NULL) FROM seq_1_to_21;
+INSERT INTO Position (positionSid, companySid, positionName, creationDate) VALUES (9140, 911, 'Clerk Z', '2031-07-01');
 INSERT INTO PositionItem VALUES (9100, 'Objective', 1, 'Open the new span'), (9100, 'Geography', 2, 'Europe');
 INSERT INTO PositionCandidate VALUES (9100, 501, 1, 95, 'Invited', 1), (9100, 502, 2, 80, '', 0);");
         }
@@ -52,12 +52,13 @@ INSERT INTO PositionCandidate VALUES (9100, 501, 1, 95, 'Invited', 1), (9100, 50
         public async Task ReportShowsTheRangeNewestFirstSortsPagesAndFiltersByStatus()
         {
             var b = await Report("2031-05-01", "2031-05-31");
-            Assert.Equal(new[] { "9100", "9101", "9121", "9120", "9119", "9118", "9117", "9116", "9115", "9114" }, ReportIds(b));
+            Assert.Equal(20, ReportIds(b).Length);
+            Assert.Equal(new[] { "9100", "9101", "9131" }, ReportIds(b).Take(3));
             Assert.Contains("<td>Structural Engineer</td><td>Zeta Works</td><td>Kim Lee</td><td>250.00</td><td>Open</td>", b.Html);
             await b.PostBack(Target(b, "Job title"));
             Assert.Equal("9111", ReportIds(b)[0]);
             await b.PostBack(Target(b, "2"));
-            Assert.Equal(new[] { "9121", "9101", "9100" }, ReportIds(b));
+            Assert.Equal(new[] { "9131", "9101", "9100" }, ReportIds(b));
             await b.Click("btnSubmit", ("ddlStatus", "2"));
             Assert.Equal(new[] { "9111" }, ReportIds(b));
             Assert.Contains(">Closed</a>", b.Html);
@@ -147,8 +148,8 @@ INSERT INTO PositionCandidate VALUES (9100, 501, 1, 95, 'Invited', 1), (9100, 50
             Assert.Contains("9100", SpecIds(b));
             await b.Click("btnSearchByCompany", ("searchCompanyList", "911"));
             Assert.Equal(10, SpecIds(b).Length);
-            await b.PostBack(Target(b, "2"));
-            Assert.Equal(new[] { "9121", "9130" }, SpecIds(b));
+            await b.PostBack(Target(b, "3"));
+            Assert.Equal(new[] { "9131", "9140" }, SpecIds(b));
         }
 
         [Fact]

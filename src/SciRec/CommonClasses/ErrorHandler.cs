@@ -1,10 +1,12 @@
 using System;
-using Brilabex.Admin.Framework;
+using System.Configuration;
+using System.Net.Mail;
+using BrilaBex.CommonClasses;
 
 namespace SciRec.CommonClasses
 {
 	/// <summary>
-	/// Logs an error that a page handles itself.
+	/// Reports an error that a page caught and went on from: mails it to support ("mailTo").
 	/// </summary>
 	public class ErrorHandler
 	{
@@ -14,7 +16,7 @@ namespace SciRec.CommonClasses
 
 		public static void HandleError(Exception ex)
 		{
-			new ExceptionHandler().LogException(ex);
+			Email.Send(new MailMessage(Email.From, ConfigurationManager.AppSettings["mailTo"], "Admin - HandleError", ex.ToString()), new SmtpClient());
 		}
 	}
 }

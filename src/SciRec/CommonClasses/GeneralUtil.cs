@@ -21,12 +21,12 @@ namespace SciRec.CommonClasses
 		}
 
 		/// <summary>
-		/// Whether the text reads as a number.
+		/// Whether the text is a number.
 		/// </summary>
 		public static bool IsNumeric(string text)
 		{
-			double number;
-			return double.TryParse(text, out number);
+			double value;
+			return double.TryParse(text, out value);
 		}
 
 		/// <summary>
