@@ -88,6 +88,15 @@ namespace Site.Tests
             return Html;
         }
 
+        /// <summary>Calls an [AjaxMethod] of a hospital page as its AjaxPro script does: the arguments as JSON.</summary>
+        public async Task<string> Ajax(string type, string method, string json)
+        {
+            var req = new HttpRequestMessage(HttpMethod.Post, new Uri(Url, "/ajaxpro/" + type + ",Web.ashx")) { Content = new StringContent(json) };
+            req.Headers.Add("X-AjaxPro-Method", method);
+            using var resp = await client.SendAsync(req);
+            return await resp.Content.ReadAsStringAsync();
+        }
+
         static string Attr(string tag, string name)
         {
             var m = Regex.Match(tag, @"\s" + name + "\\s*=\\s*(\"([^\"]*)\"|'([^']*)')", RegexOptions.IgnoreCase);
