@@ -468,7 +468,7 @@ namespace Web.Admin
             sqlStr = sqlStr + BLL.BLL.getDeleteSQL(strTableName, strArr);
             // Price links are deleted with the same conditions as the item, so no price mapping is
             // left pointing at a removed item.
-            sqlStr = sqlStr + BLL.BLL.getDeleteSQL("Price_VS_Clinic", strArr);
+            sqlStr = sqlStr + ";" + BLL.BLL.getDeleteSQL("Price_VS_Clinic", strArr);
             // Every Clinic_Item_Name row for the key is removed, whatever its ClinicNo.
             sqlStr = sqlStr + ";" + BLL.BLL.getDeleteSQL("Clinic_Item_Name", strArr);
 
@@ -627,7 +627,7 @@ namespace Web.Admin
         /// </summary>
         /// <param name="strClinicClass">项目分类</param>
         /// <param name="strClinicCode">项目代码</param>
-        [AjaxPro.AjaxMethodAttribute]
+        [AjaxPro.AjaxMethodAttribute(AjaxPro.HttpSessionStateRequirement.Read)]
         public bool isExistItemNum(string strClinicClass, string strClinicCode, string strSpec,string strUnit)
         {
             bool blnIsExit = false;

@@ -164,7 +164,7 @@ namespace Web.Admin
                 }
                else
                {
-                   string strReturn = "<script>window.returnValue='';alert('保存成功'); window.location.href = window.location.href;</script>";
+                   string strReturn = "<script>window.returnValue='';alert('保存失败'); window.location.href = window.location.href;</script>";
                    this.Page.RegisterStartupScript("跳转", strReturn);
                }
             }

@@ -73,7 +73,7 @@ namespace Web.Admin
                 orderType = this.ViewState["SortDirection2"].ToString();
                 Bind_sgv2(strSQL, order, orderType);
                 this.ViewState["Page_Index2"] = 0;
-                sgv1.PageIndex = (int)this.ViewState["Page_Index2"];
+                sgv2.PageIndex = (int)this.ViewState["Page_Index2"];
             }
             if (strHospitalID == "")
             {
@@ -259,11 +259,11 @@ namespace Web.Admin
         {
             if (this.ViewState["Page_Index2"] != null)
             {
-                sgv1.PageIndex = (int)this.ViewState["Page_Index2"];
+                sgv2.PageIndex = (int)this.ViewState["Page_Index2"];
             }
             else
             {
-                sgv1.PageIndex = 0;
+                sgv2.PageIndex = 0;
             }
         }
 
@@ -277,7 +277,7 @@ namespace Web.Admin
 
         protected void sgv2_PageIndexChanging(object sender, GridViewPageEventArgs e)
         {
-            sgv1.PageIndex = e.NewPageIndex;
+            sgv2.PageIndex = e.NewPageIndex;
             this.ViewState["Page_Index2"] = e.NewPageIndex;
 
             string strSQL = Get_SQL("G_B_Dept", this.ViewState["str_arr"] as ArrayList);

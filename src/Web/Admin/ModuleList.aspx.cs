@@ -115,7 +115,7 @@ namespace Web.Admin
         protected void btnAdd_Click(object sender, EventArgs e)
         {
 
-            this.Page.RegisterStartupScript("跳转", "<script>document.getElementById('myiframe').src='CommonEdit.aspx?strAct=add';</script>");
+            this.Page.RegisterStartupScript("跳转", "<script>document.getElementById('myiframe').src='ModuleEdit.aspx?strAct=add';</script>");
             TM_ModalPopupExtender.Show();
 
         }
@@ -208,7 +208,7 @@ namespace Web.Admin
                 {
                     string table = "G_S_Module";
                     string[] columns = new string[1];
-                    columns[0] = "G_S_Module.Module='" + id.ToString().Replace("'", "''") + "'";
+                    columns[0] = "G_S_Module.ModuleId='" + id.ToString().Replace("'", "''") + "'";
                     BLL.Admin.ModuleManage.DelModule(table, columns);
 
                 }

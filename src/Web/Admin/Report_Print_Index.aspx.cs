@@ -27,7 +27,7 @@ namespace Web.Admin
 
         }
 
-        [AjaxPro.AjaxMethod()]
+        [AjaxPro.AjaxMethod(HttpSessionStateRequirement.Read)]
         public string ReBuildSource()
         {
             string sqlStr = "Proc_ReBuildReportPrintXML";

@@ -84,8 +84,8 @@ namespace Web.Admin
                 Response.Write("window.parent.frames['Top'].document.getElementById('txt_OcFieldValue').value='" + strOcFieldValue + "';");
                 Response.Write("window.parent.frames['Top'].document.getElementById('txt_OcValueCondition').value='" + strOcValueCondition + "';");
                 Response.Write("window.parent.frames['Top'].document.getElementById('ddl_OcStatisFlag').value='" + strOcStatisFlag + "';");
-                Response.Write("window.parent.frames['Top'].document.getElementById('txt_OcTable').value='" + strOcTable + "';");
-                Response.Write("window.parent.frames['Top'].document.getElementById('txt_OcField').value='" + strOcField + "';");
+                Response.Write("window.parent.frames['Top'].document.getElementById('txt_old_OcTable').value='" + strOcTable + "';");
+                Response.Write("window.parent.frames['Top'].document.getElementById('txt_old_OcField').value='" + strOcField + "';");
                 Response.Write("window.parent.frames['Top'].document.getElementById('txt_OcTable').value='" + strOcTable + "';");
                 Response.Write("</script>");
             }
@@ -114,8 +114,8 @@ namespace Web.Admin
                 Response.Write("window.parent.frames['Top'].document.getElementById('txt_OcFieldValue').value='" + strOcFieldValue + "';");
                 Response.Write("window.parent.frames['Top'].document.getElementById('txt_OcValueCondition').value='" + strOcValueCondition + "';");
                 Response.Write("window.parent.frames['Top'].document.getElementById('ddl_OcStatisFlag').value='" + strOcStatisFlag + "';");
-                Response.Write("window.parent.frames['Top'].document.getElementById('txt_OcTable').value='" + strOcTable + "';");
-                Response.Write("window.parent.frames['Top'].document.getElementById('txt_OcField').value='" + strOcField + "';");
+                Response.Write("window.parent.frames['Top'].document.getElementById('txt_old_OcTable').value='" + strOcTable + "';");
+                Response.Write("window.parent.frames['Top'].document.getElementById('txt_old_OcField').value='" + strOcField + "';");
                 Response.Write("window.parent.frames['Top'].document.getElementById('txt_OcTable').value='" + strOcTable + "';");
                 Response.Write("</script>");
             }
