@@ -22,7 +22,7 @@ namespace Web.Admin
         protected void Page_Load(object sender, EventArgs e)
         {
 
-            Response.ContentType = "text/plain";
+            Response.ContentType = "text/html";
             Response.Buffer = true;
             Response.ExpiresAbsolute = System.DateTime.Now.AddDays(-1);
             Response.AddHeader("pragma", "no-cache");
