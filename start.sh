@@ -72,6 +72,7 @@ for app in Admin Web; do
   cat >"$ROOT/src/$app/local.config" <<EOF
 <appSettings>
   <add key="ConnectionString" value="Server=127.0.0.1,$SQLSTANDIN_PORT;Database=$db;User ID=sa;Password=sa;" />
+  <add key="LogDir" value="$DATA_DIR/log" />
 </appSettings>
 EOF
 done

@@ -39,7 +39,8 @@ namespace YYControls
             sb.Append(text ? "" : "<tr>");
             foreach (TableCell cell in row.Cells)
             {
-                string s = cell.Text.Replace("&nbsp;", "");
+                DataControlFieldHeaderCell header = cell as DataControlFieldHeaderCell;
+                string s = header != null ? header.ContainingField.HeaderText : cell.Text.Replace("&nbsp;", "");
                 if ((format & ExportFormat.OmitMarks) != 0 || text) s = HttpUtility.HtmlDecode(Regex.Replace(s, "<[^>]*>", ""));
                 sb.Append(text ? s + "\t" : "<td>" + s + "</td>");
             }
