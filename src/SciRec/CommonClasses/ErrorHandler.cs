@@ -1,11 +1,12 @@
 using System;
-using SciRec.DBUtils;
-using SciRecExceptionHandler;
+using System.Configuration;
+using System.Net.Mail;
+using BrilaBex.CommonClasses;
 
 namespace SciRec.CommonClasses
 {
 	/// <summary>
-	/// Reports an error that a page handles and goes on after.
+	/// Reports an error that a page caught and went on from: mails it to support ("mailTo").
 	/// </summary>
 	public class ErrorHandler
 	{
@@ -13,15 +14,9 @@ namespace SciRec.CommonClasses
 		{
 		}
 
-		/// <summary>
-		/// Mails the error to support (the "mailTo" setting) through the configured SMTP server.
-		/// </summary>
 		public static void HandleError(Exception ex)
 		{
-			System.Collections.Hashtable configuration = GeneralDBUtil.RetrieveConfiguration();
-			EmailSupport supporter = new EmailSupport(configuration["smtpServerName"].ToString());
-			supporter.SetUserPassword(configuration["smtpUser"].ToString(), configuration["smtpPassword"].ToString());
-			supporter.SendEmail(ex, "Admin - ErrorHandler");
+			Email.Send(new MailMessage(Email.From, ConfigurationManager.AppSettings["mailTo"], "Admin - HandleError", ex.ToString()), new SmtpClient());
 		}
 	}
 }

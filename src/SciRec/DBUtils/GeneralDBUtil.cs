@@ -66,6 +66,15 @@ namespace SciRec.DBUtils
 					new SqlParameter("@kind", kind), new SqlParameter("@lingo", lingo), sid);
 			}
 			return Convert.ToInt32(sid.Value);
+
+		/// The currencies (the reward partners' point currencies), sid to name, in sid order.
+		/// </summary>
+		public static SortedList GetCurrencyMaster()
+		{
+			SortedList currencies = new SortedList();
+			foreach (RTPCurrency currency in RewardPartnerDBUtil.RetrieveRTPCurrency(0))
+				currencies[currency.Sid] = currency.CurrencyName;
+			return currencies;
 		}
 	}
 }

@@ -1,3 +1,4 @@
+using System;
 using System.Web.SessionState;
 
 namespace Brilabex.Admin.Framework
@@ -28,12 +29,12 @@ namespace Brilabex.Admin.Framework
 		}
 
 		/// <summary>
-		/// Whether the text is a date (mm/dd/yyyy).
+		/// Whether the text reads as a date.
 		/// </summary>
 		public static bool IsDate(string text)
 		{
-			System.DateTime date;
-			return System.DateTime.TryParse(text, System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out date);
+			DateTime date;
+			return DateTime.TryParse(text, out date);
 		}
 	}
 }

@@ -3,7 +3,7 @@ using System;
 namespace Brilabex.Admin.Biz.Entity
 {
 	/// <summary>
-	/// An entry of a matrix look-up list: management function, level, business function or industry.
+	/// An entry of a look-up list: its id and its text.
 	/// </summary>
 	[Serializable]
 	public class MatrixEntity
