@@ -1,7 +1,7 @@
 -- Job matrix: the look-up lists of a matrix combination (management function, level of position,
--- business function, industry), its data sets, the master goals, responsibilities and winning
--- attributes linked to them, their root-word index, staged and free-form entries, matrix job
--- titles, the per-industry keyword tables and the Excel project locks.
+-- business function, industry), its data sets and the master goals, responsibilities and winning
+-- attributes (04-jobtitles.sql) linked to them, staged and free-form entries, matrix job titles,
+-- the per-industry keyword tables and the data sets' Excel-upload locks.
 
 CREATE TABLE IF NOT EXISTS ManagementFunctionMaster (sid INT AUTO_INCREMENT PRIMARY KEY, description VARCHAR(100) NOT NULL);
 CREATE TABLE IF NOT EXISTS LevelOfPositionMaster (sid INT AUTO_INCREMENT PRIMARY KEY, description VARCHAR(100) NOT NULL);
@@ -23,40 +23,19 @@ CREATE TABLE MatrixDataSet (
   createdDate DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP
 );
 
--- Master entries; positionNameSid is the job title a job-spec entry belongs to (0 for matrix masters).
-CREATE TABLE IF NOT EXISTS PositionAchievementsMaster (
-  sid INT AUTO_INCREMENT PRIMARY KEY, Achievement VARCHAR(4000) NOT NULL DEFAULT '',
-  positionNameSid INT NOT NULL DEFAULT 0, subCategorySid INT NOT NULL DEFAULT 0,
-  isDisplayed BOOLEAN NOT NULL DEFAULT 1, isActive BOOLEAN NOT NULL DEFAULT 1, isTemp BOOLEAN NOT NULL DEFAULT 0,
-  createdBy INT NULL, createdDate DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP, updatedBy INT NULL, updatedDate DATETIME NULL
-);
-CREATE TABLE IF NOT EXISTS PositionResponsibilitiesMaster (
-  sid INT AUTO_INCREMENT PRIMARY KEY, Description VARCHAR(4000) NOT NULL DEFAULT '',
-  positionNameSid INT NOT NULL DEFAULT 0, subCategorySid INT NOT NULL DEFAULT 0,
-  isDisplayed BOOLEAN NOT NULL DEFAULT 1, isActive BOOLEAN NOT NULL DEFAULT 1, isTemp BOOLEAN NOT NULL DEFAULT 0,
-  createdBy INT NULL, createdDate DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP, updatedBy INT NULL, updatedDate DATETIME NULL
-);
-CREATE TABLE IF NOT EXISTS WinningAttributesMaster (
-  sid INT AUTO_INCREMENT PRIMARY KEY, description VARCHAR(4000) NOT NULL DEFAULT '',
-  positionNameSid INT NOT NULL DEFAULT 0, subCatagorySid INT NOT NULL DEFAULT 0,
-  isDisplayed BOOLEAN NOT NULL DEFAULT 1, isActive BOOLEAN NOT NULL DEFAULT 1, isTemp BOOLEAN NOT NULL DEFAULT 0,
-  createdBy INT NULL, createdDate DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP, updatedBy INT NULL, updatedDate DATETIME NULL
-);
-ALTER TABLE PositionAchievementsMaster ADD COLUMN IF NOT EXISTS isActive BOOLEAN NOT NULL DEFAULT 1,
-  ADD COLUMN IF NOT EXISTS isTemp BOOLEAN NOT NULL DEFAULT 0, ADD COLUMN IF NOT EXISTS subCategorySid INT NOT NULL DEFAULT 0,
+-- The master entries (04-jobtitles.sql) get the columns of the matrix's XML export.
+ALTER TABLE PositionAchievementsMaster ADD COLUMN IF NOT EXISTS subCategorySid INT NOT NULL DEFAULT 0,
+  ADD COLUMN IF NOT EXISTS isActive BOOLEAN NOT NULL DEFAULT 1, ADD COLUMN IF NOT EXISTS isTemp BOOLEAN NOT NULL DEFAULT 0,
+  ADD COLUMN IF NOT EXISTS createdBy INT NULL, ADD COLUMN IF NOT EXISTS createdDate DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP,
   ADD COLUMN IF NOT EXISTS updatedBy INT NULL, ADD COLUMN IF NOT EXISTS updatedDate DATETIME NULL;
-ALTER TABLE PositionResponsibilitiesMaster ADD COLUMN IF NOT EXISTS isActive BOOLEAN NOT NULL DEFAULT 1,
-  ADD COLUMN IF NOT EXISTS isTemp BOOLEAN NOT NULL DEFAULT 0, ADD COLUMN IF NOT EXISTS subCategorySid INT NOT NULL DEFAULT 0,
+ALTER TABLE PositionResponsibilitiesMaster ADD COLUMN IF NOT EXISTS subCategorySid INT NOT NULL DEFAULT 0,
+  ADD COLUMN IF NOT EXISTS isActive BOOLEAN NOT NULL DEFAULT 1, ADD COLUMN IF NOT EXISTS isTemp BOOLEAN NOT NULL DEFAULT 0,
+  ADD COLUMN IF NOT EXISTS createdBy INT NULL, ADD COLUMN IF NOT EXISTS createdDate DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP,
   ADD COLUMN IF NOT EXISTS updatedBy INT NULL, ADD COLUMN IF NOT EXISTS updatedDate DATETIME NULL;
-ALTER TABLE WinningAttributesMaster ADD COLUMN IF NOT EXISTS isActive BOOLEAN NOT NULL DEFAULT 1,
-  ADD COLUMN IF NOT EXISTS isTemp BOOLEAN NOT NULL DEFAULT 0,
+ALTER TABLE WinningAttributesMaster
+  ADD COLUMN IF NOT EXISTS isActive BOOLEAN NOT NULL DEFAULT 1, ADD COLUMN IF NOT EXISTS isTemp BOOLEAN NOT NULL DEFAULT 0,
+  ADD COLUMN IF NOT EXISTS createdBy INT NULL, ADD COLUMN IF NOT EXISTS createdDate DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP,
   ADD COLUMN IF NOT EXISTS updatedBy INT NULL, ADD COLUMN IF NOT EXISTS updatedDate DATETIME NULL;
-
-CREATE TABLE IF NOT EXISTS WinningAttributeCategory (sid INT AUTO_INCREMENT PRIMARY KEY, name VARCHAR(100) NOT NULL);
-CREATE TABLE IF NOT EXISTS CharactersMaster (
-  sid INT AUTO_INCREMENT PRIMARY KEY, name VARCHAR(500) NOT NULL, characterCategorySid INT NOT NULL DEFAULT 0,
-  isDisplayed BOOLEAN NOT NULL DEFAULT 1, createdBy INT NULL, createdDate DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP
-);
 
 -- The goals, responsibilities and winning attributes of a data set.
 CREATE TABLE MatrixDataSetJALROFEN (
@@ -65,13 +44,6 @@ CREATE TABLE MatrixDataSetJALROFEN (
   enteredBy INT NULL, updatedBy INT NULL, isActive BOOLEAN NOT NULL DEFAULT 1, showInSpecial BOOLEAN NOT NULL DEFAULT 0,
   createdDate DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP, updatedDate DATETIME NULL, hasExported BOOLEAN NOT NULL DEFAULT 0
 );
-
--- Root words of the master entries (kind 1 goals, 2 responsibilities, 3 winning attributes, 4 characters).
-CREATE TABLE IF NOT EXISTS EnglishWordStems (Sid INT AUTO_INCREMENT PRIMARY KEY, Stem VARCHAR(50) NOT NULL UNIQUE);
-CREATE TABLE IF NOT EXISTS GoalsMapEnglishWords (GoalSid INT NOT NULL, EnglishWordStemSid INT NOT NULL, PRIMARY KEY (GoalSid, EnglishWordStemSid));
-CREATE TABLE IF NOT EXISTS ResponsibilitiesMapEnglishWords (ResponsibilitySid INT NOT NULL, EnglishWordStemSid INT NOT NULL, PRIMARY KEY (ResponsibilitySid, EnglishWordStemSid));
-CREATE TABLE IF NOT EXISTS WinningAttributesMapEnglishWords (WinningAttributeSid INT NOT NULL, EnglishWordStemSid INT NOT NULL, PRIMARY KEY (WinningAttributeSid, EnglishWordStemSid));
-CREATE TABLE IF NOT EXISTS CharactersMapEnglishWords (CharacterSid INT NOT NULL, EnglishWordStemSid INT NOT NULL, PRIMARY KEY (CharacterSid, EnglishWordStemSid));
 
 -- Entries an admin stages for one data set before comparing them with the masters.
 CREATE TABLE TempJALROFEN (
@@ -96,17 +68,13 @@ CREATE TABLE JobTitleMapJobFunction (
 -- Keyword data: industries (Indicator 'I') and functions ('F'), and per-industry word tables.
 CREATE TABLE Category (Category_No VARCHAR(10) PRIMARY KEY, category_name VARCHAR(500) NOT NULL, Indicator CHAR(1) NOT NULL);
 
--- Excel projects, locked by the admin working on one.
-CREATE TABLE IF NOT EXISTS ExcelProject (
-  sid INT AUTO_INCREMENT PRIMARY KEY, projectName VARCHAR(200) NOT NULL,
-  lockedBy INT NULL, isExclusiveLock BOOLEAN NOT NULL DEFAULT 0, isUploading BOOLEAN NOT NULL DEFAULT 0
-);
+-- The admin (company user sid) holding a data set's Excel-upload lock.
+ALTER TABLE MatrixDataSet ADD COLUMN IF NOT EXISTS lockedBy INT NULL;
 
 INSERT INTO ManagementFunctionMaster (sid, description) VALUES (1, 'Finance'), (2, 'Sales'), (3, 'Engineering');
 INSERT INTO LevelOfPositionMaster (sid, description) VALUES (1, 'Support'), (2, 'Managerial');
 INSERT INTO BusinessFunctionMaster (sid, description) VALUES (1, 'Services'), (2, 'Manufacturing'), (3, 'Services & Manufacturing');
 INSERT INTO IndustryCodeMaster (sid, description) VALUES (1, 'Banking'), (2, 'Retail'), (3, 'Construction');
-INSERT INTO WinningAttributeCategory (sid, name) VALUES (1, 'Skills'), (2, 'Knowledge'), (3, 'Personal qualities');
 INSERT INTO Category (Category_No, category_name, Indicator) VALUES
   ('10', 'Banking', 'I'), ('11', 'Retail', 'I'), ('12', 'Construction', 'I'),
   ('01', 'Finance', 'F'), ('02', 'Sales', 'F'), ('03', 'Engineering', 'F');
@@ -152,11 +120,6 @@ END //
 CREATE OR REPLACE PROCEDURE spS_IndustryCodeMaster()
 BEGIN
   SELECT sid, description FROM IndustryCodeMaster ORDER BY sid;
-END //
-
-CREATE OR REPLACE PROCEDURE spS_JobWinningAttrCategories(IN sid INT)
-BEGIN
-  SELECT c.sid, c.name FROM WinningAttributeCategory c WHERE sid = -1 OR c.sid = sid ORDER BY c.sid;
 END //
 
 -- -1 when the combination is not applicable, else its data set (0 when there is none).
@@ -266,84 +229,13 @@ BEGIN
   ORDER BY m.kindCode, m.sid;
 END //
 
-CREATE OR REPLACE PROCEDURE spS_JALROFENMasterBySid(IN kindCode INT, IN sid INT)
-BEGIN
-  SELECT g.sid, g.Achievement AS name, g.isDisplayed, 0 AS categorySid FROM PositionAchievementsMaster g WHERE kindCode = 1 AND g.sid = sid
-  UNION ALL SELECT r.sid, r.Description, r.isDisplayed, 0 FROM PositionResponsibilitiesMaster r WHERE kindCode = 2 AND r.sid = sid
-  UNION ALL SELECT w.sid, w.description, w.isDisplayed, w.subCatagorySid FROM WinningAttributesMaster w WHERE kindCode = 3 AND w.sid = sid;
-END //
-
--- Inserts a master entry (sid 0) or updates its text, displayed flag and category.
+-- Inserts a master entry (sid 0) or updates it, by kind, through the procedures of 04-jobtitles.sql.
 CREATE OR REPLACE PROCEDURE spI_JALROFENMaster(IN kindCode INT, IN sid INT, IN name VARCHAR(4000), IN isDisplayed BOOLEAN,
   IN categorySid INT, IN positionNameSid INT, IN adminSid INT, OUT newSid INT)
 BEGIN
-  IF sid > 0 THEN
-    UPDATE PositionAchievementsMaster g SET g.Achievement = name, g.isDisplayed = isDisplayed, g.updatedBy = adminSid, g.updatedDate = NOW()
-    WHERE kindCode = 1 AND g.sid = sid;
-    UPDATE PositionResponsibilitiesMaster r SET r.Description = name, r.isDisplayed = isDisplayed, r.updatedBy = adminSid, r.updatedDate = NOW()
-    WHERE kindCode = 2 AND r.sid = sid;
-    UPDATE WinningAttributesMaster w SET w.description = name, w.isDisplayed = isDisplayed, w.subCatagorySid = categorySid,
-      w.updatedBy = adminSid, w.updatedDate = NOW()
-    WHERE kindCode = 3 AND w.sid = sid;
-    SET newSid = sid;
-  ELSE
-    IF kindCode = 1 THEN
-      INSERT INTO PositionAchievementsMaster (Achievement, positionNameSid, isDisplayed, createdBy) VALUES (name, positionNameSid, isDisplayed, adminSid);
-    ELSEIF kindCode = 2 THEN
-      INSERT INTO PositionResponsibilitiesMaster (Description, positionNameSid, isDisplayed, createdBy) VALUES (name, positionNameSid, isDisplayed, adminSid);
-    ELSE
-      INSERT INTO WinningAttributesMaster (description, positionNameSid, subCatagorySid, isDisplayed, createdBy)
-      VALUES (name, positionNameSid, categorySid, isDisplayed, adminSid);
-    END IF;
-    SET newSid = LAST_INSERT_ID();
-  END IF;
-END //
-
--- Deletes a master entry with its data-set links and root-word index.
-CREATE OR REPLACE PROCEDURE spD_JALROFENMaster(IN kindCode INT, IN sid INT)
-BEGIN
-  DELETE FROM MatrixDataSetJALROFEN WHERE JALROFENSid = sid
-    AND JALROFENKind = ELT(kindCode, 'Goals', 'Responsibilities', 'Winning Attributes');
-  IF kindCode = 1 THEN
-    DELETE FROM GoalsMapEnglishWords WHERE GoalSid = sid;
-    DELETE FROM PositionAchievementsMaster WHERE PositionAchievementsMaster.sid = sid;
-  ELSEIF kindCode = 2 THEN
-    DELETE FROM ResponsibilitiesMapEnglishWords WHERE ResponsibilitySid = sid;
-    DELETE FROM PositionResponsibilitiesMaster WHERE PositionResponsibilitiesMaster.sid = sid;
-  ELSE
-    DELETE FROM WinningAttributesMapEnglishWords WHERE WinningAttributeSid = sid;
-    DELETE FROM WinningAttributesMaster WHERE WinningAttributesMaster.sid = sid;
-  END IF;
-END //
-
--- The master entry of a kind with this text (0 when there is none).
-CREATE OR REPLACE PROCEDURE spS_GRWCMasterSid(IN description VARCHAR(4000), IN kind VARCHAR(50), IN lingo VARCHAR(10), OUT sid INT)
-BEGIN
-  SET sid = IFNULL(CASE kind
-    WHEN 'Goals' THEN (SELECT MIN(g.sid) FROM PositionAchievementsMaster g WHERE g.Achievement = TRIM(description))
-    WHEN 'Responsibilities' THEN (SELECT MIN(r.sid) FROM PositionResponsibilitiesMaster r WHERE r.Description = TRIM(description))
-    WHEN 'WinningAttributes' THEN (SELECT MIN(w.sid) FROM WinningAttributesMaster w WHERE w.description = TRIM(description))
-    WHEN 'Characters' THEN (SELECT MIN(c.sid) FROM CharactersMaster c WHERE c.name = TRIM(description)) END, 0);
-END //
-
--- The root-word index of a master entry: cleared, then one word at a time.
-CREATE OR REPLACE PROCEDURE spD_JALROFENMapEnglishWords(IN sid INT, IN kindCode INT)
-BEGIN
-  DELETE FROM GoalsMapEnglishWords WHERE kindCode = 1 AND GoalSid = sid;
-  DELETE FROM ResponsibilitiesMapEnglishWords WHERE kindCode = 2 AND ResponsibilitySid = sid;
-  DELETE FROM WinningAttributesMapEnglishWords WHERE kindCode = 3 AND WinningAttributeSid = sid;
-  DELETE FROM CharactersMapEnglishWords WHERE kindCode = 4 AND CharacterSid = sid;
-END //
-
-CREATE OR REPLACE PROCEDURE spI_JALROFENMapEnglishWord(IN sid INT, IN kindCode INT, IN stem VARCHAR(50))
-BEGIN
-  DECLARE stemSid INT;
-  INSERT IGNORE INTO EnglishWordStems (Stem) VALUES (stem);
-  SELECT s.Sid INTO stemSid FROM EnglishWordStems s WHERE s.Stem = stem;
-  IF kindCode = 1 THEN INSERT IGNORE INTO GoalsMapEnglishWords VALUES (sid, stemSid);
-  ELSEIF kindCode = 2 THEN INSERT IGNORE INTO ResponsibilitiesMapEnglishWords VALUES (sid, stemSid);
-  ELSEIF kindCode = 3 THEN INSERT IGNORE INTO WinningAttributesMapEnglishWords VALUES (sid, stemSid);
-  ELSE INSERT IGNORE INTO CharactersMapEnglishWords VALUES (sid, stemSid);
+  IF kindCode = 1 THEN CALL spU_PositionAchievementsMaster(sid, positionNameSid, name, isDisplayed, newSid);
+  ELSEIF kindCode = 2 THEN CALL spU_PositionResponsibilitiesMaster(sid, positionNameSid, name, isDisplayed, newSid);
+  ELSE CALL spU_WinningAttributesMaster(sid, positionNameSid, name, categorySid, isDisplayed, newSid);
   END IF;
 END //
 
@@ -358,7 +250,7 @@ BEGIN
     SELECT 1 AS kindCode, g.sid, g.Achievement AS name, x.EnglishWordStemSid FROM PositionAchievementsMaster g JOIN GoalsMapEnglishWords x ON x.GoalSid = g.sid
     UNION ALL SELECT 2, r.sid, r.Description, x.EnglishWordStemSid FROM PositionResponsibilitiesMaster r JOIN ResponsibilitiesMapEnglishWords x ON x.ResponsibilitySid = r.sid
     UNION ALL SELECT 3, w.sid, w.description, x.EnglishWordStemSid FROM WinningAttributesMaster w JOIN WinningAttributesMapEnglishWords x ON x.WinningAttributeSid = w.sid
-    UNION ALL SELECT 4, c.sid, c.name, x.EnglishWordStemSid FROM CharactersMaster c JOIN CharactersMapEnglishWords x ON x.CharacterSid = c.sid
+    UNION ALL SELECT 4, c.sid, c.description, x.EnglishWordStemSid FROM CharactersMaster c JOIN CharactersMapEnglishWords x ON x.CharacterSid = c.sid
   ) m JOIN EnglishWordStems s ON s.Sid = m.EnglishWordStemSid
   WHERE m.kindCode = kindCode AND FIND_IN_SET(s.Stem, rootWords) > 0
   ORDER BY m.sid;
@@ -547,10 +439,9 @@ BEGIN
 END //
 
 CREATE OR REPLACE PROCEDURE spI_FFCharacterToMaster(IN sid INT, IN adminSid INT, IN subCategorySid INT,
-  IN description VARCHAR(500), OUT newSid INT)
+  IN description VARCHAR(4000), OUT newSid INT)
 BEGIN
-  INSERT INTO CharactersMaster (name, characterCategorySid, createdBy) VALUES (description, subCategorySid, adminSid);
-  SET newSid = LAST_INSERT_ID();
+  CALL spU_CharactersMaster(0, description, subCategorySid, 1, newSid);
   DELETE FROM FreeFormJALROFEN WHERE FreeFormJALROFEN.sid = sid;
 END //
 
@@ -696,15 +587,13 @@ BEGIN
   WHERE WinningAttributeSid IS NOT NULL AND EnglishWordStemSid IS NOT NULL;
 END //
 
--- Releases the exclusive locks a user (by e-mail address) holds; returns the projects that are
--- being uploaded and keep their lock.
+-- Releases the Excel-upload locks a user (by e-mail address) holds; returns the data sets still
+-- locked by the user.
 CREATE OR REPLACE PROCEDURE spU_ReleaseExclusiveLockForExcelProject(IN userName VARCHAR(100))
 BEGIN
-  SELECT p.projectName FROM ExcelProject p JOIN CompanyUsers u ON u.companyUserSid = p.lockedBy
-  WHERE u.emailAddress = userName AND p.isExclusiveLock = 1 AND p.isUploading = 1;
-  UPDATE ExcelProject p JOIN CompanyUsers u ON u.companyUserSid = p.lockedBy
-  SET p.lockedBy = NULL, p.isExclusiveLock = 0
-  WHERE u.emailAddress = userName AND p.isExclusiveLock = 1 AND p.isUploading = 0;
+  UPDATE MatrixDataSet d JOIN CompanyUsers u ON u.companyUserSid = d.lockedBy SET d.lockedBy = NULL WHERE u.emailAddress = userName;
+  SELECT d.description AS projectName FROM MatrixDataSet d JOIN CompanyUsers u ON u.companyUserSid = d.lockedBy
+  WHERE u.emailAddress = userName;
 END //
 
 DELIMITER ;

@@ -98,7 +98,7 @@ namespace KWLDao
 			}
 		}
 
-		private static SqlCommand Command(string text, SqlConnection conn, CommandType commandType, SqlParameter[] parameters)
+		private static SqlCommand Command(string text, SqlConnection conn, CommandType commandType, params SqlParameter[] parameters)
 		{
 			SqlCommand command = new SqlCommand(text, conn);
 			command.CommandType = commandType;

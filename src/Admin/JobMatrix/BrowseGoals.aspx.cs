@@ -8,6 +8,7 @@ namespace Admin.JobMatrix
 
     using Brilabex.Admin.Biz.Entity;
     using Brilabex.Admin.Biz.Service;
+    using Scirec.App.Utility;
 
     /// <summary>
     /// Page for browsing goals and adding them to a job matrix data set.

@@ -7,6 +7,7 @@ namespace Admin.JobMatrix
 
     using Brilabex.Admin.Biz.Entity;
     using Brilabex.Admin.Biz.Service;
+    using Scirec.App.Utility;
 
     using Admin.Common;
     using Priremex.SciRec.DataAccess.AdminDAL;

@@ -53,20 +53,20 @@ namespace SciRec.DBUtils
 		}
 
 		/// <summary>
-		/// The master entry of a kind ("Goals", "Responsibilities", "WinningAttributes",
-		/// "Characters") with this text, or 0.
+		/// The id of the master entry of a kind ("Goals", "Responsibilities", "WinningAttributes",
+		/// "Characters") whose text is the name (case aside), or 0 when there is none. Every entry
+		/// is in one language, so lingo does not narrow the search.
 		/// </summary>
-		public static int GetGRWCMasterSid(string description, string kind, string lingo)
+		public static int GetGRWCMasterSid(string name, string table, string lingo)
 		{
-			SqlParameter sid = new SqlParameter("@sid", SqlDbType.Int);
-			sid.Direction = ParameterDirection.Output;
 			using (SqlConnection conn = new SqlConnection(SqlHelper.CONN_STRING_NON_DTC))
 			{
-				SqlHelper.ExecuteNonQuery(conn, CommandType.StoredProcedure, "spS_GRWCMasterSid", new SqlParameter("@description", description),
-					new SqlParameter("@kind", kind), new SqlParameter("@lingo", lingo), sid);
+				return Convert.ToInt32(SqlHelper.ExecuteScalar(conn, CommandType.StoredProcedure, "spS_GRWCMasterSid",
+					new SqlParameter("@description", name), new SqlParameter("@kind", table)));
 			}
-			return Convert.ToInt32(sid.Value);
+		}
 
+		/// <summary>
 		/// The currencies (the reward partners' point currencies), sid to name, in sid order.
 		/// </summary>
 		public static SortedList GetCurrencyMaster()

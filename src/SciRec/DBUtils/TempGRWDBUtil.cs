@@ -37,8 +37,9 @@ namespace SciRec.DBUtils
 			foreach (string pair in matrixString.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries))
 			{
 				string[] parts = pair.Split(':');
-				int kindCode = "GRW".IndexOf(parts[1][1]) + 1;
-				table.Rows.Add(parts[0], kinds[kindCode - 1], new JobMatrixBizEntry(kindCode, Convert.ToInt32(parts[0])).Name);
+				int sid = Convert.ToInt32(parts[0]);
+				BaseBizClass entry = parts[1][1] == 'G' ? (BaseBizClass)new JobGoal(sid) : parts[1][1] == 'R' ? (BaseBizClass)new JobResponsibility(sid) : new JobWinningAttribute(sid);
+				table.Rows.Add(parts[0], kinds["GRW".IndexOf(parts[1][1])], entry.Name);
 			}
 			DataSet ds = new DataSet();
 			ds.Tables.Add(table);
@@ -101,7 +102,7 @@ namespace SciRec.DBUtils
 			foreach (string column in new string[] { "sid", "status", "matrix", "mapped", "description", "subCategory" })
 				table.Columns.Add(column);
 			table.Rows.Add(entry.Sid, status + types[kindCode - 1], matrixDataSetSid, "no", entry.Description, entry.SubCategorySid);
-			string rootWords = new GRWCIndexingDBUtil().GetRootWords(entry.Description, "en-US");
+			string rootWords = new GRWCIndexingDBUtil().GetRootWords(entry.Description, "en-US").Replace(' ', ',');
 			using (SqlConnection conn = new SqlConnection(SqlHelper.CONN_STRING_NON_DTC))
 			{
 				SqlDataReader reader = SqlHelper.ExecuteReader(conn, CommandType.StoredProcedure, "spS_ComparedMasters", new SqlParameter("@kindCode", kindCode),
@@ -147,18 +148,6 @@ namespace SciRec.DBUtils
 			using (SqlConnection conn = new SqlConnection(SqlHelper.CONN_STRING_NON_DTC))
 			{
 				SqlHelper.ExecuteNonQuery(conn, CommandType.StoredProcedure, procedure, parameters);
-			}
-		}
-
-		/// <summary>
-		/// A master entry read by kind code.
-		/// </summary>
-		private class JobMatrixBizEntry : BaseBizClass
-		{
-			public JobMatrixBizEntry(int kindCode, int sid)
-			{
-				bool isDisplayed = false;
-				Load(kindCode, sid, ref isDisplayed);
 			}
 		}
 	}

@@ -1,31 +1,35 @@
 using System;
+using System.Data;
 
 namespace Brilabex.Admin.Biz.Entity
 {
 	/// <summary>
-	/// A master goal: its text (Name) and whether it is displayed.
+	/// A goal of a master job title.
 	/// </summary>
 	[Serializable]
 	public class JobGoal : BaseBizClass
 	{
-		private bool isDisplayed = true;
+		private bool isDisplayed = false;
 
 		public JobGoal()
 		{
 		}
 
-		/// <summary>
-		/// The goal with this id, read from the database.
-		/// </summary>
 		public JobGoal(int id)
 		{
-			Load(1, id, ref isDisplayed);
+			Load("spS_PositionAchievementsMaster", id);
 		}
 
 		public bool IsDisplayed
 		{
 			get { return isDisplayed; }
 			set { isDisplayed = value; }
+		}
+
+		protected override void Fill(IDataRecord record)
+		{
+			base.Fill(record);
+			isDisplayed = Convert.ToBoolean(record["isDisplayed"]);
 		}
 	}
 }

@@ -1,31 +1,35 @@
 using System;
+using System.Data;
 
 namespace Brilabex.Admin.Biz.Entity
 {
 	/// <summary>
-	/// A master responsibility: its text (Name) and whether it is displayed.
+	/// A responsibility of a master job title.
 	/// </summary>
 	[Serializable]
 	public class JobResponsibility : BaseBizClass
 	{
-		private bool isDisplayed = true;
+		private bool isDisplayed = false;
 
 		public JobResponsibility()
 		{
 		}
 
-		/// <summary>
-		/// The responsibility with this id, read from the database.
-		/// </summary>
 		public JobResponsibility(int id)
 		{
-			Load(2, id, ref isDisplayed);
+			Load("spS_PositionResponsibilitiesMaster", id);
 		}
 
 		public bool IsDisplayed
 		{
 			get { return isDisplayed; }
 			set { isDisplayed = value; }
+		}
+
+		protected override void Fill(IDataRecord record)
+		{
+			base.Fill(record);
+			isDisplayed = Convert.ToBoolean(record["isDisplayed"]);
 		}
 	}
 }

@@ -1,26 +1,11 @@
-using System;
-using System.Collections;
+using System.Collections.Generic;
 
 namespace Brilabex.Admin.Biz.Entity
 {
 	/// <summary>
-	/// A list of winning-attribute categories.
+	/// A list of winning-attribute categories; grids bind to it.
 	/// </summary>
-	[Serializable]
-	public class JobWinningAttrCategories : CollectionBase
+	public class JobWinningAttrCategories : List<JobWinningAttrCategory>
 	{
-		public JobWinningAttrCategories()
-		{
-		}
-
-		public JobWinningAttrCategory this[int index]
-		{
-			get { return (JobWinningAttrCategory)List[index]; }
-		}
-
-		public void Add(JobWinningAttrCategory category)
-		{
-			List.Add(category);
-		}
 	}
 }

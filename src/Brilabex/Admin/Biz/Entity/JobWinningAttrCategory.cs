@@ -3,7 +3,7 @@ using System;
 namespace Brilabex.Admin.Biz.Entity
 {
 	/// <summary>
-	/// A category of winning attributes (the sub-category of a matrix entry).
+	/// A category of winning attributes.
 	/// </summary>
 	[Serializable]
 	public class JobWinningAttrCategory : BaseBizClass

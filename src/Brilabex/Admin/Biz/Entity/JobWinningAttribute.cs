@@ -1,26 +1,30 @@
 using System;
+using System.Data;
 
 namespace Brilabex.Admin.Biz.Entity
 {
 	/// <summary>
-	/// A master winning attribute: its text (Name), category and whether it is displayed.
+	/// A winning attribute of a master job title, in a category.
 	/// </summary>
 	[Serializable]
 	public class JobWinningAttribute : BaseBizClass
 	{
-		private bool isDisplayed = true;
 		private JobWinningAttrCategory jobWinningAttrCategory = null;
+		private bool isDisplayed = false;
 
 		public JobWinningAttribute()
 		{
 		}
 
-		/// <summary>
-		/// The winning attribute with this id, read from the database.
-		/// </summary>
 		public JobWinningAttribute(int id)
 		{
-			jobWinningAttrCategory = new JobWinningAttrCategory(Load(3, id, ref isDisplayed));
+			Load("spS_WinningAttributesMaster", id);
+		}
+
+		public JobWinningAttrCategory JobWinningAttrCategory
+		{
+			get { return jobWinningAttrCategory; }
+			set { jobWinningAttrCategory = value; }
 		}
 
 		public bool IsDisplayed
@@ -29,10 +33,11 @@ namespace Brilabex.Admin.Biz.Entity
 			set { isDisplayed = value; }
 		}
 
-		public JobWinningAttrCategory JobWinningAttrCategory
+		protected override void Fill(IDataRecord record)
 		{
-			get { return jobWinningAttrCategory; }
-			set { jobWinningAttrCategory = value; }
+			base.Fill(record);
+			jobWinningAttrCategory = Read<JobWinningAttrCategory>(record, "category");
+			isDisplayed = Convert.ToBoolean(record["isDisplayed"]);
 		}
 	}
 }

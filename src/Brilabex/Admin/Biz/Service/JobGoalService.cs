@@ -1,9 +1,10 @@
+using System.Data.SqlClient;
 using Brilabex.Admin.Biz.Entity;
 
 namespace Brilabex.Admin.Biz.Service
 {
 	/// <summary>
-	/// Saves and deletes master goals.
+	/// The goals of master job titles.
 	/// </summary>
 	public class JobGoalService
 	{
@@ -12,21 +13,28 @@ namespace Brilabex.Admin.Biz.Service
 		}
 
 		/// <summary>
-		/// Inserts the entry (ID 0, for job title jobId; 0 for a matrix master) or updates it; sets
-		/// and returns its ID.
+		/// The goals of the job title, by name.
 		/// </summary>
-		public static int AddGoal(JobGoal goal, int jobId, CompanyUsers adminUser)
+		public static JobGoals GetJobGoals(int jobId)
 		{
-			goal.ID = JobMatrixService.SaveMaster(1, goal.ID, goal.Name, goal.IsDisplayed, 0, jobId, adminUser.Sid);
-			return goal.ID;
+			JobGoals list = new JobGoals();
+			BaseBizClass.LoadList(list, "spS_JobGoals", new SqlParameter("@positionNameSid", jobId));
+			return list;
 		}
 
 		/// <summary>
-		/// Deletes the entry with its data-set links and root-word index.
+		/// Inserts the entry (ID 0) for the job title or updates it (its job title stays); returns
+		/// its ID, which the entry also takes.
 		/// </summary>
-		public static void DeleteGoal(JobGoal goal, CompanyUsers adminUser)
+		public static int AddGoal(JobGoal entry, int jobId, CompanyUsers admin)
 		{
-			JobMatrixService.DeleteMaster(1, goal.ID);
+			return BaseBizClass.Save(entry, "spU_PositionAchievementsMaster", new SqlParameter("@positionNameSid", jobId),
+				new SqlParameter("@Achievement", entry.Name), new SqlParameter("@isDisplayed", entry.IsDisplayed));
+		}
+
+		public static void DeleteGoal(JobGoal entry, CompanyUsers admin)
+		{
+			BaseBizClass.Execute("spD_PositionAchievementsMaster", new SqlParameter("@sid", entry.ID));
 		}
 	}
 }

@@ -263,7 +263,7 @@ namespace Brilabex.Admin.Biz.Service
 
 		/// <summary>
 		/// Inserts (sid 0) or updates a master entry of a kind (1 goal, 2 responsibility, 3 winning
-		/// attribute); returns its sid.
+		/// attribute) as its service does; returns its sid.
 		/// </summary>
 		internal static int SaveMaster(int kindCode, int sid, string name, bool isDisplayed, int categorySid, int positionNameSid, int adminSid)
 		{
@@ -276,24 +276,13 @@ namespace Brilabex.Admin.Biz.Service
 		}
 
 		/// <summary>
-		/// Deletes a master entry with its data-set links and root-word index.
-		/// </summary>
-		internal static void DeleteMaster(int kindCode, int sid)
-		{
-			Execute("spD_JALROFENMaster", new SqlParameter("@kindCode", kindCode), new SqlParameter("@sid", sid));
-		}
-
-		/// <summary>
-		/// Re-indexes a master entry (kind 1 goal, 2 responsibility, 3 winning attribute, 4
-		/// character) under its root words (separated by commas or spaces).
+		/// Replaces the stems an entry is indexed by with the space-separated root words. kind: 1
+		/// goal, 2 responsibility, 3 winning attribute, 4 character.
 		/// </summary>
 		public static void JALROFENUpdateMapEnglishWords(int sid, int kind, string rootWords)
 		{
-			Execute("spD_JALROFENMapEnglishWords", new SqlParameter("@sid", sid), new SqlParameter("@kindCode", kind));
-			foreach (string stem in rootWords.Split(new char[] { ',', ' ' }, StringSplitOptions.RemoveEmptyEntries))
-			{
-				Execute("spI_JALROFENMapEnglishWord", new SqlParameter("@sid", sid), new SqlParameter("@kindCode", kind), new SqlParameter("@stem", stem));
-			}
+			BaseBizClass.Execute("spU_MapEnglishWords", new SqlParameter("@sid", sid), new SqlParameter("@kind", kind),
+				new SqlParameter("@rootWords", rootWords));
 		}
 
 		#endregion

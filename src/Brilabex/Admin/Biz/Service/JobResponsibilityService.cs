@@ -1,9 +1,10 @@
+using System.Data.SqlClient;
 using Brilabex.Admin.Biz.Entity;
 
 namespace Brilabex.Admin.Biz.Service
 {
 	/// <summary>
-	/// Saves and deletes master responsibilities.
+	/// The responsibilities of master job titles.
 	/// </summary>
 	public class JobResponsibilityService
 	{
@@ -12,21 +13,28 @@ namespace Brilabex.Admin.Biz.Service
 		}
 
 		/// <summary>
-		/// Inserts the entry (ID 0, for job title jobId; 0 for a matrix master) or updates it; sets
-		/// and returns its ID.
+		/// The responsibilities of the job title, by name.
 		/// </summary>
-		public static int AddResponsibility(JobResponsibility responsibility, int jobId, CompanyUsers adminUser)
+		public static JobResponsibilities GetJobResponsibilities(int jobId)
 		{
-			responsibility.ID = JobMatrixService.SaveMaster(2, responsibility.ID, responsibility.Name, responsibility.IsDisplayed, 0, jobId, adminUser.Sid);
-			return responsibility.ID;
+			JobResponsibilities list = new JobResponsibilities();
+			BaseBizClass.LoadList(list, "spS_JobResponsibilities", new SqlParameter("@positionNameSid", jobId));
+			return list;
 		}
 
 		/// <summary>
-		/// Deletes the entry with its data-set links and root-word index.
+		/// Inserts the entry (ID 0) for the job title or updates it (its job title stays); returns
+		/// its ID, which the entry also takes.
 		/// </summary>
-		public static void DeleteResponsibility(JobResponsibility responsibility, CompanyUsers adminUser)
+		public static int AddResponsibility(JobResponsibility entry, int jobId, CompanyUsers admin)
 		{
-			JobMatrixService.DeleteMaster(2, responsibility.ID);
+			return BaseBizClass.Save(entry, "spU_PositionResponsibilitiesMaster", new SqlParameter("@positionNameSid", jobId),
+				new SqlParameter("@description", entry.Name), new SqlParameter("@isDisplayed", entry.IsDisplayed));
+		}
+
+		public static void DeleteResponsibility(JobResponsibility entry, CompanyUsers admin)
+		{
+			BaseBizClass.Execute("spD_PositionResponsibilitiesMaster", new SqlParameter("@sid", entry.ID));
 		}
 	}
 }

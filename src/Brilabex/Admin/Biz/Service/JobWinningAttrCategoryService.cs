@@ -1,13 +1,10 @@
-using System;
-using System.Data;
 using System.Data.SqlClient;
-using Microsoft.ApplicationBlocks.Data;
 using Brilabex.Admin.Biz.Entity;
 
 namespace Brilabex.Admin.Biz.Service
 {
 	/// <summary>
-	/// The winning-attribute categories.
+	/// The categories of winning attributes.
 	/// </summary>
 	public class JobWinningAttrCategoryService
 	{
@@ -16,21 +13,12 @@ namespace Brilabex.Admin.Biz.Service
 		}
 
 		/// <summary>
-		/// The category with this id, or all of them (-1).
+		/// The category with this id, or all of them for -1, by name.
 		/// </summary>
 		public static JobWinningAttrCategories GetJobWinningAttrCategories(int id)
 		{
 			JobWinningAttrCategories categories = new JobWinningAttrCategories();
-			using (SqlConnection conn = new SqlConnection(SqlHelper.CONN_STRING_NON_DTC))
-			{
-				SqlDataReader reader = SqlHelper.ExecuteReader(conn, CommandType.StoredProcedure, "spS_JobWinningAttrCategories", new SqlParameter("@sid", id));
-				while (reader.Read())
-				{
-					JobWinningAttrCategory category = new JobWinningAttrCategory(Convert.ToInt32(reader["sid"]));
-					category.Name = reader["name"].ToString();
-					categories.Add(category);
-				}
-			}
+			BaseBizClass.LoadList(categories, "spS_WinningAttributeCategories", new SqlParameter("@sid", id));
 			return categories;
 		}
 	}

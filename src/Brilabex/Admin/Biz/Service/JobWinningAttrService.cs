@@ -1,9 +1,10 @@
+using System.Data.SqlClient;
 using Brilabex.Admin.Biz.Entity;
 
 namespace Brilabex.Admin.Biz.Service
 {
 	/// <summary>
-	/// Saves and deletes master WinningAttribute entries.
+	/// The winning attributes of master job titles.
 	/// </summary>
 	public class JobWinningAttrService
 	{
@@ -12,22 +13,29 @@ namespace Brilabex.Admin.Biz.Service
 		}
 
 		/// <summary>
-		/// Inserts the entry (ID 0, for job title jobId; 0 for a matrix master) or updates it; sets
-		/// and returns its ID.
+		/// The winning attributes of the job title, by name.
 		/// </summary>
-		public static int AddWinningAttr(JobWinningAttribute winningAttr, int jobId, CompanyUsers adminUser)
+		public static JobWinningAttributes GetJobWinningAttrs(int jobId)
 		{
-			winningAttr.ID = JobMatrixService.SaveMaster(3, winningAttr.ID, winningAttr.Name, winningAttr.IsDisplayed,
-				winningAttr.JobWinningAttrCategory.ID, jobId, adminUser.Sid);
-			return winningAttr.ID;
+			JobWinningAttributes list = new JobWinningAttributes();
+			BaseBizClass.LoadList(list, "spS_JobWinningAttrs", new SqlParameter("@positionNameSid", jobId));
+			return list;
 		}
 
 		/// <summary>
-		/// Deletes the entry with its data-set links and root-word index.
+		/// Inserts the entry (ID 0) for the job title or updates it (its job title stays); returns
+		/// its ID, which the entry also takes.
 		/// </summary>
-		public static void DeleteWinningAttr(JobWinningAttribute winningAttr, CompanyUsers adminUser)
+		public static int AddWinningAttr(JobWinningAttribute entry, int jobId, CompanyUsers admin)
 		{
-			JobMatrixService.DeleteMaster(3, winningAttr.ID);
+			return BaseBizClass.Save(entry, "spU_WinningAttributesMaster", new SqlParameter("@positionNameSid", jobId),
+				new SqlParameter("@description", entry.Name), new SqlParameter("@subCatagorySid", entry.JobWinningAttrCategory.ID),
+				new SqlParameter("@isDisplayed", entry.IsDisplayed));
+		}
+
+		public static void DeleteWinningAttr(JobWinningAttribute entry, CompanyUsers admin)
+		{
+			BaseBizClass.Execute("spD_WinningAttributesMaster", new SqlParameter("@sid", entry.ID));
 		}
 	}
 }
