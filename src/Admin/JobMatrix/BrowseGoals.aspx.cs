@@ -43,12 +43,12 @@ namespace Admin.JobMatrix
             controlJALROFEN.IsCheckBoxSidVisible = true;
 
             // filter pages
-            if (Request.Form["controlFilter:filterButton"] != null)
+            if (Request.Form["controlFilter$filterButton"] != null)
             {
                 IsFilterOn = true;
                 controlFilter.FilterCallBack += new Admin.Controls.FilterDelegate(Search);
             }
-            else if (Request.Form["controlFilter:resetButton"] != null)
+            else if (Request.Form["controlFilter$resetButton"] != null)
                 controlFilter.FilterCallBack += new Admin.Controls.FilterDelegate(Search);
             else
             {

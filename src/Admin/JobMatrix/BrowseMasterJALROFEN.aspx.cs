@@ -80,14 +80,14 @@ namespace Admin.JobMatrix
 				 // than 1, 2 and 3 lead to UNKNOWN mode.
 				 displayCode = Convert.ToInt32(objDisplayCode);
 				 SetDisplayMode(displayCode);	
-				 if(Request.Form["controlFilter:filterButton"] != null)
+				 if(Request.Form["controlFilter$filterButton"] != null)
 				 {
 					 IsFilterOn = true;
 					 // Search is called back by the filter control. The Get*Master method in use
 					 // unhooks it after filtering.
 					 controlFilter.FilterCallBack += new FilterDelegate(this.Search);
 				 }
-				 else if(Request.Form["controlFilter:resetButton"] != null)
+				 else if(Request.Form["controlFilter$resetButton"] != null)
 				 {
 					 // Reset only rehooks Search with IsFilterOn false, so the full list is bound
 					 // again.

@@ -44,12 +44,12 @@ namespace Admin.JobMatrix
 			controlJALROFEN.IsCheckBoxSidVisible = true;
 
 
-			if ( Request.Form["controlFilter:filterButton"] != null )
+			if ( Request.Form["controlFilter$filterButton"] != null )
 			{
 				this.IsFilterOn = true;
 				controlFilter.FilterCallBack += new FilterDelegate(Search);
 			}
-			else if ( Request.Form["controlFilter:resetButton"] != null )
+			else if ( Request.Form["controlFilter$resetButton"] != null )
 			{
 				controlFilter.FilterCallBack += new FilterDelegate(Search);
 			}

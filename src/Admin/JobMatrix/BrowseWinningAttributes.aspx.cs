@@ -60,12 +60,12 @@ namespace Admin.JobMatrix
             
             controlJALROFEN.IsCheckBoxSidVisible = true;
 
-			if (Request.Form["controlFilter:filterButton"] != null )
+			if (Request.Form["controlFilter$filterButton"] != null )
             {
                 IsFilterOn = true;
                 controlFilter.FilterCallBack += new FilterDelegate(Search);
             }
-			else if (Request.Form["controlFilter:resetButton"] != null)
+			else if (Request.Form["controlFilter$resetButton"] != null)
 				controlFilter.FilterCallBack += new FilterDelegate(Search);
 			else
             {

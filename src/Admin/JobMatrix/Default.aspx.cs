@@ -71,11 +71,11 @@ namespace Admin.JobMatrix {
 			// On a filter or reset post, Search is deferred to the filter control's callback so
 			// the typed criteria are read after the control has loaded them. Only the filter
 			// button turns the filter on.
-			if (Request.Form["controlFilter:filterButton"] != null) {
+			if (Request.Form["controlFilter$filterButton"] != null) {
 				IsFilterOn = true;
 				controlFilter.FilterCallBack += new Admin.Controls.FilterDelegate(this.Search);
 			}
-			else if (Request.Form["controlFilter:resetButton"] != null)
+			else if (Request.Form["controlFilter$resetButton"] != null)
 				controlFilter.FilterCallBack += new Admin.Controls.FilterDelegate(this.Search);
 			else {
 				// A plain request binds and shows the grid at once, with the filter off.

@@ -42,16 +42,16 @@ namespace Admin.JobMatrix
         #region Page Events
         private void Page_Load(object sender, System.EventArgs e)
         {
-            if (!IsPostBack)
+            if (!IsPostBack || Request.Form["controlFilter$filterButton"] != null || Request.Form["controlFilter$resetButton"] != null)
             {
-                if (Request.Form["controlFilter:filterButton"] != null)
+                if (Request.Form["controlFilter$filterButton"] != null)
                 {
                     GetMatrixDropDownValues();
                     IsFilterOn = true;
                     controlFilter.FilterCallBack += new Admin.Controls.FilterDelegate(Search); //-- delegate
                 }
                 else
-                    if (Request.Form["controlFilter:resetButton"] != null)
+                    if (Request.Form["controlFilter$resetButton"] != null)
                     {
                         GetMatrixDropDownValues();
                         controlFilter.FilterCallBack += new Admin.Controls.FilterDelegate(Search); //-- delegate

@@ -90,7 +90,7 @@ namespace Admin.JobMatrix
 					BindData();
 				}
 				//Get events that result in  a Postback			    
-			    if (Request.Form["controlFilter:filterButton"]!=null)
+			    if (Request.Form["controlFilter$filterButton"]!=null)
 				{
 				  // IsFilterOn must be set before the callback runs, because BindData reads it to
 				  // choose filtered or full data.
@@ -98,7 +98,7 @@ namespace Admin.JobMatrix
 				  controlFilter.FilterCallBack += new FilterDelegate(Search);
 				}
 				else
-					if (Request.Form["controlFilter:resetButton"]!=null)
+					if (Request.Form["controlFilter$resetButton"]!=null)
 					controlFilter.FilterCallBack += new FilterDelegate(Search); 
 					
 			}

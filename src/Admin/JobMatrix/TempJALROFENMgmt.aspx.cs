@@ -49,15 +49,15 @@ namespace Admin.JobMatrix
         private void Page_Load(object sender, System.EventArgs e)
         {
             // Put user code to initialize the page here
-            if (!IsPostBack)
+            if (!IsPostBack || Request.Form["controlFilter$filterButton"] != null || Request.Form["controlFilter$resetButton"] != null)
             {
-                if (Request.Form["controlFilter:filterButton"] != null)
+                if (Request.Form["controlFilter$filterButton"] != null)
                 {
                     GetMatrixDropDownValues();
                     IsFilterOn = true;
                     this.controlFilter.FilterCallBack += new Admin.Controls.FilterDelegate(Search);                   
                 }
-                else if (Request.Form["controlFilter:resetButton"] != null)
+                else if (Request.Form["controlFilter$resetButton"] != null)
                 {
                     GetMatrixDropDownValues();                    
                     this.controlFilter.FilterCallBack += new Admin.Controls.FilterDelegate(Search);                                       

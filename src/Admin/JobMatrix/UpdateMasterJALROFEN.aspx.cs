@@ -113,12 +113,12 @@ namespace Admin.JobMatrix
 				// These keys are the posted names of the filter control's buttons. Search is
 				// subscribed only when one of them was pressed, and only the filter button sets
 				// IsFilterOn.
-				if (Request.Form["controlFilter:filterButton"] != null)
+				if (Request.Form["controlFilter$filterButton"] != null)
 				{
 					IsFilterOn = true;
 					controlFilter.FilterCallBack += new Admin.Controls.FilterDelegate(Search);
 				}
-				else if (Request.Form["controlFilter:resetButton"] != null)
+				else if (Request.Form["controlFilter$resetButton"] != null)
 					controlFilter.FilterCallBack += new Admin.Controls.FilterDelegate(Search);
 			}
 		}

@@ -60,11 +60,11 @@ namespace Admin.JobMatrix
 		///------------------------------------------------------------------	
 		private void Page_Load(object sender, System.EventArgs e)
 		{
-			if(!IsPostBack)
+			if(!IsPostBack || Request.Form["controlFilter$filterButton"] != null || Request.Form["controlFilter$resetButton"] != null)
 			{
                 //// Controller Codes for FilterControl
                 ///-----------------------------------------------------
-                if (Request.Form["controlFilter:filterButton"] != null)
+                if (Request.Form["controlFilter$filterButton"] != null)
                 {
                     // The sid fields start at 0 on every request, so they are reloaded from the
                     // drop-downs before the filter callback runs.
@@ -74,7 +74,7 @@ namespace Admin.JobMatrix
                     // again in its finally block.
                     controlFilter.FilterCallBack += new FilterDelegate(this.Search);
                 }
-                else if (Request.Form["controlFilter:resetButton"] != null)
+                else if (Request.Form["controlFilter$resetButton"] != null)
                 {
                     GetMatrixDropDownValues();
                     controlFilter.FilterCallBack += new FilterDelegate(this.Search);
