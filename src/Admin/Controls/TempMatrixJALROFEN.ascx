@@ -1,6 +1,6 @@
 <%@ Control Language="C#" AutoEventWireup="true" Inherits="Admin.Controls.TempMatrixJALROFEN" %>
 <h4>Staged entries</h4>
-<div id="frm" runat="server" style="overflow:auto">
+<div id="frm" runat="server" style="overflow:auto;">
 <asp:DataGrid id="TempJALROFENDataGrid" runat="server" AutoGenerateColumns="false" OnItemDataBound="TempJALROFENDataGrid_ItemDataBound" OnDeleteCommand="TempJALROFENDataGrid_Delete">
   <Columns>
     <asp:BoundColumn DataField="Kind" HeaderText="Kind" />

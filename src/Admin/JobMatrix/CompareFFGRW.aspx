@@ -7,7 +7,7 @@
 <admin:Navigator id="menu" runat="server" SourceFile="~/Controls/NavigatorMenu.xml" TransformFile="~/Controls/Navigator.xslt" />
 <form id="form1" runat="server">
 <script type="text/javascript">function MakeRbChecked(id) { var inputs = document.getElementsByTagName("input"); for (var i = 0; i < inputs.length; i++) if (inputs[i].type == "radio") inputs[i].checked = inputs[i].id == id; }</script>
-<asp:DataGrid id="jalrofenTempDataGrid" runat="server" AutoGenerateColumns="false">
+<asp:DataGrid id="jalrofenTempDataGrid" runat="server" AutoGenerateColumns="false" EnableViewState="false">
   <Columns>
     <asp:TemplateColumn><ItemTemplate><asp:RadioButton id="rbSelect" runat="server" /><asp:Label id="sid" runat="server" Visible="false" Text='<%# Eval("sid") %>' /></ItemTemplate></asp:TemplateColumn>
     <asp:TemplateColumn HeaderText="Status"><ItemTemplate><asp:Label id="status" runat="server" Text='<%# Eval("status") %>' /></ItemTemplate></asp:TemplateColumn>
