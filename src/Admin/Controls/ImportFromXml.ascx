@@ -4,7 +4,7 @@
   <Columns>
     <asp:TemplateColumn><ItemTemplate><asp:CheckBox id="chkSelect" runat="server" /></ItemTemplate></asp:TemplateColumn>
     <asp:BoundColumn DataField="filename" HeaderText="File" />
-    <asp:ButtonColumn CommandName="Delete" Text="Delete" />
+    <asp:TemplateColumn><ItemTemplate><asp:LinkButton id="DeleteButton" runat="server" CommandName="Delete" Text="Delete" /></ItemTemplate></asp:TemplateColumn>
   </Columns>
 </asp:DataGrid>
 <asp:Button id="btnImport" runat="server" Text="Import" OnClick="btnImport_ButtonClick" />

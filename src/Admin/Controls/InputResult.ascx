@@ -7,7 +7,7 @@
 <asp:DataGrid id="InputResultGrid" runat="server" AutoGenerateColumns="false" OnPageIndexChanged="InputResultGrid_PageIndexChanged">
   <Columns>
     <asp:TemplateColumn>
-      <ItemTemplate><asp:LinkButton runat="server" OnCommand="lnkEdit_Comand" CommandArgument='<%# Eval("MatrixJALROFENSid") + "," + Eval("Kind").ToString().Substring(0, 1) %>' Text="Edit" /></ItemTemplate>
+      <ItemTemplate><asp:LinkButton id="lnkEdit" runat="server" OnCommand="lnkEdit_Comand" CommandArgument='<%# Eval("MatrixJALROFENSid") + "," + Eval("Kind").ToString().Substring(0, 1) %>' Text="Edit" /></ItemTemplate>
     </asp:TemplateColumn>
     <asp:BoundColumn DataField="MatrixDataSetSid" HeaderText="Data set" />
     <asp:BoundColumn DataField="Kind" HeaderText="Kind" />

@@ -2,7 +2,7 @@
 <asp:DataGrid id="JALROFENDataGrid" runat="server" AutoGenerateColumns="false" AllowPaging="true" PageSize="20" OnItemDataBound="JALROFENDataGrid_OnItemDataBound">
   <Columns>
     <asp:TemplateColumn>
-      <ItemTemplate><asp:LinkButton runat="server" OnCommand="lnkEdit_Comand" CommandArgument='<%# Eval("MatrixJALROFENSid") + "," + Eval("MatrixType") %>' Text="Edit" /></ItemTemplate>
+      <ItemTemplate><asp:LinkButton id="lnkEdit" runat="server" OnCommand="lnkEdit_Comand" CommandArgument='<%# Eval("MatrixJALROFENSid") + "," + Eval("MatrixType") %>' Text="Edit" /></ItemTemplate>
     </asp:TemplateColumn>
     <asp:BoundColumn DataField="Sid" HeaderText="Id" />
     <asp:BoundColumn DataField="MatrixType" HeaderText="Matrix" />

@@ -8,7 +8,7 @@
     <asp:BoundColumn DataField="IsDisplayed" HeaderText="Displayed" />
     <asp:BoundColumn DataField="SubCategorySid" HeaderText="Sub-category" />
     <asp:TemplateColumn>
-      <ItemTemplate><asp:LinkButton runat="server" OnCommand="btnRemove_Clicked" CommandArgument='<%# Eval("Sid") %>' CausesValidation="false" Text="Remove" /></ItemTemplate>
+      <ItemTemplate><asp:LinkButton id="btnRemove" runat="server" OnCommand="btnRemove_Clicked" CommandArgument='<%# Eval("Sid") %>' CausesValidation="false" Text="Remove" /></ItemTemplate>
     </asp:TemplateColumn>
   </Columns>
 </asp:DataGrid>

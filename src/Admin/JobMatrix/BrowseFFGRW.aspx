@@ -10,7 +10,7 @@
   <Columns>
     <asp:BoundColumn DataField="name" HeaderText="Kind" />
     <asp:BoundColumn DataField="entries" HeaderText="Entries" />
-    <asp:TemplateColumn><ItemTemplate><asp:LinkButton runat="server" OnCommand="lnkSubmit_Comand" CommandArgument='<%# Eval("type") %>' Text="Compare" /></ItemTemplate></asp:TemplateColumn>
+    <asp:TemplateColumn><ItemTemplate><asp:LinkButton id="lnkSubmit" runat="server" OnCommand="lnkSubmit_Comand" CommandArgument='<%# Eval("type") %>' Text="Compare" /></ItemTemplate></asp:TemplateColumn>
   </Columns>
 </asp:DataGrid>
 </form>

@@ -10,7 +10,10 @@
 <asp:DataGrid id="existingJobTitle" runat="server" AutoGenerateColumns="false" AllowPaging="true" PageSize="20" DataKeyField="Sid">
   <Columns>
     <asp:BoundColumn DataField="Description" HeaderText="Job title" />
-    <asp:EditCommandColumn EditText="Rename" UpdateText="Save" CancelText="Cancel" />
+    <asp:TemplateColumn>
+      <ItemTemplate><asp:LinkButton id="EditButton" runat="server" CommandName="Edit" CausesValidation="false" Text="Rename" /></ItemTemplate>
+      <EditItemTemplate><asp:LinkButton id="UpdateButton" runat="server" CommandName="Update" CausesValidation="false" Text="Save" /> <asp:LinkButton id="CancelButton" runat="server" CommandName="Cancel" CausesValidation="false" Text="Cancel" /></EditItemTemplate>
+    </asp:TemplateColumn>
     <asp:TemplateColumn><ItemTemplate><asp:LinkButton id="DeleteButton" runat="server" CommandName="Delete" CausesValidation="false" Text="Delete" /></ItemTemplate></asp:TemplateColumn>
   </Columns>
 </asp:DataGrid>

@@ -20,7 +20,10 @@
       <EditItemTemplate><asp:DropDownList id="LevelofPositionList1" runat="server" DataTextFormatString='<%# Eval("levelSid") %>' /></EditItemTemplate>
     </asp:TemplateColumn>
     <asp:BoundColumn DataField="jobTitleSid" HeaderText="Title id" ReadOnly="true" />
-    <asp:EditCommandColumn EditText="Edit" UpdateText="Save" CancelText="Cancel" />
+    <asp:TemplateColumn>
+      <ItemTemplate><asp:LinkButton id="EditButton" runat="server" CommandName="Edit" CausesValidation="false" Text="Edit" /></ItemTemplate>
+      <EditItemTemplate><asp:LinkButton id="UpdateButton" runat="server" CommandName="Update" CausesValidation="false" Text="Save" /> <asp:LinkButton id="CancelButton" runat="server" CommandName="Cancel" CausesValidation="false" Text="Cancel" /></EditItemTemplate>
+    </asp:TemplateColumn>
     <asp:TemplateColumn><ItemTemplate><asp:LinkButton id="DeleteButton" runat="server" CommandName="Delete" CausesValidation="false" Text="Delete" /></ItemTemplate></asp:TemplateColumn>
   </Columns>
 </asp:DataGrid>
