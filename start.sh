@@ -13,7 +13,7 @@ DATA_DIR=$(mkdir -p "${DATA_DIR:-$ROOT/data}" && cd "${DATA_DIR:-$ROOT/data}" &&
 MARIADB_PORT=${MARIADB_PORT:-3306}
 SQLSTANDIN_PORT=${SQLSTANDIN_PORT:-14330}
 export MONO_IOMAP=all
-mkdir -p "$DATA_DIR/mail" "$DATA_DIR/log" "$DATA_DIR/nginx"
+mkdir -p "$DATA_DIR/mail" "$DATA_DIR/log" "$DATA_DIR/nginx" "$DATA_DIR/images" "$ROOT/src/Admin/Images/logo"
 [ "${NO_BUILD:-}" = 1 ] || dotnet build "$ROOT/Enterprise.sln" -v q -nologo >"$DATA_DIR/log/build.log" 2>&1 \
   || { echo "build failed: $DATA_DIR/log/build.log" >&2; exit 1; }
 pids=()

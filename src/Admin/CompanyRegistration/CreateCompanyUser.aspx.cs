@@ -4,9 +4,6 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 
-using Priremex.BrilaBex.Entity;
-using KWLDAO;
-using Priremex.BrilaBex.CompanyRegistrationData;
 
 using Admin.Controls;
 

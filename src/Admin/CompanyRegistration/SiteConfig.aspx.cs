@@ -5,7 +5,6 @@ namespace Admin.CompanyRegistration {
 	using System.Web.UI.HtmlControls;
 
 	using SciRec.CommonClasses;
-	using SciRec.Constants;
 	using Priremex.SciRec;
 	using Priremex.SciRec.DataAccess.MainDAL;
 

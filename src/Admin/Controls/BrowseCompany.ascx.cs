@@ -11,9 +11,7 @@ namespace Admin.Controls
 	using SciRec.DBUtils;
 	using SciRec.CommonClasses;
 	using Brilabex.Admin.Framework;
-	using SciRec.Select.SQLManagers.AvailablePositionMigrate;
 	using Brilabex.Admin.Biz.Entity;
-	using Brilabex.Admin.Biz.Service;
 	using Brilabex.Admin.Framework.AbstractClasses;
 
 	/// <summary>

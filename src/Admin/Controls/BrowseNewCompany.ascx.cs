@@ -6,7 +6,7 @@ using System.Collections;
 using System.Data;
 using System.Text;
 using System.Configuration;
-using BrilaBex.CommonClasses;
+using SciRec.CommonClasses;
 using BrilaBex.DBUtils;
 using Brilabex.Admin.Framework;
 using Brilabex.Admin.Framework.AbstractClasses;

@@ -8,7 +8,6 @@ namespace Admin.Controls
 	using System.Collections;
 	using System.Text;
 	using Brilabex.Admin.Biz.Entity;
-	using Brilabex.Admin.Biz.Service;
 	using SciRec.DBUtils;
 	using SciRec.CommonClasses;
 	using Brilabex.Admin.Framework;
@@ -19,13 +18,9 @@ namespace Admin.Controls
 	/// <summary>
 	///		Summary description for BrowseUsers.
 	/// </summary>
-	public class BrowseUsers : System.Web.UI.UserControl
+	public partial class BrowseUsers : System.Web.UI.UserControl
 	{
 		protected System.Web.UI.WebControls.DropDownList DpdPositions;
-		protected System.Web.UI.WebControls.DropDownList FilterColumnsList;
-		protected System.Web.UI.WebControls.TextBox FilterStrTextBox;
-		protected System.Web.UI.WebControls.Button FilterButton;
-		protected System.Web.UI.WebControls.DropDownList FilterOperaterList;
 		protected System.Web.UI.WebControls.ImageButton ModifyImageButton;
 		protected System.Web.UI.WebControls.ImageButton DeleteImageButton;
 		protected System.Web.UI.WebControls.DataGrid UserListDataGrid;
@@ -35,133 +30,11 @@ namespace Admin.Controls
 		protected System.Web.UI.WebControls.Button btnSubmit;
 		protected System.Web.UI.WebControls.Panel panelBrowse;
 
-		private int companySid=0;
 		protected Brilabex.Admin.Framework.AbstractClasses.Abstract_Users userService;
-		// Task 1.2: Filter Users View
-		private string filterExpression = string.Empty;
 
-
-		/// <summary>
-		/// Unlike BrowseCompany, rebinds from the database on every postback and does not clear the
-		/// saved state after restoring it.
-		/// </summary>
-		private void Page_Load(object sender, System.EventArgs e)
-		{
-			AdminSessionState pageState = new AdminSessionState();
-			try
-			{
-				// Convert.ToInt16 throws above 32767 or on non-numeric settings; the exception is
-				// caught below.
-				UserListDataGrid.PageSize= (int)System.Convert.ToInt16(Brilabex.Admin.Framework.Environment.GetSetting("Admin.PageSize"));
-					
-				//if this page is post back from detail and modify page
-				if (!IsPostBack)
-				{
-					DpdPositions.Enabled = false;
-
-					if (Session["SAVESTATEUSERS"] != null)
-					{
-						pageState = (AdminSessionState)Session["SAVESTATEUSERS"];
-						// Restored before any binding so the saved filter applies to the first
-						// grid.
-						pageState.RestoreUI(ref filterExpression, ref FilterColumnsList, ref FilterOperaterList, ref FilterStrTextBox);
-					}
-
-					//if the user is coming with companyName
-					if (Request.QueryString["companysid"]!=null)
-					{
-						//get the position list of this company
-						DataSet ds = CompanyDBUtil.BrowseCompanyInfoByCompanySid(int.Parse(Request.QueryString["companysid"]));
-						if (ds!=null)
-						{
-							//clear companyPosition list before try to rebind
-							DpdPositions.Items.Clear();
-							// The position list is filled only when a company is given; otherwise
-							// DpdPositions stays disabled.
-							BindPositionDropDown(Request.QueryString["companysid"]);
-						}
-						//get the list of users of that company position
-						BindGridFromDB();
-					}
-					else
-					{
-						//get the list of ALL users
-						BindGridFromDB();
-					}
-				}//if (!IsPostBack)
-				else
-				{
-					//get the list of users
-					BindGridFromDB();
-				}
-				//Advanced version of search lead using ADO book 2 page 226
-				// 4-17-2007
-				pageState.RestoreGridPageNumber(ref UserListDataGrid);
-				//Show the message only once after user finish updating
-				if (PanelUpdateSuccessful.Visible)
-				{
-					PanelUpdateSuccessful.Visible = false;
-				}
-			}
-			catch (Exception ex)
-			{
-				ErrorHandler.HandleError (ex);
-			}
-		}
-
-		//-------------------------------------------------------------------------------------
-		#region " GRID EVENT "
-		//-------------------------------------------------------------------------------------
-		
-		/// <summary>
-		/// Handle the paging event
-		/// </summary>
-		public void Page_Grid (object sender, System.Web.UI.WebControls.DataGridPageChangedEventArgs e) 
-		{
-			// Set the index then display the data.
-			UserListDataGrid.CurrentPageIndex = e.NewPageIndex;
-			BindGridFromSession();
-		}
-
-		//-------------------------------------------------------------------------------------
-		#endregion
 		//-------------------------------------------------------------------------------------
 		#region " DATA ACCESS & BIND "
 		//-------------------------------------------------------------------------------------
-		private DataView CreateDataSource()
-		{
-			// Caches the user view in session for paging, filtering and DeleteSelected.
-			DataSet ds = UserDBUtil.BrowseAllUsersForAdmin();
-			DataView dv=null;
-			if (ds != null)
-			{
-				dv = new DataView(ds.Tables[0]);
-				Session["SESSIONKEY_BROWSEUSERSDATAVIEW"] = dv;
-			}
-			return dv;
-		}//CreateDataSource
-
-		private void BindGridFromDB()
-		{
-			DataView dataView = CreateDataSource();
-
-			BindGrid(dataView);
-			
-			StringBuilder strColumns = CreateColumns(UserListDataGrid);
-			
-			string columns = strColumns.ToString();
-			string[] strList = columns.Split(',');
-
-			FilterColumnsList.DataSource = strList;
-			FilterColumnsList.DataBind();
-		}
-
-		private void BindGridFromSession()
-		{
-			DataView dataView = (DataView)Session["SESSIONKEY_BROWSEUSERSDATAVIEW"];
-
-			BindGrid(dataView);
-		}
 
 		private void BindGrid(DataView dv)
 		{
@@ -206,15 +79,6 @@ namespace Admin.Controls
 		//-------------------------------------------------------------------------------------
 
 		#region EVENT HANDLERS
-		private void FilterButton_Click(object sender, System.EventArgs e)
-		{
-			//Advanced version of search lead using ADO book 2 page 226
-			// 4-17-2007
-			UserListDataGrid.CurrentPageIndex = 0;
-			BuildFilterString();
-			//change the dataview whenever the user input new criteria
-			BindGridFromSession();
-		}
 
 		private void BuildFilterString()
 		{
@@ -236,43 +100,6 @@ namespace Admin.Controls
 		
 		#endregion
 	
-		/// <summary>
-		/// Returns a fixed column list; the grid argument is not used.
-		/// </summary>
-		public System.Text.StringBuilder CreateColumns(System.Web.UI.WebControls.DataGrid dataGrid)
-		{
-			// Task 1.2: Filter Users View
-			string[] FilterColumns = {"[userSid]","[firstName]","[isactive]","[lastname]","[email]","[position_name]","[position_description]"};
-			//source of "isactive" column: [regularUsers].[isFullMember] and
-            //    [complimentaryMembers].[isActive] and there is no comlementaryMemberSid column
-
-			StringBuilder strFilterColumns = new StringBuilder(string.Join(",",FilterColumns));
-			return strFilterColumns;
-		}
-
-		#region Web Form Designer generated code
-		override protected void OnInit(EventArgs e)
-		{
-			//
-			// CODEGEN: This call is required by the ASP.NET Web Form Designer.
-			//
-			InitializeComponent();
-			base.OnInit(e);
-		}
-		
-		/// <summary>
-		///		Required method for Designer support - do not modify
-		///		the contents of this method with the code editor.
-		/// </summary>
-		private void InitializeComponent()
-		{    
-			this.FilterButton.Click += new System.EventHandler(this.FilterButton_Click);
-			this.UserListDataGrid.PageIndexChanged += new System.Web.UI.WebControls.DataGridPageChangedEventHandler(this.DataGrid1_PageIndexChanged);
-			this.Load += new System.EventHandler(this.Page_Load);
-
-		}
-		#endregion
-
 		/// <summary>
 		/// Fills the position list from the company's positions and returns how many were added, or
 		/// 0.

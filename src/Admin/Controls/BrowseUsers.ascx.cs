@@ -7,6 +7,8 @@ using System.Web.UI.HtmlControls;
 
 
 using Brilabex.Admin.Framework.DataClasses;
+using Parameters = Brilabex.Admin.Framework.DataClasses.Parameters;
+using StoredProcedures = Brilabex.Admin.Framework.DataClasses.StoredProcedures;
 
 
 namespace Admin.Controls
@@ -14,7 +16,7 @@ namespace Admin.Controls
 	/// <summary>
 	///	Summary description for BrowseUsers.
 	/// </summary>
-	public class BrowseUsers : System.Web.UI.UserControl
+	public partial class BrowseUsers : System.Web.UI.UserControl
 	{
 		
 		protected System.Web.UI.WebControls.DropDownList FilterColumnsList;

@@ -9,13 +9,9 @@ namespace Admin.Controls
 	using System.Web.UI.HtmlControls;
 	using System.Collections;
 	using BrilaBex.DBUtils;
-	using BrilaBex.AdminClasses;
-	using BrilaBex.AdminCommon;
-	using BrilaBex.CommonClasses;
-	using BrilaBex.Web;
+	using SciRec.CommonClasses;
 
 	using Brilabex.Admin.Biz.Entity;
-	using Brilabex.Admin.Biz.Service;
 
 	public class CompanyAccount : UserControl
 	{
@@ -64,8 +60,8 @@ namespace Admin.Controls
 		protected RegularExpressionValidator RegularExpressionValidator9;
 		protected Button btnNext;
 		protected System.Web.UI.WebControls.Label lblUniquecompany;
-		protected BrilaBex.Web.DropDownLists.WebDropDownList_CountryMaster cmbCountry;
-		protected BrilaBex.Web.DropDownLists.WebDropDownList_ProvinceMaster cmbStates;
+		protected SciRec.Web.DropDownLists.WebDropDownList_CountryMaster cmbCountry;
+		protected SciRec.Web.DropDownLists.WebDropDownList_ProvinceMaster cmbStates;
 		protected System.Web.UI.WebControls.Label lblException;
 		protected System.Web.UI.WebControls.Panel pnlNext;
 		protected Button btnUpdate;

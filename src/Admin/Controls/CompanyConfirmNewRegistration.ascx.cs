@@ -2,7 +2,6 @@ using System;
 using System.Web;
 using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
-using SciRec.CommonClasses.SciRecCommonSession;
 
 
 namespace Admin.Controls

@@ -6,7 +6,6 @@ using System.Web.UI.HtmlControls;
 using Brilabex.Admin.Framework.DataClasses.Parameters;
 using Brilabex.Admin.Framework.DataClasses.StoredProcedures;
 using System.Data.SqlClient;
-using Brilabex.Admin.Biz.Service;
 using BrilaBex.DBUtils;
 using Brilabex.Admin.Biz.Entity;
 using System.Security.Cryptography; 
@@ -48,6 +47,7 @@ namespace Admin.Controls
 		protected System.Web.UI.HtmlControls.HtmlInputHidden hdLogo;
 		protected System.Web.UI.WebControls.Button btnBack;
 		protected System.Web.UI.WebControls.Button btnCreateacc;
+		protected System.Web.UI.WebControls.Button btnNext;
 		protected System.Web.UI.WebControls.Label lblMessage;
 		protected System.Web.UI.WebControls.Button backButton;
 		protected System.Web.UI.HtmlControls.HtmlInputHidden hdZip;
@@ -180,6 +180,7 @@ namespace Admin.Controls
 		private void InitializeComponent()
 		{    
 			this.btnCreateacc.Click += new System.EventHandler(this.btnCreateacc_Click);
+			this.btnNext.Click += new System.EventHandler(this.btnNext_Click);
 			this.Load += new System.EventHandler(this.Page_Load);
 
 		}
@@ -221,7 +222,7 @@ namespace Admin.Controls
 			{
 				if (Session["companyid"]== null)
 				{
-					spI_Company param_spI_Company = new spI_Company(true);
+					Brilabex.Admin.Framework.DataClasses.Parameters.spI_Company param_spI_Company = new Brilabex.Admin.Framework.DataClasses.Parameters.spI_Company(true);
 					Brilabex.Admin.Framework.DataClasses.StoredProcedures.spI_Company proc_spI_Company = new Brilabex.Admin.Framework.DataClasses.StoredProcedures.spI_Company(true);
 
 					byte[] logoImg;
@@ -286,7 +287,7 @@ namespace Admin.Controls
 				}
 
 				// create users
-				spI_CompanyUsers param_spI_CompanyUsers = new spI_CompanyUsers(true);
+				Brilabex.Admin.Framework.DataClasses.Parameters.spI_CompanyUsers param_spI_CompanyUsers = new Brilabex.Admin.Framework.DataClasses.Parameters.spI_CompanyUsers(true);
 				Brilabex.Admin.Framework.DataClasses.StoredProcedures.spI_CompanyUsers proc_spI_CompanyUsers = new Brilabex.Admin.Framework.DataClasses.StoredProcedures.spI_CompanyUsers(true);
 				
 				param_spI_CompanyUsers.SetUpConnection("");

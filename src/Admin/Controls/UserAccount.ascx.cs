@@ -12,13 +12,8 @@ namespace Admin.Controls
 
 	using Brilabex.Admin.Framework.DataClasses.StoredProcedures;
 	using Brilabex.Admin.Framework.DataClasses.Parameters;
-	using Brilabex.Admin.Framework.Utils;
 	using Brilabex.Admin.Biz.Entity;
-	using Brilabex.Admin.Biz.Entity.Common;
-	using Brilabex.Admin.Biz.Service;
 	using Brilabex.Admin.Framework.AbstractClasses;
-	using Brilabex.Admin.Framework.Attributes;
-	using Brilabex.Admin.Framework.Utils.DataBase;
 
 
     /// <summary>

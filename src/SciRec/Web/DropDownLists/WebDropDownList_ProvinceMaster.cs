@@ -10,9 +10,7 @@ using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 
 using Brilabex.Admin.Framework;
-using Brilabex.Admin.Framework.Common;
 using Brilabex.Admin.Framework.DataClasses;
-using Brilabex.Admin.Framework.DataConnection;
 using Brilabex.Admin.Framework.AbstractClasses;
 
 namespace SciRec.Web.DropDownLists

@@ -1,0 +1,49 @@
+using System.Data;
+using System.Data.SqlClient;
+using System.Data.SqlTypes;
+using Microsoft.ApplicationBlocks.Data;
+
+namespace Brilabex.Admin.Framework.AbstractClasses
+{
+	/// <summary>
+	/// One province of the province list (spS_ProvinceMaster_Display), found by its key.
+	/// </summary>
+	public class Abstract_ProvinceMaster
+	{
+		private string connectionString = "";
+		private SqlConnection sqlConnection = null;
+		private DataRow record = null;
+
+		/// <summary>
+		/// An empty string means the "ConnectionString" setting.
+		/// </summary>
+		public Abstract_ProvinceMaster(string connectionString)
+		{
+			this.connectionString = connectionString;
+		}
+
+		public Abstract_ProvinceMaster(SqlConnection sqlConnection)
+		{
+			this.sqlConnection = sqlConnection;
+		}
+
+		public void Reset()
+		{
+			record = null;
+		}
+
+		/// <summary>
+		/// Loads the province with this key; false when the list has none.
+		/// </summary>
+		public bool Refresh(SqlInt32 PK_ProvinceSid)
+		{
+			SqlConnection conn = sqlConnection != null ? sqlConnection : new SqlConnection(connectionString.Length > 0 ? connectionString : SqlHelper.CONN_STRING_NON_DTC);
+			DataSet ds = SqlHelper.ExecuteDataset(conn, CommandType.StoredProcedure, "spS_ProvinceMaster_Display");
+			if (sqlConnection == null)
+				conn.Dispose();
+			DataRow[] rows = ds.Tables[0].Select("ID1 = " + PK_ProvinceSid.Value);
+			record = rows.Length > 0 ? rows[0] : null;
+			return record != null;
+		}
+	}
+}
