@@ -27,7 +27,7 @@ namespace Admin
 			if (null != jobTitleIDStr && jobTitleIDStr.Length > 0)
 			{
 				// int.Parse throws if the ID is not numeric.
-				JobTitle jobTitle = new JobTitle(int.Parse (jobTitleIDStr));
+				Brilabex.Admin.Biz.Entity.JobTitle jobTitle = new Brilabex.Admin.Biz.Entity.JobTitle(int.Parse (jobTitleIDStr));
 				if (null != jobTitle)
 				{
 					this.JobTitleDelete1.JobTitle = jobTitle;

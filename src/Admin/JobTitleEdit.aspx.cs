@@ -25,7 +25,7 @@ namespace Admin
 
 			if ( strID != null && strID.Length > 0 )
 			{
-				JobTitle JobTitle = new JobTitle(int.Parse(strID));
+				Brilabex.Admin.Biz.Entity.JobTitle JobTitle = new Brilabex.Admin.Biz.Entity.JobTitle(int.Parse(strID));
 				if (null != JobTitle)
 				{
 					JobTitleEdit1.JobTitle = JobTitle;

@@ -27,7 +27,7 @@ namespace Admin.Controls
 		/// Private member fields
 		/// </summary>
 		public int characterID = 0;
-		private Character character = null;
+		private Brilabex.Admin.Biz.Entity.Character character = null;
 		
 		//----------------------------------------------------------------------
 		//		LIFECYCLE METHODS
@@ -125,12 +125,12 @@ namespace Admin.Controls
 		{
 			if( characterID > 0 )
 			{
-				character = new Character( characterID );
+				character = new Brilabex.Admin.Biz.Entity.Character( characterID );
 				lblTitle.Text = "Edit";
 			}
 			else
 			{
-				character = new Character();
+				character = new Brilabex.Admin.Biz.Entity.Character();
 				character.CharacterCategory = new CharacterCategory();
 				lblTitle.Text = "Add New";
 			}

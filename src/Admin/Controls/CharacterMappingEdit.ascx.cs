@@ -37,11 +37,10 @@ namespace Admin.Controls
 			{
 				if( null != FreeFormCharacter )
 				{
-					this.txtFreeFormCharacter.Text = FreeFormCharacter.ID.ToString() ;
-					this.txtCurrentMapped.Text = FreeFormCharacter.Name;
+					this.txtFreeFormCharacter.Text = FreeFormCharacter.Name;
 		
-					// The mapped master character's name, when present, replaces the free-form
-					// name shown as the current mapping.
+					// The mapped master character's name, when present, is shown as the current
+					// mapping.
 					if ( null != FreeFormCharacter.MappedCharacter )
 					{
 						this.txtCurrentMapped.Text = FreeFormCharacter.MappedCharacter.Name;

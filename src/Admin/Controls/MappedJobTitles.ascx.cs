@@ -105,7 +105,7 @@ namespace Admin.Controls
 
         private void BindingFromSession()
         {
-            FreeFormJobTitles jobTitles = (FreeFormJobTitles)Session["MappedJobTitles"];
+            jobTitles = (FreeFormJobTitles)Session["MappedJobTitles"];
             if (jobTitles != null)
             {
                 this.DataGrid1.DataSource = jobTitles;

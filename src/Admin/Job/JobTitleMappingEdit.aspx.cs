@@ -14,7 +14,7 @@ namespace Admin.Job
 	/// <summary>
 	/// Summary description for JobTitleMappingEdit.
 	/// </summary>
-	public class JobTitleMappingEdit : System.Web.UI.Page
+	public partial class JobTitleMappingEdit : System.Web.UI.Page
 	{
 		protected Admin.Controls.JobTitleMappingEdit JobTitleMappingEdit1;
 

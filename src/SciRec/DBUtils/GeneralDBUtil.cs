@@ -1,3 +1,4 @@
+using System;
 using System.Collections;
 using System.Data;
 using System.Data.SqlClient;
@@ -32,6 +33,20 @@ namespace SciRec.DBUtils
 				}
 			}
 			return hshConfiguration;
+		}
+
+		/// <summary>
+		/// The id of the master entry of a kind ("Goals", "Responsibilities", "WinningAttributes",
+		/// "Characters") whose text is the name (case aside), or 0 when there is none. Every entry
+		/// is in one language, so lingo does not narrow the search.
+		/// </summary>
+		public static int GetGRWCMasterSid(string name, string table, string lingo)
+		{
+			using (SqlConnection conn = new SqlConnection(SqlHelper.CONN_STRING_NON_DTC))
+			{
+				return Convert.ToInt32(SqlHelper.ExecuteScalar(conn, CommandType.StoredProcedure, "spS_GRWCMasterSid",
+					new SqlParameter("@description", name), new SqlParameter("@kind", table)));
+			}
 		}
 	}
 }

@@ -1,0 +1,10 @@
+<%@ Control Language="C#" AutoEventWireup="false" Inherits="Admin.Controls.JobResponsibilityDelete" %>
+<h3><asp:Label id="deleteConfirm" runat="server" /></h3>
+<table id="jobResponsibility" runat="server">
+  <tr><td>Responsibility</td><td><asp:Label id="name" runat="server" /></td></tr>
+  <tr><td>Displayed</td><td><asp:CheckBox id="isDisplayted" runat="server" Enabled="false" /></td></tr>
+  <tr>
+    <td></td>
+    <td><asp:Button id="btnSubmit" runat="server" Text="Delete" /> <asp:Button id="btnCancel" runat="server" Text="Cancel" /></td>
+  </tr>
+</table>

@@ -1,0 +1,12 @@
+<%@ Control Language="C#" AutoEventWireup="false" Inherits="Admin.Controls.JobTitleMappingDelete" %>
+<h3><asp:Label id="deleteConfirm" runat="server" /></h3>
+<table id="table1" runat="server">
+  <tr><td>Free-form title</td><td><asp:Label id="txtFreeFormJobTitle" runat="server" /></td></tr>
+  <tr><td>Mapped to</td><td><asp:Label id="txtCurrentMapped" runat="server" /></td></tr>
+  <tr>
+    <td></td>
+    <td><asp:Button id="btnRemoveMapping" runat="server" Text="Remove mapping" Visible="false" />
+      <asp:Button id="btnRemoveJobTitle" runat="server" Text="Delete title" />
+      <asp:Button id="btnCancel" runat="server" Text="Cancel" /></td>
+  </tr>
+</table>
