@@ -195,7 +195,7 @@ namespace Site.Tests
         public async Task TitleListsSearchAllSpecialtiesWithoutAChoiceSayWhenEmptyAndPageMappedTitles()
         {
             int id = Title("Zymurgist");
-            site.Sql("Admin", "INSERT INTO FreeFormPositionName (description, positionNameSid) SELECT CONCAT('Brewer ', seq), @v FROM seq_1_to_12", ("@v", id));
+            site.Sql("Admin", "INSERT INTO FreeFormPositionName (description, positionNameSid) SELECT CONCAT('Brewer ', seq), @v FROM seq_1_to_22", ("@v", id));
             var b = await Menu("Job/JobTitle.aspx");
             await b.Click("JobSpecialtySelect1$btnGo", ("JobSpecialtySelect1$txtKeyWords", "zymur"));
             Assert.Contains(">Zymurgist<", b.Html);
@@ -206,7 +206,7 @@ namespace Site.Tests
             Assert.DoesNotContain(">Zymurgist<", b.Html);
 
             await b.Get("MappedJobTitles.aspx?ID=" + id);
-            Assert.Equal(10, Regex.Matches(b.Html, ">Brewer ").Count);
+            Assert.Equal(20, Regex.Matches(b.Html, ">Brewer ").Count);
             await b.PostBack(Regex.Match(b.Html, "__doPostBack\\(&#39;([^&]*)&#39;,&#39;&#39;\\)\">2<").Groups[1].Value);
             Assert.Equal(2, Regex.Matches(b.Html, ">Brewer ").Count);
             Assert.DoesNotContain("No Results Found.", b.Html);

@@ -48,5 +48,16 @@ namespace SciRec.DBUtils
 					new SqlParameter("@description", name), new SqlParameter("@kind", table)));
 			}
 		}
+
+		/// <summary>
+		/// The currencies (the reward partners' point currencies), sid to name, in sid order.
+		/// </summary>
+		public static SortedList GetCurrencyMaster()
+		{
+			SortedList currencies = new SortedList();
+			foreach (RTPCurrency currency in RewardPartnerDBUtil.RetrieveRTPCurrency(0))
+				currencies[currency.Sid] = currency.CurrencyName;
+			return currencies;
+		}
 	}
 }
