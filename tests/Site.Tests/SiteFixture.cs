@@ -61,6 +61,7 @@ namespace Site.Tests
         {
             Process.Start("kill", "-TERM " + process.Id).WaitForExit();
             process.WaitForExit(30000);
+            Directory.Delete(DataDir, true);
         }
 
         static readonly Random random = new Random();
