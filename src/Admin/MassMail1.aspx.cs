@@ -154,7 +154,7 @@ namespace Admin
 							strMailContent = strMailContent.Replace("${Url}","http://www.portal.example/en/UI/Candidate/DemoCandidate.aspx?sid="+userSid);
 							strMailContent = strMailContent.Replace("${Link}","http://www.portal.example/en/UI/Candidate/DemoCandidateChn.aspx?sid="+userSid);
 						}
-						SciRec.CommonClasses.Email.SendHtmlMail(email,strMailSubject,strMailContent,1);						
+						BrilaBex.CommonClasses.Email.SendHtmlMail(email,strMailSubject,strMailContent,1);						
 								
 					}
 					conn.Close();
@@ -197,7 +197,7 @@ namespace Admin
 							templateContent = RenderPage(rbCandidateEmailTemplate.SelectedValue);
 						}
 						templateContent = templateContent.Replace("${Url}","http://localhost:2005/web/Default3.aspx?sid="+userSid);
-						SciRec.CommonClasses.Email.SendHtmlMail(tempdt.Rows[i][1].ToString(),"mailSubject",templateContent);
+						BrilaBex.CommonClasses.Email.SendHtmlMail(tempdt.Rows[i][1].ToString(),"mailSubject",templateContent);
 					}
 					conn.Close();					
 				}

@@ -99,9 +99,11 @@ namespace Admin.Controls
         {
             
             massmailDataGrid.PageIndex = e.NewPageIndex;
-            // No DataSource is assigned on this postback, so this bind relies on whatever the grid
-            // still holds.
-            massmailDataGrid.DataBind();
+            // The rows are read again: with both dates as Export does, else as DisplayMass does.
+            if (datefromcontrol.Value != null && datetocontrol.Value != null)
+                Export_Click(sender, e);
+            else
+                DisplayMass(lblcompanyName.Text == "Contoso Group/Fabrikam,Northwind Traders,Tailspin Partners" ? "0" : HiddenField1.Value, lblcompanyName.Text);
            
         }
 

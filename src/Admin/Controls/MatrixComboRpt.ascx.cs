@@ -8,7 +8,6 @@ namespace Admin.Controls
   
 	using SciRec.Web.DropDownLists;
 	using SciRec.CommonClasses;
-	using SciRec.CommonCalculations;
   using Brilabex.Admin.Framework;
 
 

@@ -8,7 +8,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 using SciRec.DBUtils;
 using SciRec.CommonClasses;
-using SciRec.DB;
 using Brilabex.Admin.Framework;
 
 namespace Admin.Logs

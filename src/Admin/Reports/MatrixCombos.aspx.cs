@@ -11,8 +11,8 @@ namespace Admin.Reports
 	using Brilabex.Admin.Biz.Service;
 	using Admin.Controls;
 
-	using BrilaBex.Web.DropDownLists;
-	using BrilaBex.CommonClasses;
+	using SciRec.Web.DropDownLists;
+	using SciRec.CommonClasses;
 	#endregion
 
 	/// <summary>

@@ -33,7 +33,7 @@ namespace Admin.Words
 			{
 				string Sid;
 				ArrayList alWordDetail;
-				Words wordObj;
+				Brilabex.Admin.Biz.Entity.Words wordObj;
 
 				Sid = Request.QueryString["Sid"];
 				// Having an id means edit mode; its first record fills the text box, and an empty
@@ -41,7 +41,7 @@ namespace Admin.Words
 				if(Sid != null)
 				{
 					alWordDetail = SciRec.DBUtils.WordsDBUtil.GetNoiseWord(Sid);
-					wordObj = (Words)alWordDetail[0];
+					wordObj = (Brilabex.Admin.Biz.Entity.Words)alWordDetail[0];
 					txtName.Text = wordObj.Description;
 					// The id stays in session so the submit handler can tell an update from an
 					// insert.
@@ -105,9 +105,9 @@ namespace Admin.Words
 			else
 			{
 				Sid = SciRec.DBUtils.WordsDBUtil.AddNoiseWord(txtName.Text);
-				// The label is set on every insert, so after adding a word the page stays put
-				// instead of redirecting.
-				lblException.Text = "Noise word\" "+ txtName.Text +"\" already exist!";
+				// A word that is not added (Sid 0) keeps the page here with the message.
+				if(Sid == 0)
+					lblException.Text = "Noise word\" "+ txtName.Text +"\" already exist!";
 			}
 			
 			//Redirect back to the Original Page

@@ -21,6 +21,17 @@ namespace BrilaBex.CommonClasses
 			Send(message, new SmtpClient());
 		}
 
+		/// <summary>
+		/// Sends with the priority given (a MailPriority value: 0 normal, 1 low, 2 high).
+		/// </summary>
+		public static void SendHtmlMail(string to, string subject, string body, int priority)
+		{
+			MailMessage message = new MailMessage(From, to, subject, body);
+			message.IsBodyHtml = true;
+			message.Priority = (MailPriority)priority;
+			Send(message, new SmtpClient());
+		}
+
 		internal static string From
 		{
 			get { return ((SmtpSection)ConfigurationManager.GetSection("system.net/mailSettings/smtp")).From; }

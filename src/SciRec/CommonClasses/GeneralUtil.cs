@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Text.RegularExpressions;
 using System.Web;
 
@@ -18,6 +19,15 @@ namespace SciRec.CommonClasses
 		public static bool isBrowserSupported(HttpRequest request)
 		{
 			return request.UserAgent == null || !Regex.IsMatch(request.UserAgent, @"MSIE [1-5]\.");
+		}
+
+		/// <summary>
+		/// True when the text is a number.
+		/// </summary>
+		public static bool IsNumeric(string text)
+		{
+			double number;
+			return double.TryParse(text, NumberStyles.Any, CultureInfo.InvariantCulture, out number);
 		}
 	}
 }

@@ -33,5 +33,17 @@ namespace SciRec.DBUtils
 			}
 			return hshConfiguration;
 		}
+
+		/// <summary>
+		/// The sign-ins logged between the two dates (MM/dd/yyyy, both days included; "" = open).
+		/// </summary>
+		public static DataView RetrieveLoginAudit(string fromDate, string toDate)
+		{
+			using (SqlConnection conn = new SqlConnection(SqlHelper.CONN_STRING_NON_DTC))
+			{
+				return SqlHelper.ExecuteDataset(conn, CommandType.StoredProcedure, "spS_LoginAudit",
+					new SqlParameter("@fromDate", fromDate), new SqlParameter("@toDate", toDate)).Tables[0].DefaultView;
+			}
+		}
 	}
 }

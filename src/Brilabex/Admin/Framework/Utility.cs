@@ -1,3 +1,4 @@
+using System;
 using System.Web.SessionState;
 
 namespace Brilabex.Admin.Framework
@@ -25,6 +26,15 @@ namespace Brilabex.Admin.Framework
 		public static object GetCompanyItem(string key, HttpSessionState session)
 		{
 			return session[key];
+		}
+
+		/// <summary>
+		/// True when the text is a date.
+		/// </summary>
+		public static bool IsDate(string text)
+		{
+			DateTime date;
+			return DateTime.TryParse(text, out date);
 		}
 	}
 }
