@@ -14,6 +14,11 @@ MARIADB_PORT=${MARIADB_PORT:-3306}
 SQLSTANDIN_PORT=${SQLSTANDIN_PORT:-14330}
 export MONO_IOMAP=all
 mkdir -p "$DATA_DIR/mail" "$DATA_DIR/log" "$DATA_DIR/nginx"
+# Mono's OleDbConnection (the Excel uploads) throws from its finalizer; under the legacy policy
+# the host logs such an exception instead of stopping.
+sed 's#</configuration>#<runtime><legacyUnhandledExceptionPolicy enabled="1"/></runtime></configuration>#' \
+  /etc/mono/config >"$DATA_DIR/mono.config"
+export MONO_CONFIG="$DATA_DIR/mono.config"
 [ "${NO_BUILD:-}" = 1 ] || dotnet build "$ROOT/Enterprise.sln" -v q -nologo >"$DATA_DIR/log/build.log" 2>&1 \
   || { echo "build failed: $DATA_DIR/log/build.log" >&2; exit 1; }
 pids=()

@@ -81,6 +81,7 @@ namespace Site.Tests
 
         async Task<string> Send(HttpRequestMessage req)
         {
+            if (Url != null) req.Headers.Referrer = Url;
             using var resp = await client.SendAsync(req);
             Status = resp.StatusCode;
             Url = resp.RequestMessage.RequestUri;
