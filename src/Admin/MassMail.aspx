@@ -14,7 +14,7 @@
 </asp:RadioButtonList></td></tr>
 <tr><td>Template</td><td>
 <asp:RadioButtonList id="rbCompanyEmailTemplate" runat="server">
-<asp:ListItem Value="EmailTemplate/CompanyEmailTemplate1.aspx" Enabled="false">Company 1 (not available)</asp:ListItem>
+<asp:ListItem Value="EmailTemplate/CompanyEmailTemplate1.aspx" Enabled="false" disabled="disabled">Company 1 (not available)</asp:ListItem>
 <asp:ListItem Value="EmailTemplate/CompanyEmailTemplate2.aspx" Selected="True">Company 2: Seize the best candidates</asp:ListItem>
 <asp:ListItem Value="EmailTemplate/CompanyEmailTemplate3.aspx">Company 3: Explore the latest innovation</asp:ListItem>
 <asp:ListItem Value="EmailTemplate/CompanyEmailTemplate4.aspx">Company 4: Find out more</asp:ListItem>
