@@ -13,7 +13,7 @@ DATA_DIR=$(mkdir -p "${DATA_DIR:-$ROOT/data}" && cd "${DATA_DIR:-$ROOT/data}" &&
 MARIADB_PORT=${MARIADB_PORT:-3306}
 SQLSTANDIN_PORT=${SQLSTANDIN_PORT:-14330}
 export MONO_IOMAP=all
-mkdir -p "$DATA_DIR/mail" "$DATA_DIR/log" "$DATA_DIR/nginx"
+mkdir -p "$DATA_DIR/mail" "$DATA_DIR/log" "$DATA_DIR/nginx" "$DATA_DIR/images"
 # Mono's OleDbConnection (the Excel uploads) throws from its finalizer; under the legacy policy
 # the host logs such an exception instead of stopping.
 sed 's#</configuration>#<runtime><legacyUnhandledExceptionPolicy enabled="1"/></runtime></configuration>#' \
@@ -77,6 +77,7 @@ for app in Admin Web; do
   cat >"$ROOT/src/$app/local.config" <<EOF
 <appSettings>
   <add key="ConnectionString" value="Server=127.0.0.1,$SQLSTANDIN_PORT;Database=$db;User ID=sa;Password=sa;" />
+  <add key="LogDir" value="$DATA_DIR/log" />
 </appSettings>
 EOF
 done

@@ -39,11 +39,11 @@ CREATE TABLE NoiseWords (
   description VARCHAR(100) NOT NULL UNIQUE
 );
 
--- Matrix tables, shared with the job-matrix and job-title pages.
-CREATE TABLE IF NOT EXISTS ManagementFunctionMaster (sid INT AUTO_INCREMENT PRIMARY KEY, description VARCHAR(100) NOT NULL);
-CREATE TABLE IF NOT EXISTS LevelOfPositionMaster (sid INT AUTO_INCREMENT PRIMARY KEY, description VARCHAR(100) NOT NULL);
-CREATE TABLE IF NOT EXISTS BusinessFunctionMaster (sid INT AUTO_INCREMENT PRIMARY KEY, description VARCHAR(100) NOT NULL);
-CREATE TABLE IF NOT EXISTS IndustryCodeMaster (sid INT AUTO_INCREMENT PRIMARY KEY, description VARCHAR(100) NOT NULL);
+-- Matrix tables, shared with the job-matrix, job-title and posting pages.
+CREATE TABLE IF NOT EXISTS ManagementFunction (sid INT AUTO_INCREMENT PRIMARY KEY, description VARCHAR(100) NOT NULL);
+CREATE TABLE IF NOT EXISTS LevelOfPosition (sid INT AUTO_INCREMENT PRIMARY KEY, description VARCHAR(100) NOT NULL);
+CREATE TABLE IF NOT EXISTS BusinessFunction (sid INT AUTO_INCREMENT PRIMARY KEY, description VARCHAR(100) NOT NULL);
+CREATE TABLE IF NOT EXISTS Industry (sid INT AUTO_INCREMENT PRIMARY KEY, description VARCHAR(100) NOT NULL);
 
 CREATE TABLE IF NOT EXISTS MatrixDataSet (
   sid INT AUTO_INCREMENT PRIMARY KEY,
@@ -68,39 +68,18 @@ CREATE TABLE IF NOT EXISTS MatrixDataSetJALROFEN (
 );
 
 CREATE TABLE IF NOT EXISTS PositionAchievementsMaster (
-  sid INT AUTO_INCREMENT PRIMARY KEY,
-  Achievement VARCHAR(4000) NOT NULL,
-  positionNameSid INT NOT NULL DEFAULT 0,
-  isDisplayed BOOLEAN NOT NULL DEFAULT 0,
-  isActive BOOLEAN NOT NULL DEFAULT 1,
-  createdBy INT NOT NULL DEFAULT 0,
-  createdDate DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP
-);
+  sid INT AUTO_INCREMENT PRIMARY KEY, Achievement VARCHAR(4000) NOT NULL, isDisplayed BOOLEAN NOT NULL DEFAULT 1);
 CREATE TABLE IF NOT EXISTS PositionResponsibilitiesMaster (
-  sid INT AUTO_INCREMENT PRIMARY KEY,
-  Description VARCHAR(4000) NOT NULL,
-  positionNameSid INT NOT NULL DEFAULT 0,
-  isDisplayed BOOLEAN NOT NULL DEFAULT 0,
-  isActive BOOLEAN NOT NULL DEFAULT 1,
-  createdBy INT NOT NULL DEFAULT 0,
-  createdDate DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP
-);
+  sid INT AUTO_INCREMENT PRIMARY KEY, Description VARCHAR(4000) NOT NULL, isDisplayed BOOLEAN NOT NULL DEFAULT 1);
 CREATE TABLE IF NOT EXISTS WinningAttributesMaster (
-  sid INT AUTO_INCREMENT PRIMARY KEY,
-  description VARCHAR(4000) NOT NULL,
-  positionNameSid INT NOT NULL DEFAULT 0,
-  subCatagorySid INT NOT NULL DEFAULT 0,
-  isDisplayed BOOLEAN NOT NULL DEFAULT 0,
-  isActive BOOLEAN NOT NULL DEFAULT 1,
-  createdBy INT NOT NULL DEFAULT 0,
-  createdDate DATETIME NOT NULL DEFAULT CURRENT_TIMESTAMP
-);
+  sid INT AUTO_INCREMENT PRIMARY KEY, description VARCHAR(4000) NOT NULL, subCatagorySid INT NOT NULL DEFAULT 0,
+  isDisplayed BOOLEAN NOT NULL DEFAULT 1);
 
 -- The three kinds of master entries in one list.
 CREATE OR REPLACE VIEW MasterGWR AS
-  SELECT sid, 'Goals' AS kind, Achievement AS description, isDisplayed, 0 AS subCategorySid, isActive, createdBy FROM PositionAchievementsMaster
-  UNION ALL SELECT sid, 'Responsibilities', Description, isDisplayed, 0, isActive, createdBy FROM PositionResponsibilitiesMaster
-  UNION ALL SELECT sid, 'Winning Attributes', description, isDisplayed, subCatagorySid, isActive, createdBy FROM WinningAttributesMaster;
+  SELECT sid, 'Goals' AS kind, Achievement AS description, isDisplayed, 0 AS subCategorySid FROM PositionAchievementsMaster
+  UNION ALL SELECT sid, 'Responsibilities', Description, isDisplayed, 0 FROM PositionResponsibilitiesMaster
+  UNION ALL SELECT sid, 'Winning Attributes', description, isDisplayed, subCatagorySid FROM WinningAttributesMaster;
 
 DELIMITER //
 
@@ -191,10 +170,10 @@ END //
 -- The entries of a matrix look-up list.
 CREATE OR REPLACE PROCEDURE spS_MatrixLookup(IN lookup VARCHAR(30))
 BEGIN
-  IF lookup = 'ManagementFunction' THEN SELECT sid, description FROM ManagementFunctionMaster ORDER BY description;
-  ELSEIF lookup = 'LevelOfPosition' THEN SELECT sid, description FROM LevelOfPositionMaster ORDER BY description;
-  ELSEIF lookup = 'BusinessFunction' THEN SELECT sid, description FROM BusinessFunctionMaster ORDER BY description;
-  ELSE SELECT sid, description FROM IndustryCodeMaster ORDER BY description;
+  IF lookup = 'ManagementFunction' THEN SELECT sid, description FROM ManagementFunction ORDER BY description;
+  ELSEIF lookup = 'LevelOfPosition' THEN SELECT sid, description FROM LevelOfPosition ORDER BY description;
+  ELSEIF lookup = 'BusinessFunction' THEN SELECT sid, description FROM BusinessFunction ORDER BY description;
+  ELSE SELECT sid, description FROM Industry ORDER BY description;
   END IF;
 END //
 
@@ -206,10 +185,10 @@ BEGIN
   FROM MatrixDataSet d
   JOIN (SELECT 'Goals' AS grwkind, goals AS wanted UNION ALL SELECT 'Responsibilities', responsibilities
         UNION ALL SELECT 'Winning Attributes', winningAttributes) k ON k.wanted
-  LEFT JOIN ManagementFunctionMaster m ON m.sid = d.managementFunctionSid
-  LEFT JOIN LevelOfPositionMaster l ON l.sid = d.levelOfPositionSid
-  LEFT JOIN BusinessFunctionMaster b ON b.sid = d.businessFunctionSid
-  LEFT JOIN IndustryCodeMaster i ON i.sid = d.industrySid
+  LEFT JOIN ManagementFunction m ON m.sid = d.managementFunctionSid
+  LEFT JOIN LevelOfPosition l ON l.sid = d.levelOfPositionSid
+  LEFT JOIN BusinessFunction b ON b.sid = d.businessFunctionSid
+  LEFT JOIN Industry i ON i.sid = d.industrySid
   WHERE NOT EXISTS (SELECT 1 FROM MatrixDataSetJALROFEN j WHERE j.matrixDataSetSid = d.sid AND j.JALROFENKind = k.grwkind
     AND (j.isActive OR NOT activeOnly))
   ORDER BY k.grwkind, d.sid;
@@ -220,8 +199,8 @@ END //
 CREATE OR REPLACE PROCEDURE spS_MatrixDataSetSid(IN managementFunction VARCHAR(100), IN levelOfPosition VARCHAR(100), IN adminSid INT, IN industrySid INT)
 BEGIN
   SELECT d.sid FROM MatrixDataSet d
-  JOIN ManagementFunctionMaster m ON m.sid = d.managementFunctionSid AND m.description = managementFunction
-  JOIN LevelOfPositionMaster l ON l.sid = d.levelOfPositionSid AND l.description = levelOfPosition
+  JOIN ManagementFunction m ON m.sid = d.managementFunctionSid AND m.description = managementFunction
+  JOIN LevelOfPosition l ON l.sid = d.levelOfPositionSid AND l.description = levelOfPosition
   WHERE d.industrySid = industrySid AND (d.lockedBy IS NULL OR d.lockedBy = adminSid)
   ORDER BY d.businessFunctionSid, d.sid LIMIT 1;
 END //
@@ -235,23 +214,6 @@ BEGIN
     WHERE j.matrixDataSetSid = matrixDataSetSid AND j.JALROFENSid = JALROFENSid AND j.JALROFENKind = JALROFENKind);
 END //
 
--- Adds a master goal, responsibility or winning attribute (by kind); newSid is its sid.
-CREATE OR REPLACE PROCEDURE spI_MasterGWR(IN kind VARCHAR(50), IN description VARCHAR(4000), IN positionNameSid INT, IN subCatagorySid INT,
-  IN isDisplayed BOOLEAN, IN createdBy INT, OUT newSid INT)
-BEGIN
-  IF kind = 'Goals' THEN
-    INSERT INTO PositionAchievementsMaster (Achievement, positionNameSid, isDisplayed, isActive, createdBy)
-    VALUES (description, positionNameSid, isDisplayed, 1, createdBy);
-  ELSEIF kind = 'Responsibilities' THEN
-    INSERT INTO PositionResponsibilitiesMaster (Description, positionNameSid, isDisplayed, isActive, createdBy)
-    VALUES (description, positionNameSid, isDisplayed, 1, createdBy);
-  ELSE
-    INSERT INTO WinningAttributesMaster (description, positionNameSid, subCatagorySid, isDisplayed, isActive, createdBy)
-    VALUES (description, positionNameSid, subCatagorySid, isDisplayed, 1, createdBy);
-  END IF;
-  SET newSid = LAST_INSERT_ID();
-END //
-
 -- A data set's combination, unless another admin holds its lock.
 CREATE OR REPLACE PROCEDURE spS_MatrixDetail(IN matrixDataSetSid INT, IN lockedBy INT)
 BEGIN
@@ -262,7 +224,7 @@ END //
 -- Every master goal, responsibility and winning attribute.
 CREATE OR REPLACE PROCEDURE spS_GWR()
 BEGIN
-  SELECT sid, 0 AS matrixDataSetSid, kind, description, isDisplayed, subCategorySid, createdBy FROM MasterGWR WHERE isActive;
+  SELECT sid, 0 AS matrixDataSetSid, kind, description, isDisplayed, subCategorySid FROM MasterGWR;
 END //
 
 -- The entries linked to the data set of a combination; with exclusiveLock it is locked for
@@ -284,7 +246,7 @@ BEGIN
   ELSEIF exclusiveLock THEN
     UPDATE MatrixDataSet SET lockedBy = createdBy WHERE sid = dataSet;
   END IF;
-  SELECT g.sid, j.matrixDataSetSid, j.JALROFENKind AS kind, g.description, g.isDisplayed, g.subCategorySid, g.createdBy
+  SELECT g.sid, j.matrixDataSetSid, j.JALROFENKind AS kind, g.description, g.isDisplayed, g.subCategorySid
   FROM MatrixDataSetJALROFEN j
   JOIN MasterGWR g ON g.sid = j.JALROFENSid AND g.kind = j.JALROFENKind
   WHERE j.matrixDataSetSid = dataSet AND j.isActive

@@ -129,7 +129,7 @@ namespace Site.Tests
         [Fact]
         public async Task ReportsListMatrixCombinationsLackingEntriesAndFilterThem()
         {
-            site.Sql("Admin", "INSERT INTO ManagementFunctionMaster (sid, description) VALUES (701, 'Audit'), (702, 'Design');" +
+            site.Sql("Admin", "INSERT INTO ManagementFunction (sid, description) VALUES (701, 'Audit'), (702, 'Design');" +
                 "INSERT INTO MatrixDataSet (sid, description, managementFunctionSid) VALUES (701, 'Empty set', 701), (702, 'Idle set', 702), (703, 'Full set', 702);" +
                 "INSERT INTO MatrixDataSetJALROFEN (matrixDataSetSid, JALROFENSid, JALROFENKind, isActive) VALUES (702, 1, 'Goals', 0), (703, 1, 'Goals', 1)");
             var b = await Open("Reports");
@@ -230,7 +230,7 @@ namespace Site.Tests
         [Fact]
         public async Task WebServiceSignsInAndReadsAndWritesADataSetUnderItsLock()
         {
-            site.Sql("Admin", "INSERT INTO ManagementFunctionMaster (sid, description) VALUES (801, 'Logistics');" +
+            site.Sql("Admin", "INSERT INTO ManagementFunction (sid, description) VALUES (801, 'Logistics');" +
                 "INSERT INTO MatrixDataSet (sid, description, managementFunctionSid, levelOfPositionSid) VALUES (801, 'Common', 801, 801)");
             Assert.Contains("<LoginUserResult>0</LoginUserResult>", await Soap("LoginUser", "<email>admin@example.com</email><password>wrong</password>"));
             string sid = Regex.Match(await Soap("LoginUser", "<email>admin@example.com</email><password>admin</password>"), "<LoginUserResult>(\\d+)<").Groups[1].Value;

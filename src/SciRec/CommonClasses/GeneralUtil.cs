@@ -1,4 +1,3 @@
-using System.Globalization;
 using System.Text.RegularExpressions;
 using System.Web;
 
@@ -22,12 +21,22 @@ namespace SciRec.CommonClasses
 		}
 
 		/// <summary>
-		/// True when the text is a number.
+		/// Whether the text is a number.
 		/// </summary>
 		public static bool IsNumeric(string text)
 		{
-			double number;
-			return double.TryParse(text, NumberStyles.Any, CultureInfo.InvariantCulture, out number);
+			double value;
+			return double.TryParse(text, out value);
+		}
+
+		/// <summary>
+		/// A script block defining the function name(url), which opens the url in a new window
+		/// with a menu bar (so that it can be printed).
+		/// </summary>
+		public static string createOpenWindowJavascriptWithMenuBar(string name)
+		{
+			return "<script type=\"text/javascript\">function " + name + "(url) { window.open(url, '" + name
+				+ "', 'menubar=yes,scrollbars=yes,resizable=yes'); }</script>";
 		}
 	}
 }

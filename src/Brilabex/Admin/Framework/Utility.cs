@@ -29,7 +29,7 @@ namespace Brilabex.Admin.Framework
 		}
 
 		/// <summary>
-		/// True when the text is a date.
+		/// Whether the text reads as a date.
 		/// </summary>
 		public static bool IsDate(string text)
 		{

@@ -1,30 +1,35 @@
 using System;
+using System.Data;
 
 namespace Brilabex.Admin.Biz.Entity
 {
 	/// <summary>
-	/// A master goal.
+	/// A goal of a master job title.
 	/// </summary>
 	[Serializable]
-	public class JobGoal
+	public class JobGoal : BaseBizClass
 	{
-		private string name = "";
 		private bool isDisplayed = false;
 
 		public JobGoal()
 		{
 		}
 
-		public string Name
+		public JobGoal(int id)
 		{
-			get { return name; }
-			set { name = value; }
+			Load("spS_PositionAchievementsMaster", id);
 		}
 
 		public bool IsDisplayed
 		{
 			get { return isDisplayed; }
 			set { isDisplayed = value; }
+		}
+
+		protected override void Fill(IDataRecord record)
+		{
+			base.Fill(record);
+			isDisplayed = Convert.ToBoolean(record["isDisplayed"]);
 		}
 	}
 }

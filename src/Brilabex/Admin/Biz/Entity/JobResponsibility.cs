@@ -1,30 +1,35 @@
 using System;
+using System.Data;
 
 namespace Brilabex.Admin.Biz.Entity
 {
 	/// <summary>
-	/// A master responsibility.
+	/// A responsibility of a master job title.
 	/// </summary>
 	[Serializable]
-	public class JobResponsibility
+	public class JobResponsibility : BaseBizClass
 	{
-		private string name = "";
 		private bool isDisplayed = false;
 
 		public JobResponsibility()
 		{
 		}
 
-		public string Name
+		public JobResponsibility(int id)
 		{
-			get { return name; }
-			set { name = value; }
+			Load("spS_PositionResponsibilitiesMaster", id);
 		}
 
 		public bool IsDisplayed
 		{
 			get { return isDisplayed; }
 			set { isDisplayed = value; }
+		}
+
+		protected override void Fill(IDataRecord record)
+		{
+			base.Fill(record);
+			isDisplayed = Convert.ToBoolean(record["isDisplayed"]);
 		}
 	}
 }

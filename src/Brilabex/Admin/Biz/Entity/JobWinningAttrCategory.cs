@@ -3,22 +3,18 @@ using System;
 namespace Brilabex.Admin.Biz.Entity
 {
 	/// <summary>
-	/// A category (sub-category) of winning attributes.
+	/// A category of winning attributes.
 	/// </summary>
 	[Serializable]
-	public class JobWinningAttrCategory
+	public class JobWinningAttrCategory : BaseBizClass
 	{
-		private int id = 0;
+		public JobWinningAttrCategory()
+		{
+		}
 
 		public JobWinningAttrCategory(int id)
 		{
-			this.id = id;
-		}
-
-		public int ID
-		{
-			get { return id; }
-			set { id = value; }
+			ID = id;
 		}
 	}
 }

@@ -1,25 +1,30 @@
 using System;
+using System.Data;
 
 namespace Brilabex.Admin.Biz.Entity
 {
 	/// <summary>
-	/// A master winning attribute, filed under a category.
+	/// A winning attribute of a master job title, in a category.
 	/// </summary>
 	[Serializable]
-	public class JobWinningAttribute
+	public class JobWinningAttribute : BaseBizClass
 	{
-		private string name = "";
-		private bool isDisplayed = false;
 		private JobWinningAttrCategory jobWinningAttrCategory = null;
+		private bool isDisplayed = false;
 
 		public JobWinningAttribute()
 		{
 		}
 
-		public string Name
+		public JobWinningAttribute(int id)
 		{
-			get { return name; }
-			set { name = value; }
+			Load("spS_WinningAttributesMaster", id);
+		}
+
+		public JobWinningAttrCategory JobWinningAttrCategory
+		{
+			get { return jobWinningAttrCategory; }
+			set { jobWinningAttrCategory = value; }
 		}
 
 		public bool IsDisplayed
@@ -28,10 +33,11 @@ namespace Brilabex.Admin.Biz.Entity
 			set { isDisplayed = value; }
 		}
 
-		public JobWinningAttrCategory JobWinningAttrCategory
+		protected override void Fill(IDataRecord record)
 		{
-			get { return jobWinningAttrCategory; }
-			set { jobWinningAttrCategory = value; }
+			base.Fill(record);
+			jobWinningAttrCategory = Read<JobWinningAttrCategory>(record, "category");
+			isDisplayed = Convert.ToBoolean(record["isDisplayed"]);
 		}
 	}
 }

@@ -166,7 +166,6 @@ namespace Brilabex.Admin.Biz.Service
 				entry.Description = row["description"].ToString();
 				entry.IsDisplayed = Convert.ToBoolean(row["isDisplayed"]);
 				entry.SubCategorySid = Convert.ToInt32(row["subCategorySid"]);
-				entry.CreatedBy = Convert.ToInt32(row["createdBy"]);
 				list.Add(entry);
 			}
 			return list;

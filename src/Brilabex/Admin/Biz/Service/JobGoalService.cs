@@ -1,13 +1,10 @@
-using System;
-using System.Data;
 using System.Data.SqlClient;
-using Microsoft.ApplicationBlocks.Data;
 using Brilabex.Admin.Biz.Entity;
 
 namespace Brilabex.Admin.Biz.Service
 {
 	/// <summary>
-	/// Master goals.
+	/// The goals of master job titles.
 	/// </summary>
 	public class JobGoalService
 	{
@@ -16,19 +13,28 @@ namespace Brilabex.Admin.Biz.Service
 		}
 
 		/// <summary>
-		/// Adds a master goal for the job title (0 = none) as the admin; returns its sid.
+		/// The goals of the job title, by name.
 		/// </summary>
-		public static int AddGoal(JobGoal goal, int jobId, CompanyUsers adminUser)
+		public static JobGoals GetJobGoals(int jobId)
 		{
-			SqlParameter newSid = new SqlParameter("@newSid", SqlDbType.Int);
-			newSid.Direction = ParameterDirection.Output;
-			using (SqlConnection conn = new SqlConnection(SqlHelper.CONN_STRING_NON_DTC))
-			{
-				SqlHelper.ExecuteNonQuery(conn, CommandType.StoredProcedure, "spI_MasterGWR", new SqlParameter("@kind", "Goals"),
-					new SqlParameter("@description", goal.Name), new SqlParameter("@positionNameSid", jobId),
-					new SqlParameter("@isDisplayed", goal.IsDisplayed), new SqlParameter("@createdBy", adminUser.Sid), newSid);
-			}
-			return Convert.ToInt32(newSid.Value);
+			JobGoals list = new JobGoals();
+			BaseBizClass.LoadList(list, "spS_JobGoals", new SqlParameter("@positionNameSid", jobId));
+			return list;
+		}
+
+		/// <summary>
+		/// Inserts the entry (ID 0) for the job title or updates it (its job title stays); returns
+		/// its ID, which the entry also takes.
+		/// </summary>
+		public static int AddGoal(JobGoal entry, int jobId, CompanyUsers admin)
+		{
+			return BaseBizClass.Save(entry, "spU_PositionAchievementsMaster", new SqlParameter("@positionNameSid", jobId),
+				new SqlParameter("@Achievement", entry.Name), new SqlParameter("@isDisplayed", entry.IsDisplayed));
+		}
+
+		public static void DeleteGoal(JobGoal entry, CompanyUsers admin)
+		{
+			BaseBizClass.Execute("spD_PositionAchievementsMaster", new SqlParameter("@sid", entry.ID));
 		}
 	}
 }

@@ -8,12 +8,23 @@ using Brilabex.Admin.Biz.Entity;
 namespace Brilabex.Admin.Biz.Service
 {
 	/// <summary>
-	/// Matrix look-up lists, data sets and the entries linked to them.
+	/// The job matrix: goals, responsibilities, winning attributes and characters and the word
+	/// stems they are found by; its look-up lists, data sets and the entries linked to them.
 	/// </summary>
 	public class JobMatrixService
 	{
 		private JobMatrixService()
 		{
+		}
+
+		/// <summary>
+		/// Replaces the stems an entry is indexed by with the space-separated root words. kind: 1
+		/// goal, 2 responsibility, 3 winning attribute, 4 character.
+		/// </summary>
+		public static void JALROFENUpdateMapEnglishWords(int sid, int kind, string rootWords)
+		{
+			BaseBizClass.Execute("spU_MapEnglishWords", new SqlParameter("@sid", sid), new SqlParameter("@kind", kind),
+				new SqlParameter("@rootWords", rootWords));
 		}
 
 		/// <summary>

@@ -1,13 +1,10 @@
-using System;
-using System.Data;
 using System.Data.SqlClient;
-using Microsoft.ApplicationBlocks.Data;
 using Brilabex.Admin.Biz.Entity;
 
 namespace Brilabex.Admin.Biz.Service
 {
 	/// <summary>
-	/// Master responsibilities.
+	/// The responsibilities of master job titles.
 	/// </summary>
 	public class JobResponsibilityService
 	{
@@ -16,19 +13,28 @@ namespace Brilabex.Admin.Biz.Service
 		}
 
 		/// <summary>
-		/// Adds a master responsibility for the job title (0 = none) as the admin; returns its sid.
+		/// The responsibilities of the job title, by name.
 		/// </summary>
-		public static int AddResponsibility(JobResponsibility responsibility, int jobId, CompanyUsers adminUser)
+		public static JobResponsibilities GetJobResponsibilities(int jobId)
 		{
-			SqlParameter newSid = new SqlParameter("@newSid", SqlDbType.Int);
-			newSid.Direction = ParameterDirection.Output;
-			using (SqlConnection conn = new SqlConnection(SqlHelper.CONN_STRING_NON_DTC))
-			{
-				SqlHelper.ExecuteNonQuery(conn, CommandType.StoredProcedure, "spI_MasterGWR", new SqlParameter("@kind", "Responsibilities"),
-					new SqlParameter("@description", responsibility.Name), new SqlParameter("@positionNameSid", jobId),
-					new SqlParameter("@isDisplayed", responsibility.IsDisplayed), new SqlParameter("@createdBy", adminUser.Sid), newSid);
-			}
-			return Convert.ToInt32(newSid.Value);
+			JobResponsibilities list = new JobResponsibilities();
+			BaseBizClass.LoadList(list, "spS_JobResponsibilities", new SqlParameter("@positionNameSid", jobId));
+			return list;
+		}
+
+		/// <summary>
+		/// Inserts the entry (ID 0) for the job title or updates it (its job title stays); returns
+		/// its ID, which the entry also takes.
+		/// </summary>
+		public static int AddResponsibility(JobResponsibility entry, int jobId, CompanyUsers admin)
+		{
+			return BaseBizClass.Save(entry, "spU_PositionResponsibilitiesMaster", new SqlParameter("@positionNameSid", jobId),
+				new SqlParameter("@description", entry.Name), new SqlParameter("@isDisplayed", entry.IsDisplayed));
+		}
+
+		public static void DeleteResponsibility(JobResponsibility entry, CompanyUsers admin)
+		{
+			BaseBizClass.Execute("spD_PositionResponsibilitiesMaster", new SqlParameter("@sid", entry.ID));
 		}
 	}
 }

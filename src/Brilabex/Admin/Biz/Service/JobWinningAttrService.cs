@@ -1,13 +1,10 @@
-using System;
-using System.Data;
 using System.Data.SqlClient;
-using Microsoft.ApplicationBlocks.Data;
 using Brilabex.Admin.Biz.Entity;
 
 namespace Brilabex.Admin.Biz.Service
 {
 	/// <summary>
-	/// Master winning attributes.
+	/// The winning attributes of master job titles.
 	/// </summary>
 	public class JobWinningAttrService
 	{
@@ -16,21 +13,29 @@ namespace Brilabex.Admin.Biz.Service
 		}
 
 		/// <summary>
-		/// Adds a master winning attribute in its category for the job title (0 = none) as the
-		/// admin; returns its sid.
+		/// The winning attributes of the job title, by name.
 		/// </summary>
-		public static int AddWinningAttr(JobWinningAttribute winningAttr, int jobId, CompanyUsers adminUser)
+		public static JobWinningAttributes GetJobWinningAttrs(int jobId)
 		{
-			SqlParameter newSid = new SqlParameter("@newSid", SqlDbType.Int);
-			newSid.Direction = ParameterDirection.Output;
-			using (SqlConnection conn = new SqlConnection(SqlHelper.CONN_STRING_NON_DTC))
-			{
-				SqlHelper.ExecuteNonQuery(conn, CommandType.StoredProcedure, "spI_MasterGWR", new SqlParameter("@kind", "Winning Attributes"),
-					new SqlParameter("@description", winningAttr.Name), new SqlParameter("@positionNameSid", jobId),
-					new SqlParameter("@subCatagorySid", winningAttr.JobWinningAttrCategory.ID),
-					new SqlParameter("@isDisplayed", winningAttr.IsDisplayed), new SqlParameter("@createdBy", adminUser.Sid), newSid);
-			}
-			return Convert.ToInt32(newSid.Value);
+			JobWinningAttributes list = new JobWinningAttributes();
+			BaseBizClass.LoadList(list, "spS_JobWinningAttrs", new SqlParameter("@positionNameSid", jobId));
+			return list;
+		}
+
+		/// <summary>
+		/// Inserts the entry (ID 0) for the job title or updates it (its job title stays); returns
+		/// its ID, which the entry also takes.
+		/// </summary>
+		public static int AddWinningAttr(JobWinningAttribute entry, int jobId, CompanyUsers admin)
+		{
+			return BaseBizClass.Save(entry, "spU_WinningAttributesMaster", new SqlParameter("@positionNameSid", jobId),
+				new SqlParameter("@description", entry.Name), new SqlParameter("@subCatagorySid", entry.JobWinningAttrCategory.ID),
+				new SqlParameter("@isDisplayed", entry.IsDisplayed));
+		}
+
+		public static void DeleteWinningAttr(JobWinningAttribute entry, CompanyUsers admin)
+		{
+			BaseBizClass.Execute("spD_WinningAttributesMaster", new SqlParameter("@sid", entry.ID));
 		}
 	}
 }
