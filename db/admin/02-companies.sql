@@ -40,14 +40,11 @@ CREATE TABLE UserType (Sid INT PRIMARY KEY, UserType VARCHAR(50) NOT NULL);
 CREATE TABLE CountryMaster (CountrySid INT PRIMARY KEY, name VARCHAR(100) NOT NULL);
 CREATE TABLE ProvinceMaster (ProvinceSid INT PRIMARY KEY, CountrySid INT NOT NULL, name VARCHAR(100) NOT NULL);
 
--- Candidates and postings (their own areas add columns): what the statistics count.
+-- Candidates (their own area adds columns): what the candidate statistics count. The posting
+-- statistics count the postings' Position rows (db/admin/05-postings.sql).
 CREATE TABLE IF NOT EXISTS Candidate (CandidateID INT AUTO_INCREMENT PRIMARY KEY);
 ALTER TABLE Candidate ADD COLUMN IF NOT EXISTS industry VARCHAR(100) NULL, ADD COLUMN IF NOT EXISTS jobFunction VARCHAR(100) NULL,
   ADD COLUMN IF NOT EXISTS birthDate DATE NULL, ADD COLUMN IF NOT EXISTS degree VARCHAR(100) NULL;
-CREATE TABLE IF NOT EXISTS Position (positionSid INT AUTO_INCREMENT PRIMARY KEY);
-ALTER TABLE Position ADD COLUMN IF NOT EXISTS companySid INT NULL, ADD COLUMN IF NOT EXISTS position_description VARCHAR(200) NULL,
-  ADD COLUMN IF NOT EXISTS industry VARCHAR(100) NULL, ADD COLUMN IF NOT EXISTS jobFunction VARCHAR(100) NULL,
-  ADD COLUMN IF NOT EXISTS salary DECIMAL(12,2) NULL, ADD COLUMN IF NOT EXISTS status VARCHAR(10) NOT NULL DEFAULT 'Open';
 
 DELIMITER //
 
@@ -205,7 +202,7 @@ END //
 
 CREATE OR REPLACE PROCEDURE spS_CompanyPosition(IN companySid INT)
 BEGIN
-  SELECT p.positionSid, p.position_description FROM Position p WHERE p.companySid = companySid ORDER BY p.position_description;
+  SELECT p.positionSid, p.positionName AS position_description FROM Position p WHERE p.companySid = companySid ORDER BY p.positionName;
 END //
 
 CREATE OR REPLACE PROCEDURE spS_CountryMaster_Display()
@@ -220,7 +217,8 @@ BEGIN
   WHERE CountrySid IS NULL OR p.CountrySid = CountrySid ORDER BY p.name;
 END //
 
--- Statistics: the totals are INT (the page reads them with GetInt32).
+-- Statistics: the totals are INT (the page reads them with GetInt32); postings by their status
+-- (JobPostingStatus), industry and management function (db/admin/05-postings.sql).
 CREATE OR REPLACE PROCEDURE sp_TotalCandidate()
 BEGIN
   DECLARE total INT;
@@ -258,28 +256,33 @@ END //
 
 CREATE OR REPLACE PROCEDURE sp_CountOpenJobByIndustry()
 BEGIN
-  SELECT industry AS Industry, COUNT(*) AS Postings FROM Position WHERE status = 'Open' GROUP BY industry ORDER BY industry;
+  SELECT i.description AS Industry, COUNT(*) AS Postings FROM Position p JOIN JobPostingStatus s ON s.id = p.statusSid AND s.name = 'Open'
+  LEFT JOIN Industry i ON i.sid = p.industrySid GROUP BY i.description ORDER BY i.description;
 END //
 
 CREATE OR REPLACE PROCEDURE sp_CountOpenJobByFunction()
 BEGIN
-  SELECT jobFunction AS `Function`, COUNT(*) AS Postings FROM Position WHERE status = 'Open' GROUP BY jobFunction ORDER BY jobFunction;
+  SELECT m.description AS `Function`, COUNT(*) AS Postings FROM Position p JOIN JobPostingStatus s ON s.id = p.statusSid AND s.name = 'Open'
+  LEFT JOIN ManagementFunction m ON m.sid = p.managementFunctionSid GROUP BY m.description ORDER BY m.description;
 END //
 
 CREATE OR REPLACE PROCEDURE sp_CountOpenJobBySalary()
 BEGIN
-  SELECT CONCAT(FLOOR(salary / 10000) * 10000, ' - ', FLOOR(salary / 10000) * 10000 + 9999) AS Salary, COUNT(*) AS Postings
-  FROM Position WHERE status = 'Open' AND salary IS NOT NULL GROUP BY FLOOR(salary / 10000) ORDER BY FLOOR(salary / 10000);
+  SELECT CONCAT(FLOOR(p.annualBaseSalary / 10000) * 10000, ' - ', FLOOR(p.annualBaseSalary / 10000) * 10000 + 9999) AS Salary, COUNT(*) AS Postings
+  FROM Position p JOIN JobPostingStatus s ON s.id = p.statusSid AND s.name = 'Open'
+  WHERE p.annualBaseSalary > 0 GROUP BY FLOOR(p.annualBaseSalary / 10000) ORDER BY FLOOR(p.annualBaseSalary / 10000);
 END //
 
 CREATE OR REPLACE PROCEDURE sp_CountClosedJobByIndustry()
 BEGIN
-  SELECT industry AS Industry, COUNT(*) AS Postings FROM Position WHERE status = 'Closed' GROUP BY industry ORDER BY industry;
+  SELECT i.description AS Industry, COUNT(*) AS Postings FROM Position p JOIN JobPostingStatus s ON s.id = p.statusSid AND s.name = 'Closed'
+  LEFT JOIN Industry i ON i.sid = p.industrySid GROUP BY i.description ORDER BY i.description;
 END //
 
 CREATE OR REPLACE PROCEDURE sp_CountClosedJobByFunction()
 BEGIN
-  SELECT jobFunction AS `Function`, COUNT(*) AS Postings FROM Position WHERE status = 'Closed' GROUP BY jobFunction ORDER BY jobFunction;
+  SELECT m.description AS `Function`, COUNT(*) AS Postings FROM Position p JOIN JobPostingStatus s ON s.id = p.statusSid AND s.name = 'Closed'
+  LEFT JOIN ManagementFunction m ON m.sid = p.managementFunctionSid GROUP BY m.description ORDER BY m.description;
 END //
 
 DELIMITER ;

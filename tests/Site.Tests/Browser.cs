@@ -81,11 +81,21 @@ namespace Site.Tests
 
         async Task<string> Send(HttpRequestMessage req)
         {
+            if (Url != null) req.Headers.Referrer = Url;
             using var resp = await client.SendAsync(req);
             Status = resp.StatusCode;
             Url = resp.RequestMessage.RequestUri;
             Html = await resp.Content.ReadAsStringAsync();
             return Html;
+        }
+
+        /// <summary>Calls an [AjaxMethod] of a hospital page as its AjaxPro script does: the arguments as JSON.</summary>
+        public async Task<string> Ajax(string type, string method, string json)
+        {
+            var req = new HttpRequestMessage(HttpMethod.Post, new Uri(Url, "/ajaxpro/" + type + ",Web.ashx")) { Content = new StringContent(json) };
+            req.Headers.Add("X-AjaxPro-Method", method);
+            using var resp = await client.SendAsync(req);
+            return await resp.Content.ReadAsStringAsync();
         }
 
         static string Attr(string tag, string name)

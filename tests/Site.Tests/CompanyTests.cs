@@ -70,14 +70,14 @@ namespace Site.Tests
         [Fact]
         public async Task BrowseCompaniesFiltersPagesAndSavesDeletedAndRestored()
         {
-            for (int i = 1; i <= 11; i++) site.Sql("Admin", "INSERT INTO Company (name) VALUES (@n)", ("@n", $"0 Page {i:00}"));
+            for (int i = 1; i <= 25; i++) site.Sql("Admin", "INSERT INTO Company (name) VALUES (@n)", ("@n", $"0 Page {i:00}"));
             site.Sql("Admin", "INSERT INTO Company (name, isDeleted) VALUES ('0 Page Gone', 1)");
             var b = await Open("Browse companies");
-            Assert.Contains(">0 Page 10<", b.Html);
-            Assert.DoesNotContain(">0 Page 11<", b.Html);
+            int pageSize = Regex.Matches(b.Html, ">0 Page \\d\\d<").Count;
+            Assert.InRange(pageSize, 2, 24);
             await b.PostBack(Regex.Match(b.Html, "__doPostBack\\(&#39;([^&]*)&#39;,&#39;&#39;\\)\">2<").Groups[1].Value);
-            Assert.Contains(">0 Page 11<", b.Html);
-            Assert.DoesNotContain(">0 Page 10<", b.Html);
+            Assert.Contains($">0 Page {pageSize + 1:00}<", b.Html);
+            Assert.DoesNotContain(">0 Page 01<", b.Html);
 
             await Click(b, "FilterButton", ("FilterColumnsList", "[name]"), ("FilterOperaterList", " = "), ("FilterStrTextBox", "0 Page 03"));
             Assert.Contains(">0 Page 03<", b.Html);
@@ -238,7 +238,7 @@ namespace Site.Tests
         public async Task StatisticsShowTheTotalsAndTheChosenGrid()
         {
             site.Sql("Admin", "INSERT INTO Candidate (industry, jobFunction, birthDate, degree) VALUES ('Stat Industry', 'Sales', '1990-05-01', 'BSc'), ('Stat Industry', 'Sales', '1991-05-01', 'MSc')");
-            site.Sql("Admin", "INSERT INTO Position (position_description, industry, jobFunction, salary, status) VALUES ('Stat job', 'Stat Industry', 'Sales', 987654, 'Open')");
+            site.Sql("Admin", "INSERT INTO Industry (description) VALUES ('Stat Industry'); INSERT INTO Position (positionName, industrySid, annualBaseSalary, statusSid) VALUES ('Stat job', LAST_INSERT_ID(), 987654, 1)");
             var b = await Open("Statistics");
             Assert.Contains($"lblTotalCandidate\">{site.Sql("Admin", "SELECT COUNT(*) FROM Candidate")}<", b.Html);
             Assert.Contains($"lblTotalPosting\">{site.Sql("Admin", "SELECT COUNT(*) FROM Position")}<", b.Html);

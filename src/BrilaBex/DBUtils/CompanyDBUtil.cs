@@ -145,9 +145,9 @@ namespace BrilaBex.DBUtils
 					c.Style = Convert.ToByte(r["style"]);
 					c.Coverage = Convert.ToByte(r["coverage"]);
 					c.TypeOfIndustry = Convert.ToByte(r["typeOfIndustry"]);
-					c.Logo = r.GetSqlBinary(r.GetOrdinal("logo"));
-					c.MiniLogo = r.GetSqlBinary(r.GetOrdinal("minilogo"));
-					c.FlashImage = r.GetSqlBinary(r.GetOrdinal("flashImage"));
+					c.Logo = r["logo"] as byte[];
+					c.MiniLogo = r["minilogo"] as byte[];
+					c.FlashImage = r["flashImage"] as byte[];
 					c.IsApplyBold = Convert.ToBoolean(r["isApplyBold"]);
 					c.IsApplyColor = Convert.ToBoolean(r["isApplyColor"]);
 					c.IsApplyAvator = Convert.ToBoolean(r["isApplyAvator"]);

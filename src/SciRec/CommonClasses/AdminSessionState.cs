@@ -4,20 +4,20 @@ using System.Web.UI.WebControls;
 namespace SciRec.CommonClasses
 {
 	/// <summary>
-	/// The filter and grid page of a browse page, kept in the session while the user leaves it and
-	/// restored when he comes back.
+	/// The state of a browse grid (page, filter) kept in the session while the admin works
+	/// elsewhere, to be put back on return.
 	/// </summary>
 	[Serializable]
 	public class AdminSessionState
 	{
 		private int pageIndex = -1;
 		private string filterExpression = "";
-		private int filterColumnIndex = -1;
-		private int filterOperatorIndex = -1;
+		private int filterColumnIndex = 0;
+		private int filterOperatorIndex = 0;
 		private string filterText = "";
 
 		/// <summary>
-		/// No saved state: restoring changes nothing.
+		/// A state that restores nothing.
 		/// </summary>
 		public AdminSessionState()
 		{
@@ -33,28 +33,23 @@ namespace SciRec.CommonClasses
 		}
 
 		/// <summary>
-		/// Puts the saved filter back into the expression and the filter controls.
+		/// Puts back the filter: its expression, the chosen column and operator and the text.
 		/// </summary>
 		public void RestoreUI(ref string filterExpression, ref DropDownList columns, ref DropDownList operators, ref TextBox text)
 		{
 			filterExpression = this.filterExpression;
-			if (filterColumnIndex >= 0)
-				columns.SelectedIndex = filterColumnIndex;
-			if (filterOperatorIndex >= 0)
-				operators.SelectedIndex = filterOperatorIndex;
+			columns.SelectedIndex = filterColumnIndex;
+			operators.SelectedIndex = filterOperatorIndex;
 			text.Text = filterText;
 		}
 
 		/// <summary>
-		/// Shows the saved page of the grid, rebinding it when it has its data.
+		/// Puts back the grid's page; a state made without values leaves it as it is.
 		/// </summary>
 		public void RestoreGridPageNumber(ref DataGrid grid)
 		{
-			if (pageIndex < 0)
-				return;
-			grid.CurrentPageIndex = pageIndex;
-			if (grid.DataSource != null)
-				grid.DataBind();
+			if (pageIndex >= 0)
+				grid.CurrentPageIndex = pageIndex;
 		}
 	}
 }

@@ -1,9 +1,12 @@
 using System;
+using System.Configuration;
+using System.Net.Mail;
+using BrilaBex.CommonClasses;
 
 namespace SciRec.CommonClasses
 {
 	/// <summary>
-	/// Logs errors that a page handles itself (to standard error, the host's log).
+	/// Reports an error that a page caught and went on from: mails it to support ("mailTo").
 	/// </summary>
 	public class ErrorHandler
 	{
@@ -13,7 +16,7 @@ namespace SciRec.CommonClasses
 
 		public static void HandleError(Exception ex)
 		{
-			Console.Error.WriteLine(DateTime.Now.ToString("s") + " " + ex);
+			Email.Send(new MailMessage(Email.From, ConfigurationManager.AppSettings["mailTo"], "Admin - HandleError", ex.ToString()), new SmtpClient());
 		}
 	}
 }

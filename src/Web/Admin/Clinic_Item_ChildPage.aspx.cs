@@ -22,7 +22,7 @@ namespace Web.Admin
         protected void Page_Load(object sender, EventArgs e)
         {
 
-            Response.ContentType = "text/plain";
+            Response.ContentType = "text/html";
             Response.Buffer = true;
             Response.ExpiresAbsolute = System.DateTime.Now.AddDays(-1);
             Response.AddHeader("pragma", "no-cache");
@@ -164,7 +164,7 @@ namespace Web.Admin
                 }
                else
                {
-                   string strReturn = "<script>window.returnValue='';alert('保存成功'); window.location.href = window.location.href;</script>";
+                   string strReturn = "<script>window.returnValue='';alert('保存失败'); window.location.href = window.location.href;</script>";
                    this.Page.RegisterStartupScript("跳转", strReturn);
                }
             }

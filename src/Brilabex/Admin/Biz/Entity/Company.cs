@@ -1,11 +1,10 @@
 using System;
-using System.Data.SqlTypes;
 
 namespace Brilabex.Admin.Biz.Entity
 {
 	/// <summary>
-	/// A company: its profile, logos and posting options; a registration waiting for acceptance
-	/// carries its account password, mail language and status.
+	/// A company that posts jobs: its profile, logos and posting options; a registration waiting
+	/// for acceptance carries its account password, mail language and status.
 	/// </summary>
 	[Serializable]
 	public class Company
@@ -46,9 +45,9 @@ namespace Brilabex.Admin.Biz.Entity
 		private byte style = 0;
 		private byte coverage = 0;
 		private byte typeOfIndustry = 0;
-		private SqlBinary logo = SqlBinary.Null;
-		private SqlBinary miniLogo = SqlBinary.Null;
-		private SqlBinary flashImage = SqlBinary.Null;
+		private byte[] logo = null;
+		private byte[] miniLogo = null;
+		private byte[] flashImage = null;
 		private bool isApplyBold = false;
 		private bool isApplyColor = false;
 		private bool isApplyAvator = false;
@@ -254,19 +253,19 @@ namespace Brilabex.Admin.Biz.Entity
 			set { typeOfIndustry = value; }
 		}
 
-		public SqlBinary Logo
+		public byte[] Logo
 		{
 			get { return logo; }
 			set { logo = value; }
 		}
 
-		public SqlBinary MiniLogo
+		public byte[] MiniLogo
 		{
 			get { return miniLogo; }
 			set { miniLogo = value; }
 		}
 
-		public SqlBinary FlashImage
+		public byte[] FlashImage
 		{
 			get { return flashImage; }
 			set { flashImage = value; }
