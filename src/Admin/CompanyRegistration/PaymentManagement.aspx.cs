@@ -3,6 +3,7 @@ using System.Collections;
 using System.ComponentModel;
 using Brilabex.Admin.Framework;
 using Brilabex.Admin.Biz.Entity;
+using Brilabex.Admin.Biz.Service;
 using System.Web;
 using System.Web.SessionState;
 using System.Web.UI;

@@ -5,6 +5,7 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 using Infragistics.WebUI.UltraWebTab;
+using Brilabex.Admin.Biz.Service;
 using Brilabex.Admin.Biz.Entity;
 using Admin.Controls;
 

@@ -12,6 +12,7 @@ namespace Admin.Controls
 	using SciRec.CommonClasses;
 	using Brilabex.Admin.Framework;
 	using Brilabex.Admin.Biz.Entity;
+	using Brilabex.Admin.Biz.Service;
 	using Brilabex.Admin.Framework.AbstractClasses;
 
 	/// <summary>

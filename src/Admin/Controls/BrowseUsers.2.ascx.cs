@@ -8,6 +8,7 @@ namespace Admin.Controls
 	using System.Collections;
 	using System.Text;
 	using Brilabex.Admin.Biz.Entity;
+	using Brilabex.Admin.Biz.Service;
 	using SciRec.DBUtils;
 	using SciRec.CommonClasses;
 	using Brilabex.Admin.Framework;

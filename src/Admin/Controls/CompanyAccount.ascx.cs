@@ -10,8 +10,10 @@ namespace Admin.Controls
 	using System.Collections;
 	using BrilaBex.DBUtils;
 	using SciRec.CommonClasses;
+	using BrilaBex.Web;
 
 	using Brilabex.Admin.Biz.Entity;
+	using Brilabex.Admin.Biz.Service;
 
 	public class CompanyAccount : UserControl
 	{

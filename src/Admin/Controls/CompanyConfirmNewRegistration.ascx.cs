@@ -2,6 +2,7 @@ using System;
 using System.Web;
 using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
+using SciRec.CommonClasses.SciRecCommonSession;
 
 
 namespace Admin.Controls

@@ -6,6 +6,7 @@ using System.Web.UI.HtmlControls;
 using Brilabex.Admin.Framework.DataClasses.Parameters;
 using Brilabex.Admin.Framework.DataClasses.StoredProcedures;
 using System.Data.SqlClient;
+using Brilabex.Admin.Biz.Service;
 using BrilaBex.DBUtils;
 using Brilabex.Admin.Biz.Entity;
 using System.Security.Cryptography; 

@@ -13,6 +13,8 @@ namespace Admin.Controls
 	using Brilabex.Admin.Framework.DataClasses.StoredProcedures;
 	using Brilabex.Admin.Framework.DataClasses.Parameters;
 	using Brilabex.Admin.Biz.Entity;
+	using Brilabex.Admin.Biz.Entity.Common;
+	using Brilabex.Admin.Biz.Service;
 	using Brilabex.Admin.Framework.AbstractClasses;
 
 
