@@ -3,14 +3,13 @@ using System.Collections;
 using System.ComponentModel;
 using Brilabex.Admin.Framework;
 using Brilabex.Admin.Biz.Entity;
-using Brilabex.Admin.Biz.Service;
 using System.Web;
 using System.Web.SessionState;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 using BrilaBex.CommonClasses;
-using BrilaBex.DBUtils;
+using SciRec.DBUtils;
 
 namespace Admin.Candidate
 {
@@ -99,11 +98,11 @@ namespace Admin.Candidate
 
                 if (this.btnDelete.Text == "Submit Deletions")
                 {
-                    Response.Redirect (string.Format("{0}", "BrowseCandidate.aspx"));
+                    Response.Redirect (string.Format("{0}", "CandidateCVWriter.aspx"));
                 }
                 else
                 {
-                    Response.Redirect (string.Format("{0}?showDelete=1", "BrowseCandidate.aspx"));
+                    Response.Redirect (string.Format("{0}?showDelete=1", "CandidateCVWriter.aspx"));
                 }
             }
         }

@@ -66,7 +66,7 @@ namespace Admin.Candidate
 				ArrayList arr = oCandidateDAL.GetCandidateRTP(candidateSid,"");
 				if(arr.Count>0)
 				{
-					RewardPartner rp=(RewardPartner)arr[0];
+					Brilabex.Admin.Biz.Entity.RewardPartner rp=(Brilabex.Admin.Biz.Entity.RewardPartner)arr[0];
 				}
 			}
 			jobHistory1.candidateSid = candidateSid;

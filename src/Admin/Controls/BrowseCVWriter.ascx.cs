@@ -5,14 +5,11 @@ namespace Admin.Controls
 	using System.Data.SqlClient;
 	using System.Web.UI.WebControls;
 	using System.Text;
-	using SciRec.Common;
 	using System.Web.Security;
 	using System.Collections;
 
 	using SciRec.CommonClasses;
-	using SciRec.DataAccess;
 	using SciRec.DBUtils;
-	using SciRecDAL;
 	using Brilabex.Admin.Framework.DataClasses.StoredProcedures;
 	using Brilabex.Admin.Framework;
 	using Brilabex.Admin.Framework.AbstractClasses;
@@ -168,8 +165,9 @@ namespace Admin.Controls
 		}
 
 		/// <summary>
-		/// Both cached views are loaded with the same query. The btnDelete caption decides which
-		/// one is returned, and BindGridFromSession and DeleteSelected use the same rule.
+		/// One cached view holds the purchased candidates, the other the deleted ones. The btnDelete
+		/// caption decides which one is returned, and BindGridFromSession and DeleteSelected use
+		/// the same rule.
 		/// </summary>
 		private DataView CreateDataSource()
 		{
@@ -188,7 +186,7 @@ namespace Admin.Controls
 					Session["SESSIONKEY_BROWSECANDIDATEDATAVIEW"] = dv;
 				}
 			
-				dsCandidates=cDAL.GetPurchasedCandidate();
+				dsCandidates=CandidateDBUtil.BrowseDeletedCandidate();
 				if(dsCandidates!=null)
 				{
 					dv2=new DataView(dsCandidates.Tables[0]);
@@ -354,7 +352,7 @@ namespace Admin.Controls
 			// deleted-candidates mode.
 			if(filter.IndexOf("isDeleted")>=0)
 			{
-				Response.Redirect("BrowseCandidate.aspx?showDeleted=1");
+				Response.Redirect("CandidateCVWriter.aspx?showDeleted=1");
 			}
 			else
 			{

@@ -12,6 +12,7 @@ using Brilabex.Admin.Biz.Entity;
 using Brilabex.Admin.Biz.Entity.Common;
 using SciRec.DBUtils;
 using SciRec.CommonClasses;
+using SciRecCommonSession = SciRec.CommonClasses.SciRecCommonSession;
 using System.Text;
 
 namespace Admin.Controls
@@ -191,13 +192,13 @@ namespace Admin.Controls
         //-------------------------------------------------------------------------------------
         private void candidatePersonalDetails(string lingo)
         {
-            Candidate objCandidate = null;
+            Brilabex.Admin.Biz.Entity.Candidate objCandidate = null;
             try
             {
                 objRetrieveCandidateInfo.retrieveCandidate(
                     Convert.ToInt32(SciRecCommonSession.SciRecSession.GetCandidateItem("CANDIDATE_SID", this.Session)), lingo);
 
-                objCandidate = (Candidate)SciRecCommonSession.SciRecSession.GetCandidateItem("CANDIDATE", this.Session);
+                objCandidate = (Brilabex.Admin.Biz.Entity.Candidate)SciRecCommonSession.SciRecSession.GetCandidateItem("CANDIDATE", this.Session);
                 if (objCandidate != null)
                 {
                     candidatePerosnalInfoGUI(objCandidate);
@@ -216,7 +217,7 @@ namespace Admin.Controls
         }
         #endregion
         #region candidatePerosnalInfoGUI
-        private void candidatePerosnalInfoGUI(Candidate objCandidate)
+        private void candidatePerosnalInfoGUI(Brilabex.Admin.Biz.Entity.Candidate objCandidate)
         {
             try
             {

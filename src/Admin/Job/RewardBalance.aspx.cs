@@ -9,11 +9,10 @@ namespace Admin.Job
 	using System.Web.UI.WebControls;
 	using System.Web.UI.HtmlControls;
 	using Brilabex.Admin.Biz.Entity;
-	using Brilabex.Admin.Biz.Service;
 	using System.Security.Cryptography;
 	using System.Web.Security;
-	using BrilaBex.DBUtils;
-	using BrilaBex.CommonClasses;
+	using SciRec.DBUtils;
+	using SciRec.CommonClasses;
 	#endregion
 
 	/// <summary>

@@ -19,5 +19,37 @@ namespace SciRec.CommonClasses
 		{
 			return request.UserAgent == null || !Regex.IsMatch(request.UserAgent, @"MSIE [1-5]\.");
 		}
+
+		public static bool IsNumeric(string value)
+		{
+			double number;
+			return double.TryParse(value, out number);
+		}
+
+		/// <summary>
+		/// A script block defining openWindow(url, width, height, left, top), which opens the url
+		/// in the named pop-up window.
+		/// </summary>
+		public static string createOpenWindowJavascript(string windowName)
+		{
+			return "<script type=\"text/javascript\">function openWindow(url, width, height, left, top) { window.open(url, '"
+				+ windowName + "', 'width=' + width + ',height=' + height + ',left=' + left + ',top=' + top + ',scrollbars=1,resizable=1'); }</script>";
+		}
+
+		/// <summary>
+		/// As createOpenWindowJavascript, for a window with a menu bar (to print from).
+		/// </summary>
+		public static string createOpenWindowJavascriptWithMenuBar(string windowName)
+		{
+			return createOpenWindowJavascript(windowName).Replace(",scrollbars=1", ",menubar=1,scrollbars=1");
+		}
+
+		/// <summary>
+		/// The link element for the style sheet at the url.
+		/// </summary>
+		public static string ReturnStyleSheetPath(string url)
+		{
+			return "<link rel=\"stylesheet\" type=\"text/css\" href=\"" + url + "\" />";
+		}
 	}
 }

@@ -1,8 +1,10 @@
+using System;
 using System.Collections;
 using System.Data;
 using System.Data.SqlClient;
 using Microsoft.ApplicationBlocks.Data;
 using Brilabex.Admin.Biz.Entity;
+using Brilabex.Admin.Biz.Entity.Common;
 
 namespace SciRec.DBUtils
 {
@@ -32,6 +34,34 @@ namespace SciRec.DBUtils
 				}
 			}
 			return hshConfiguration;
+		}
+
+		/// <summary>
+		/// The candidate's LanguageRelatedCriteriaEntity answers: the languages in order, then the
+		/// supervisor question. Only reading a candidate's answers is done here; the other
+		/// arguments are not used.
+		/// </summary>
+		public static ArrayList LanguageRelatedCriteria(int positionSid, int candidateSid, int languageSid, int situationSid, int writeReport,
+			int makePresentation, int directSupervisorSid, bool retrieve, bool insert, bool delete, int placeInList, string lingo)
+		{
+			ArrayList answers = new ArrayList();
+			using (SqlConnection conn = new SqlConnection(SqlHelper.CONN_STRING_NON_DTC))
+			{
+				SqlDataReader reader = SqlHelper.ExecuteReader(conn, CommandType.StoredProcedure, "spS_CandidateLanguage",
+					new SqlParameter("@candidateSid", candidateSid));
+				while (reader.Read())
+				{
+					LanguageRelatedCriteriaEntity answer = new LanguageRelatedCriteriaEntity();
+					answer.PlaceInList = Convert.ToInt32(reader["placeInList"]);
+					answer.Language = reader["language"].ToString();
+					answer.WriteReport = reader["writeReport"].ToString();
+					answer.MakePresentation = reader["makePresentation"].ToString();
+					answer.DirectSupervisorSid = Convert.ToInt32(reader["directSupervisorSid"]);
+					answer.DirectSupervisor = reader["directSupervisor"].ToString();
+					answers.Add(answer);
+				}
+			}
+			return answers;
 		}
 	}
 }

@@ -6,7 +6,6 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 
-using BrilaBex.BLL;
 using Brilabex.Admin.Biz.Entity;
 using BrilaBex.DBUtils;
 

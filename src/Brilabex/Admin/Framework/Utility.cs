@@ -1,3 +1,4 @@
+using System;
 using System.Web.SessionState;
 
 namespace Brilabex.Admin.Framework
@@ -25,6 +26,22 @@ namespace Brilabex.Admin.Framework
 		public static object GetCompanyItem(string key, HttpSessionState session)
 		{
 			return session[key];
+		}
+
+		/// <summary>
+		/// A script block defining openWindow(url, width, height, left, top), which opens the url
+		/// in the named pop-up window.
+		/// </summary>
+		public static string createOpenWindowJavascript(string windowName)
+		{
+			return "<script type=\"text/javascript\">function openWindow(url, width, height, left, top) { window.open(url, '"
+				+ windowName + "', 'width=' + width + ',height=' + height + ',left=' + left + ',top=' + top + ',scrollbars=1,resizable=1'); }</script>";
+		}
+
+		public static bool IsDate(string value)
+		{
+			DateTime date;
+			return DateTime.TryParse(value, out date);
 		}
 	}
 }
