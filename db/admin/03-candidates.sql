@@ -189,7 +189,7 @@ END //
 
 CREATE OR REPLACE PROCEDURE spS_DeletedCandidates()
 BEGIN
-  SELECT CandidateID, JobID, Name, Email, isDeleted, RegistrationDate, AppliedDate, Status
+  SELECT CandidateID, JobID, Name, Email, isDeleted, RegistrationDate, AppliedDate, Status, Remarks
   FROM CandidateBrowse WHERE isDeleted = 1;
 END //
 
