@@ -37,16 +37,8 @@ CREATE TABLE IF NOT EXISTS Candidate (
   rtpSid INT NULL
 );
 
-CREATE TABLE IF NOT EXISTS Position (
-  positionSid INT AUTO_INCREMENT PRIMARY KEY,
-  positionName VARCHAR(200) NOT NULL DEFAULT ''
-);
-
-CREATE TABLE IF NOT EXISTS RewardPartner (
-  Sid INT AUTO_INCREMENT PRIMARY KEY,
-  providerName VARCHAR(100) NOT NULL DEFAULT '',
-  isDeleted BOOLEAN NOT NULL DEFAULT 0
-);
+CREATE TABLE IF NOT EXISTS Position (positionSid INT AUTO_INCREMENT PRIMARY KEY);
+ALTER TABLE Position ADD COLUMN IF NOT EXISTS positionName VARCHAR(100) NOT NULL DEFAULT '';
 
 -- A candidate's application to a job and the reward earned there, reconciled once issued.
 CREATE TABLE IF NOT EXISTS OpenJobStatus (
@@ -275,15 +267,10 @@ BEGIN
   WHERE o.candidateSid = CandidateSid ORDER BY o.appliedDate DESC;
 END //
 
--- The reward partners of a candidate.
+-- The reward partners of a candidate (RewardPartner is in 07-rewardpartners.sql).
 CREATE OR REPLACE PROCEDURE spS_CandidateRTP(IN candidateSid INT)
 BEGIN
-  SELECT r.* FROM RewardPartner r JOIN Candidate c ON c.rtpSid = r.Sid WHERE c.candidateSid = candidateSid;
-END //
-
-CREATE OR REPLACE PROCEDURE spS_RewardPartner_Browse()
-BEGIN
-  SELECT r.* FROM RewardPartner r;
+  SELECT r.* FROM RewardPartner r JOIN Candidate c ON c.rtpSid = r.sid WHERE c.candidateSid = candidateSid;
 END //
 
 -- Each candidate's rewards not yet reconciled (all candidates when candidateSid is 0).

@@ -4,8 +4,8 @@ using System.Web.UI.WebControls;
 namespace SciRec.CommonClasses
 {
 	/// <summary>
-	/// The page, sort and filter of a browse grid, kept in the session so that the grid looks the
-	/// same when the admin comes back. A state made without values restores nothing.
+	/// The state of a browse grid (page, sort, filter) kept in the session while the admin works
+	/// elsewhere, to be put back on return.
 	/// </summary>
 	[Serializable]
 	public class AdminSessionState
@@ -17,18 +17,26 @@ namespace SciRec.CommonClasses
 		private int filterOperatorIndex = 0;
 		private string filterText = "";
 
+		/// <summary>
+		/// A state that restores nothing.
+		/// </summary>
 		public AdminSessionState()
 		{
 		}
 
-		public AdminSessionState(int pageIndex, string sortBy, string filterExpression, int filterColumnIndex, int filterOperatorIndex, string filterText)
+		public AdminSessionState(int pageIndex, string filterExpression, int filterColumnIndex, int filterOperatorIndex, string filterText)
 		{
 			this.pageIndex = pageIndex;
-			this.sortBy = sortBy;
 			this.filterExpression = filterExpression;
 			this.filterColumnIndex = filterColumnIndex;
 			this.filterOperatorIndex = filterOperatorIndex;
 			this.filterText = filterText;
+		}
+
+		public AdminSessionState(int pageIndex, string sortBy, string filterExpression, int filterColumnIndex, int filterOperatorIndex, string filterText)
+			: this(pageIndex, filterExpression, filterColumnIndex, filterOperatorIndex, filterText)
+		{
+			this.sortBy = sortBy;
 		}
 
 		/// <summary>
@@ -40,17 +48,28 @@ namespace SciRec.CommonClasses
 		}
 
 		/// <summary>
-		/// Gives back the sort and filter and puts the filter controls as they were.
+		/// Puts back the filter: its expression, the chosen column and operator and the text.
 		/// </summary>
-		public void RestoreUI(ref string sortExpression, ref string filterExpression, ref DropDownList filterColumns, ref DropDownList filterOperators, ref TextBox filterText)
+		public void RestoreUI(ref string filterExpression, ref DropDownList columns, ref DropDownList operators, ref TextBox text)
 		{
-			sortExpression = sortBy;
 			filterExpression = this.filterExpression;
-			filterColumns.SelectedIndex = filterColumnIndex;
-			filterOperators.SelectedIndex = filterOperatorIndex;
-			filterText.Text = this.filterText;
+			columns.SelectedIndex = filterColumnIndex;
+			operators.SelectedIndex = filterOperatorIndex;
+			text.Text = filterText;
 		}
 
+		/// <summary>
+		/// Puts back the sort and the filter.
+		/// </summary>
+		public void RestoreUI(ref string sortExpression, ref string filterExpression, ref DropDownList columns, ref DropDownList operators, ref TextBox text)
+		{
+			sortExpression = sortBy;
+			RestoreUI(ref filterExpression, ref columns, ref operators, ref text);
+		}
+
+		/// <summary>
+		/// Puts back the grid's page; a state made without values leaves it as it is.
+		/// </summary>
 		public void RestoreGridPageNumber(ref DataGrid grid)
 		{
 			if (pageIndex >= 0)

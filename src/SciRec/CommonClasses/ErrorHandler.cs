@@ -1,9 +1,12 @@
 using System;
+using System.Configuration;
+using System.Net.Mail;
+using BrilaBex.CommonClasses;
 
 namespace SciRec.CommonClasses
 {
 	/// <summary>
-	/// Records errors the pages catch and carry on after.
+	/// Reports an error that a page caught and went on from: mails it to support ("mailTo").
 	/// </summary>
 	public class ErrorHandler
 	{
@@ -11,12 +14,9 @@ namespace SciRec.CommonClasses
 		{
 		}
 
-		/// <summary>
-		/// Writes the error to the standard error stream (the host's log).
-		/// </summary>
 		public static void HandleError(Exception ex)
 		{
-			Console.Error.WriteLine(ex.ToString());
+			Email.Send(new MailMessage(Email.From, ConfigurationManager.AppSettings["mailTo"], "Admin - HandleError", ex.ToString()), new SmtpClient());
 		}
 	}
 }

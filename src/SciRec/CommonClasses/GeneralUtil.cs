@@ -20,12 +20,6 @@ namespace SciRec.CommonClasses
 			return request.UserAgent == null || !Regex.IsMatch(request.UserAgent, @"MSIE [1-5]\.");
 		}
 
-		public static bool IsNumeric(string value)
-		{
-			double number;
-			return double.TryParse(value, out number);
-		}
-
 		/// <summary>
 		/// A script block defining openWindow(url, width, height, left, top), which opens the url
 		/// in the named pop-up window.
@@ -37,19 +31,30 @@ namespace SciRec.CommonClasses
 		}
 
 		/// <summary>
-		/// As createOpenWindowJavascript, for a window with a menu bar (to print from).
-		/// </summary>
-		public static string createOpenWindowJavascriptWithMenuBar(string windowName)
-		{
-			return createOpenWindowJavascript(windowName).Replace(",scrollbars=1", ",menubar=1,scrollbars=1");
-		}
-
-		/// <summary>
 		/// The link element for the style sheet at the url.
 		/// </summary>
 		public static string ReturnStyleSheetPath(string url)
 		{
 			return "<link rel=\"stylesheet\" type=\"text/css\" href=\"" + url + "\" />";
+		}
+
+		/// <summary>
+		/// Whether the text is a number.
+		/// </summary>
+		public static bool IsNumeric(string text)
+		{
+			double value;
+			return double.TryParse(text, out value);
+		}
+
+		/// <summary>
+		/// A script block defining the function name(url), which opens the url in a new window
+		/// with a menu bar (so that it can be printed).
+		/// </summary>
+		public static string createOpenWindowJavascriptWithMenuBar(string name)
+		{
+			return "<script type=\"text/javascript\">function " + name + "(url) { window.open(url, '" + name
+				+ "', 'menubar=yes,scrollbars=yes,resizable=yes'); }</script>";
 		}
 	}
 }

@@ -38,10 +38,13 @@ namespace Brilabex.Admin.Framework
 				+ windowName + "', 'width=' + width + ',height=' + height + ',left=' + left + ',top=' + top + ',scrollbars=1,resizable=1'); }</script>";
 		}
 
-		public static bool IsDate(string value)
+		/// <summary>
+		/// Whether the text reads as a date.
+		/// </summary>
+		public static bool IsDate(string text)
 		{
 			DateTime date;
-			return DateTime.TryParse(value, out date);
+			return DateTime.TryParse(text, out date);
 		}
 	}
 }

@@ -1,9 +1,10 @@
 using System.Web.SessionState;
+using Brilabex.Admin.Framework;
 
 namespace SciRec.CommonClasses.SciRecCommonSession
 {
 	/// <summary>
-	/// Keeps the items of the candidate being worked on in the session.
+	/// The items of the user's work kept in the session.
 	/// </summary>
 	public class SciRecSession
 	{
@@ -11,13 +12,26 @@ namespace SciRec.CommonClasses.SciRecCommonSession
 		{
 		}
 
+		public static object GetCompanyItem(string key, HttpSessionState session)
+		{
+			return Utility.GetCompanyItem(key, session);
+		}
+
+		public static void SetCompanyItem(string key, HttpSessionState session, object value)
+		{
+			Utility.SetCompanyItem(key, session, value);
+		}
+
+		/// <summary>
+		/// Keeps an item of the candidate being worked on.
+		/// </summary>
 		public static void SetCandidateItem(string key, HttpSessionState session, object value)
 		{
 			session[key] = value;
 		}
 
 		/// <summary>
-		/// The item kept under the key, or null.
+		/// The candidate item kept under the key, or null.
 		/// </summary>
 		public static object GetCandidateItem(string key, HttpSessionState session)
 		{

@@ -1,9 +1,9 @@
 namespace Brilabex.Admin.Framework.AbstractClasses
 {
 	/// <summary>
-	/// The base of the company objects the browse controls keep.
+	/// A company record; the browse controls only declare a field of this type.
 	/// </summary>
-	public abstract class Abstract_Company
+	public class Abstract_Company
 	{
 	}
 }
