@@ -65,6 +65,20 @@ namespace SciRec.DBUtils
 		}
 
 		/// <summary>
+		/// The id of the master entry of a kind ("Goals", "Responsibilities", "WinningAttributes",
+		/// "Characters") whose text is the name (case aside), or 0 when there is none. Every entry
+		/// is in one language, so lingo does not narrow the search.
+		/// </summary>
+		public static int GetGRWCMasterSid(string name, string table, string lingo)
+		{
+			using (SqlConnection conn = new SqlConnection(SqlHelper.CONN_STRING_NON_DTC))
+			{
+				return Convert.ToInt32(SqlHelper.ExecuteScalar(conn, CommandType.StoredProcedure, "spS_GRWCMasterSid",
+					new SqlParameter("@description", name), new SqlParameter("@kind", table)));
+			}
+		}
+
+		/// <summary>
 		/// The currencies (the reward partners' point currencies), sid to name, in sid order.
 		/// </summary>
 		public static SortedList GetCurrencyMaster()
