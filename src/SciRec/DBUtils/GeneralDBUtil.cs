@@ -65,6 +65,18 @@ namespace SciRec.DBUtils
 		}
 
 		/// <summary>
+		/// The sign-ins logged between the two dates (MM/dd/yyyy, both days included; "" = open).
+		/// </summary>
+		public static DataView RetrieveLoginAudit(string fromDate, string toDate)
+		{
+			using (SqlConnection conn = new SqlConnection(SqlHelper.CONN_STRING_NON_DTC))
+			{
+				return SqlHelper.ExecuteDataset(conn, CommandType.StoredProcedure, "spS_LoginAudit",
+					new SqlParameter("@fromDate", fromDate), new SqlParameter("@toDate", toDate)).Tables[0].DefaultView;
+			}
+		}
+
+		/// <summary>
 		/// The id of the master entry of a kind ("Goals", "Responsibilities", "WinningAttributes",
 		/// "Characters") whose text is the name (case aside), or 0 when there is none. Every entry
 		/// is in one language, so lingo does not narrow the search.

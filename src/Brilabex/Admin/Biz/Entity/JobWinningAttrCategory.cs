@@ -11,5 +11,10 @@ namespace Brilabex.Admin.Biz.Entity
 		public JobWinningAttrCategory()
 		{
 		}
+
+		public JobWinningAttrCategory(int id)
+		{
+			ID = id;
+		}
 	}
 }
