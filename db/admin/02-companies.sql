@@ -40,12 +40,6 @@ CREATE TABLE UserType (Sid INT PRIMARY KEY, UserType VARCHAR(50) NOT NULL);
 CREATE TABLE CountryMaster (CountrySid INT PRIMARY KEY, name VARCHAR(100) NOT NULL);
 CREATE TABLE ProvinceMaster (ProvinceSid INT PRIMARY KEY, CountrySid INT NOT NULL, name VARCHAR(100) NOT NULL);
 
--- Candidates (their own area adds columns): what the candidate statistics count. The posting
--- statistics count the postings' Position rows (db/admin/05-postings.sql).
-CREATE TABLE IF NOT EXISTS Candidate (CandidateID INT AUTO_INCREMENT PRIMARY KEY);
-ALTER TABLE Candidate ADD COLUMN IF NOT EXISTS industry VARCHAR(100) NULL, ADD COLUMN IF NOT EXISTS jobFunction VARCHAR(100) NULL,
-  ADD COLUMN IF NOT EXISTS birthDate DATE NULL, ADD COLUMN IF NOT EXISTS degree VARCHAR(100) NULL;
-
 DELIMITER //
 
 CREATE OR REPLACE PROCEDURE spS_BrowseActiveCompany()
@@ -217,8 +211,9 @@ BEGIN
   WHERE CountrySid IS NULL OR p.CountrySid = CountrySid ORDER BY p.name;
 END //
 
--- Statistics: the totals are INT (the page reads them with GetInt32); postings by their status
--- (JobPostingStatus), industry and management function (db/admin/05-postings.sql).
+-- Statistics: the totals are INT (the page reads them with GetInt32). Candidates (03-candidates.sql)
+-- by age, degree and the industry and management function of the postings they applied to;
+-- postings (05-postings.sql) by their status, industry, management function and salary.
 CREATE OR REPLACE PROCEDURE sp_TotalCandidate()
 BEGIN
   DECLARE total INT;
@@ -235,23 +230,28 @@ END //
 
 CREATE OR REPLACE PROCEDURE sp_CountCandidateByIndustry()
 BEGIN
-  SELECT industry AS Industry, COUNT(*) AS Candidates FROM Candidate GROUP BY industry ORDER BY industry;
+  SELECT i.description AS Industry, COUNT(DISTINCT o.candidateSid) AS Candidates
+  FROM OpenJobStatus o JOIN Position p ON p.positionSid = o.positionSid JOIN Industry i ON i.sid = p.industrySid
+  GROUP BY i.description ORDER BY i.description;
 END //
 
 CREATE OR REPLACE PROCEDURE sp_CountCandidateByFunction()
 BEGIN
-  SELECT jobFunction AS `Function`, COUNT(*) AS Candidates FROM Candidate GROUP BY jobFunction ORDER BY jobFunction;
+  SELECT m.description AS `Function`, COUNT(DISTINCT o.candidateSid) AS Candidates
+  FROM OpenJobStatus o JOIN Position p ON p.positionSid = o.positionSid JOIN ManagementFunction m ON m.sid = p.managementFunctionSid
+  GROUP BY m.description ORDER BY m.description;
 END //
 
 CREATE OR REPLACE PROCEDURE sp_CountCandidateByAge()
 BEGIN
-  SELECT CONCAT(FLOOR(TIMESTAMPDIFF(YEAR, birthDate, CURDATE()) / 10) * 10, 's') AS Age, COUNT(*) AS Candidates
-  FROM Candidate WHERE birthDate IS NOT NULL GROUP BY Age ORDER BY Age;
+  SELECT CONCAT(FLOOR((YEAR(CURDATE()) - c.birthYear) / 10) * 10, 's') AS Age, COUNT(*) AS Candidates
+  FROM Candidate c WHERE c.birthYear > 0 GROUP BY Age ORDER BY Age;
 END //
 
 CREATE OR REPLACE PROCEDURE sp_CountCandidateByDegree()
 BEGIN
-  SELECT degree AS Degree, COUNT(*) AS Candidates FROM Candidate GROUP BY degree ORDER BY degree;
+  SELECT q.degreeName AS Degree, COUNT(DISTINCT q.candidateSid) AS Candidates FROM CandidateQualification q
+  WHERE q.degreeName <> '' GROUP BY q.degreeName ORDER BY q.degreeName;
 END //
 
 CREATE OR REPLACE PROCEDURE sp_CountOpenJobByIndustry()

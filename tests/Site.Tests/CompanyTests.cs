@@ -237,8 +237,9 @@ namespace Site.Tests
         [Fact]
         public async Task StatisticsShowTheTotalsAndTheChosenGrid()
         {
-            site.Sql("Admin", "INSERT INTO Candidate (industry, jobFunction, birthDate, degree) VALUES ('Stat Industry', 'Sales', '1990-05-01', 'BSc'), ('Stat Industry', 'Sales', '1991-05-01', 'MSc')");
-            site.Sql("Admin", "INSERT INTO Industry (description) VALUES ('Stat Industry'); INSERT INTO Position (positionName, industrySid, annualBaseSalary, statusSid) VALUES ('Stat job', LAST_INSERT_ID(), 987654, 1)");
+            site.Sql("Admin", "INSERT INTO Industry (description) VALUES ('Stat Industry'); SET @i = LAST_INSERT_ID(); " +
+                "INSERT INTO Position (positionName, industrySid, annualBaseSalary, statusSid) VALUES ('Stat job', @i, 987654, 1); SET @p = LAST_INSERT_ID(); " +
+                "INSERT INTO Candidate (firstName) VALUES ('Stat A'), ('Stat B'); INSERT INTO OpenJobStatus (candidateSid, positionSid) SELECT candidateSid, @p FROM Candidate WHERE firstName LIKE 'Stat _'");
             var b = await Open("Statistics");
             Assert.Contains($"lblTotalCandidate\">{site.Sql("Admin", "SELECT COUNT(*) FROM Candidate")}<", b.Html);
             Assert.Contains($"lblTotalPosting\">{site.Sql("Admin", "SELECT COUNT(*) FROM Position")}<", b.Html);

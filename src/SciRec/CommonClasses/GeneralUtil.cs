@@ -21,6 +21,24 @@ namespace SciRec.CommonClasses
 		}
 
 		/// <summary>
+		/// A script block defining openWindow(url, width, height, left, top), which opens the url
+		/// in the named pop-up window.
+		/// </summary>
+		public static string createOpenWindowJavascript(string windowName)
+		{
+			return "<script type=\"text/javascript\">function openWindow(url, width, height, left, top) { window.open(url, '"
+				+ windowName + "', 'width=' + width + ',height=' + height + ',left=' + left + ',top=' + top + ',scrollbars=1,resizable=1'); }</script>";
+		}
+
+		/// <summary>
+		/// The link element for the style sheet at the url.
+		/// </summary>
+		public static string ReturnStyleSheetPath(string url)
+		{
+			return "<link rel=\"stylesheet\" type=\"text/css\" href=\"" + url + "\" />";
+		}
+
+		/// <summary>
 		/// Whether the text is a number.
 		/// </summary>
 		public static bool IsNumeric(string text)

@@ -29,6 +29,16 @@ namespace Brilabex.Admin.Framework
 		}
 
 		/// <summary>
+		/// A script block defining openWindow(url, width, height, left, top), which opens the url
+		/// in the named pop-up window.
+		/// </summary>
+		public static string createOpenWindowJavascript(string windowName)
+		{
+			return "<script type=\"text/javascript\">function openWindow(url, width, height, left, top) { window.open(url, '"
+				+ windowName + "', 'width=' + width + ',height=' + height + ',left=' + left + ',top=' + top + ',scrollbars=1,resizable=1'); }</script>";
+		}
+
+		/// <summary>
 		/// Whether the text reads as a date.
 		/// </summary>
 		public static bool IsDate(string text)

@@ -21,5 +21,21 @@ namespace SciRec.CommonClasses.SciRecCommonSession
 		{
 			Utility.SetCompanyItem(key, session, value);
 		}
+
+		/// <summary>
+		/// Keeps an item of the candidate being worked on.
+		/// </summary>
+		public static void SetCandidateItem(string key, HttpSessionState session, object value)
+		{
+			session[key] = value;
+		}
+
+		/// <summary>
+		/// The candidate item kept under the key, or null.
+		/// </summary>
+		public static object GetCandidateItem(string key, HttpSessionState session)
+		{
+			return session[key];
+		}
 	}
 }
