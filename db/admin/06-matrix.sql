@@ -3,10 +3,10 @@
 -- attributes (04-jobtitles.sql) linked to them, staged and free-form entries, matrix job titles,
 -- the per-industry keyword tables and the data sets' Excel-upload locks.
 
-CREATE TABLE IF NOT EXISTS ManagementFunctionMaster (sid INT AUTO_INCREMENT PRIMARY KEY, description VARCHAR(100) NOT NULL);
-CREATE TABLE IF NOT EXISTS LevelOfPositionMaster (sid INT AUTO_INCREMENT PRIMARY KEY, description VARCHAR(100) NOT NULL);
-CREATE TABLE IF NOT EXISTS BusinessFunctionMaster (sid INT AUTO_INCREMENT PRIMARY KEY, description VARCHAR(100) NOT NULL);
-CREATE TABLE IF NOT EXISTS IndustryCodeMaster (sid INT AUTO_INCREMENT PRIMARY KEY, description VARCHAR(100) NOT NULL);
+CREATE TABLE IF NOT EXISTS ManagementFunction (sid INT AUTO_INCREMENT PRIMARY KEY, description VARCHAR(100) NOT NULL);
+CREATE TABLE IF NOT EXISTS LevelOfPosition (sid INT AUTO_INCREMENT PRIMARY KEY, description VARCHAR(100) NOT NULL);
+CREATE TABLE IF NOT EXISTS BusinessFunction (sid INT AUTO_INCREMENT PRIMARY KEY, description VARCHAR(100) NOT NULL);
+CREATE TABLE IF NOT EXISTS Industry (sid INT AUTO_INCREMENT PRIMARY KEY, description VARCHAR(100) NOT NULL);
 
 -- Combinations for which no data set may exist.
 CREATE TABLE NonApplicableMatrixCombinations (
@@ -71,13 +71,15 @@ CREATE TABLE Category (Category_No VARCHAR(10) PRIMARY KEY, category_name VARCHA
 -- The admin (company user sid) holding a data set's Excel-upload lock.
 ALTER TABLE MatrixDataSet ADD COLUMN IF NOT EXISTS lockedBy INT NULL;
 
-INSERT INTO ManagementFunctionMaster (sid, description) VALUES (1, 'Finance'), (2, 'Sales'), (3, 'Engineering');
-INSERT INTO LevelOfPositionMaster (sid, description) VALUES (1, 'Support'), (2, 'Managerial');
-INSERT INTO BusinessFunctionMaster (sid, description) VALUES (1, 'Services'), (2, 'Manufacturing'), (3, 'Services & Manufacturing');
-INSERT INTO IndustryCodeMaster (sid, description) VALUES (1, 'Banking'), (2, 'Retail'), (3, 'Construction');
+INSERT IGNORE INTO ManagementFunction (sid, description) VALUES
+  (1, 'Finance'), (2, 'Sales and Marketing'), (3, 'Operations'), (4, 'Human Resources'), (5, 'Information Technology');
+INSERT IGNORE INTO LevelOfPosition (sid, description) VALUES (1, 'Support'), (2, 'Managerial');
+INSERT IGNORE INTO BusinessFunction (sid, description) VALUES (1, 'Services'), (2, 'Manufacturing'), (3, 'Services & Manufacturing');
+INSERT IGNORE INTO Industry (sid, description) VALUES (1, 'Banking'), (2, 'Manufacturing'), (3, 'Retail'), (4, 'Software');
 INSERT INTO Category (Category_No, category_name, Indicator) VALUES
-  ('10', 'Banking', 'I'), ('11', 'Retail', 'I'), ('12', 'Construction', 'I'),
-  ('01', 'Finance', 'F'), ('02', 'Sales', 'F'), ('03', 'Engineering', 'F');
+  ('10', 'Banking', 'I'), ('11', 'Manufacturing', 'I'), ('12', 'Retail', 'I'), ('13', 'Software', 'I'),
+  ('01', 'Finance', 'F'), ('02', 'Sales and Marketing', 'F'), ('03', 'Operations', 'F'), ('04', 'Human Resources', 'F'),
+  ('05', 'Information Technology', 'F');
 
 DELIMITER //
 
@@ -101,27 +103,6 @@ BEGIN
   CLOSE c;
 END //
 
--- Look-up lists.
-CREATE OR REPLACE PROCEDURE spS_ManagementFunctionMatrix()
-BEGIN
-  SELECT sid, description FROM ManagementFunctionMaster ORDER BY sid;
-END //
-
-CREATE OR REPLACE PROCEDURE spS_LevelMatrix()
-BEGIN
-  SELECT sid, description FROM LevelOfPositionMaster ORDER BY sid;
-END //
-
-CREATE OR REPLACE PROCEDURE spS_BusinessFunctionMatrix()
-BEGIN
-  SELECT sid, description FROM BusinessFunctionMaster ORDER BY sid;
-END //
-
-CREATE OR REPLACE PROCEDURE spS_IndustryCodeMaster()
-BEGIN
-  SELECT sid, description FROM IndustryCodeMaster ORDER BY sid;
-END //
-
 -- -1 when the combination is not applicable, else its data set (0 when there is none).
 CREATE OR REPLACE PROCEDURE spS_NonApplicableMatrixCombinations(IN managementFunctionSid INT, IN levelSid INT,
   IN businessFunctionSid INT, IN industrySid INT, OUT sid INT)
@@ -143,10 +124,10 @@ BEGIN
   SELECT d.sid, d.description, d.classification, m.description AS managementFunction, l.description AS levelOfPosition,
     IFNULL(b.description, '') AS businessFunction, IFNULL(i.description, '') AS industry, d.isActive, d.createdDate
   FROM MatrixDataSet d
-  LEFT JOIN ManagementFunctionMaster m ON m.sid = d.managementFunctionSid
-  LEFT JOIN LevelOfPositionMaster l ON l.sid = d.levelOfPositionSid
-  LEFT JOIN BusinessFunctionMaster b ON b.sid = d.businessFunctionSid
-  LEFT JOIN IndustryCodeMaster i ON i.sid = d.industrySid
+  LEFT JOIN ManagementFunction m ON m.sid = d.managementFunctionSid
+  LEFT JOIN LevelOfPosition l ON l.sid = d.levelOfPositionSid
+  LEFT JOIN BusinessFunction b ON b.sid = d.businessFunctionSid
+  LEFT JOIN Industry i ON i.sid = d.industrySid
   WHERE (sid > 0 AND d.sid = sid)
     OR (sid = 0 AND (managementFunctionSid = 0 OR d.managementFunctionSid = managementFunctionSid)
       AND (levelOfPositionSid = 0 OR d.levelOfPositionSid = levelOfPositionSid)
@@ -161,10 +142,10 @@ BEGIN
   SELECT d.sid, d.description, d.classification, m.description AS managementFunction, l.description AS levelOfPosition,
     IFNULL(b.description, '') AS businessFunction, IFNULL(i.description, '') AS industry, d.isActive, d.createdDate
   FROM MatrixDataSet d JOIN MatrixDataSetJALROFEN j ON j.matrixDataSetSid = d.sid AND j.JALROFENSid = grwId AND j.JALROFENKind = kind
-  LEFT JOIN ManagementFunctionMaster m ON m.sid = d.managementFunctionSid
-  LEFT JOIN LevelOfPositionMaster l ON l.sid = d.levelOfPositionSid
-  LEFT JOIN BusinessFunctionMaster b ON b.sid = d.businessFunctionSid
-  LEFT JOIN IndustryCodeMaster i ON i.sid = d.industrySid
+  LEFT JOIN ManagementFunction m ON m.sid = d.managementFunctionSid
+  LEFT JOIN LevelOfPosition l ON l.sid = d.levelOfPositionSid
+  LEFT JOIN BusinessFunction b ON b.sid = d.businessFunctionSid
+  LEFT JOIN Industry i ON i.sid = d.industrySid
   ORDER BY d.sid;
 END //
 
@@ -188,16 +169,6 @@ BEGIN
     d.levelOfPositionSid = levelOfPositionSid, d.industrySid = industrySid, d.isActive = isActive, d.updatedBy = updatedBy
   WHERE d.sid = sid;
   SET newSid = sid;
-END //
-
--- Links a master entry to a data set once.
-CREATE OR REPLACE PROCEDURE spI_MatrixDataSetJALROFEN(IN description VARCHAR(100), IN matrixDataSetSid INT,
-  IN JALROFENSid INT, IN JALROFENKind VARCHAR(50), IN enteredBy INT, IN updatedBy INT, IN isActive BOOLEAN)
-BEGIN
-  INSERT INTO MatrixDataSetJALROFEN (description, matrixDataSetSid, JALROFENSid, JALROFENKind, enteredBy, updatedBy, isActive)
-  SELECT IFNULL(description, ''), matrixDataSetSid, JALROFENSid, JALROFENKind, enteredBy, updatedBy, isActive FROM DUAL
-  WHERE NOT EXISTS (SELECT 1 FROM MatrixDataSetJALROFEN j WHERE j.matrixDataSetSid = matrixDataSetSid
-    AND j.JALROFENSid = JALROFENSid AND j.JALROFENKind = JALROFENKind);
 END //
 
 CREATE OR REPLACE PROCEDURE spU_MatrixDataSetJALROFEN(IN sid INT, IN description VARCHAR(100), IN matrixDataSetSid INT,
@@ -298,8 +269,8 @@ BEGIN
   SELECT m.sid, t.name AS JobTitleName, m.jobTitleSid, m.jobFunctionSid, f.description AS JobFunction,
     m.levelSid, l.description AS LevelOfPosition
   FROM JobTitleMapJobFunction m JOIN JobTitleMatrix t ON t.sid = m.jobTitleSid
-  LEFT JOIN ManagementFunctionMaster f ON f.sid = m.jobFunctionSid
-  LEFT JOIN LevelOfPositionMaster l ON l.sid = m.levelSid
+  LEFT JOIN ManagementFunction f ON f.sid = m.jobFunctionSid
+  LEFT JOIN LevelOfPosition l ON l.sid = m.levelSid
   WHERE likePattern = '' OR t.name LIKE likePattern
   ORDER BY CASE orderBy WHEN 'JobTitleName' THEN t.name ELSE m.sid END, m.sid;
 END //
@@ -322,10 +293,10 @@ END //
 -- The names of a combination and its common and special data sets.
 CREATE OR REPLACE PROCEDURE spS_TempMatrixDetails(IN managementFunctionSid INT, IN levelSid INT, IN businessFunctionSid INT, IN industrySid INT)
 BEGIN
-  SELECT IFNULL((SELECT description FROM ManagementFunctionMaster WHERE sid = managementFunctionSid), '') AS managementFunction,
-    IFNULL((SELECT description FROM LevelOfPositionMaster WHERE sid = levelSid), '') AS levelOfPosition,
-    IFNULL((SELECT description FROM BusinessFunctionMaster WHERE sid = businessFunctionSid), '') AS businessFunction,
-    IFNULL((SELECT description FROM IndustryCodeMaster WHERE sid = industrySid), '') AS industry,
+  SELECT IFNULL((SELECT description FROM ManagementFunction WHERE sid = managementFunctionSid), '') AS managementFunction,
+    IFNULL((SELECT description FROM LevelOfPosition WHERE sid = levelSid), '') AS levelOfPosition,
+    IFNULL((SELECT description FROM BusinessFunction WHERE sid = businessFunctionSid), '') AS businessFunction,
+    IFNULL((SELECT description FROM Industry WHERE sid = industrySid), '') AS industry,
     IFNULL((SELECT MIN(d.sid) FROM MatrixDataSet d WHERE d.managementFunctionSid = managementFunctionSid
       AND d.levelOfPositionSid = levelSid AND d.businessFunctionSid = 0 AND d.industrySid = 0), 0) AS commonMatrixId,
     IF(businessFunctionSid > 0 AND industrySid > 0, IFNULL((SELECT MIN(d.sid) FROM MatrixDataSet d

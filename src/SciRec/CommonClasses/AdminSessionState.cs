@@ -4,13 +4,14 @@ using System.Web.UI.WebControls;
 namespace SciRec.CommonClasses
 {
 	/// <summary>
-	/// The state of a browse grid (page, filter) kept in the session while the admin works
+	/// The state of a browse grid (page, sort, filter) kept in the session while the admin works
 	/// elsewhere, to be put back on return.
 	/// </summary>
 	[Serializable]
 	public class AdminSessionState
 	{
 		private int pageIndex = -1;
+		private string sortBy = "";
 		private string filterExpression = "";
 		private int filterColumnIndex = 0;
 		private int filterOperatorIndex = 0;
@@ -32,6 +33,20 @@ namespace SciRec.CommonClasses
 			this.filterText = filterText;
 		}
 
+		public AdminSessionState(int pageIndex, string sortBy, string filterExpression, int filterColumnIndex, int filterOperatorIndex, string filterText)
+			: this(pageIndex, filterExpression, filterColumnIndex, filterOperatorIndex, filterText)
+		{
+			this.sortBy = sortBy;
+		}
+
+		/// <summary>
+		/// The sort the grid was shown with.
+		/// </summary>
+		public object FilterValue
+		{
+			get { return sortBy; }
+		}
+
 		/// <summary>
 		/// Puts back the filter: its expression, the chosen column and operator and the text.
 		/// </summary>
@@ -41,6 +56,15 @@ namespace SciRec.CommonClasses
 			columns.SelectedIndex = filterColumnIndex;
 			operators.SelectedIndex = filterOperatorIndex;
 			text.Text = filterText;
+		}
+
+		/// <summary>
+		/// Puts back the sort and the filter.
+		/// </summary>
+		public void RestoreUI(ref string sortExpression, ref string filterExpression, ref DropDownList columns, ref DropDownList operators, ref TextBox text)
+		{
+			sortExpression = sortBy;
+			RestoreUI(ref filterExpression, ref columns, ref operators, ref text);
 		}
 
 		/// <summary>

@@ -4,6 +4,7 @@ using System.Data;
 using System.Data.SqlClient;
 using Microsoft.ApplicationBlocks.Data;
 using Brilabex.Admin.Biz.Entity;
+using Brilabex.Admin.Biz.Entity.Common;
 
 namespace SciRec.DBUtils
 {
@@ -36,20 +37,43 @@ namespace SciRec.DBUtils
 		}
 
 		/// <summary>
-		/// Sets the combination's Sid: -1 when it is not applicable, 0 when it has no data set,
-		/// else its data set.
+		/// The candidate's LanguageRelatedCriteriaEntity answers: the languages in order, then the
+		/// supervisor question. Only reading a candidate's answers is done here; the other
+		/// arguments are not used.
 		/// </summary>
-		public static void NonApplicableMatrixCombinations_Select(Brilabex.Admin.Biz.Entity.Common.JobMatrix jobMatrix)
+		public static ArrayList LanguageRelatedCriteria(int positionSid, int candidateSid, int languageSid, int situationSid, int writeReport,
+			int makePresentation, int directSupervisorSid, bool retrieve, bool insert, bool delete, int placeInList, string lingo)
 		{
-			SqlParameter sid = new SqlParameter("@sid", SqlDbType.Int);
-			sid.Direction = ParameterDirection.Output;
+			ArrayList answers = new ArrayList();
 			using (SqlConnection conn = new SqlConnection(SqlHelper.CONN_STRING_NON_DTC))
 			{
-				SqlHelper.ExecuteNonQuery(conn, CommandType.StoredProcedure, "spS_NonApplicableMatrixCombinations",
-					new SqlParameter("@managementFunctionSid", jobMatrix.ManagementFunctionSid), new SqlParameter("@levelSid", jobMatrix.LevelSid),
-					new SqlParameter("@businessFunctionSid", jobMatrix.BusinessFunctionSid), new SqlParameter("@industrySid", jobMatrix.IndustrySid), sid);
+				SqlDataReader reader = SqlHelper.ExecuteReader(conn, CommandType.StoredProcedure, "spS_CandidateLanguage",
+					new SqlParameter("@candidateSid", candidateSid));
+				while (reader.Read())
+				{
+					LanguageRelatedCriteriaEntity answer = new LanguageRelatedCriteriaEntity();
+					answer.PlaceInList = Convert.ToInt32(reader["placeInList"]);
+					answer.Language = reader["language"].ToString();
+					answer.WriteReport = reader["writeReport"].ToString();
+					answer.MakePresentation = reader["makePresentation"].ToString();
+					answer.DirectSupervisorSid = Convert.ToInt32(reader["directSupervisorSid"]);
+					answer.DirectSupervisor = reader["directSupervisor"].ToString();
+					answers.Add(answer);
+				}
 			}
-			jobMatrix.Sid = Convert.ToInt32(sid.Value);
+			return answers;
+		}
+
+		/// <summary>
+		/// The sign-ins logged between the two dates (MM/dd/yyyy, both days included; "" = open).
+		/// </summary>
+		public static DataView RetrieveLoginAudit(string fromDate, string toDate)
+		{
+			using (SqlConnection conn = new SqlConnection(SqlHelper.CONN_STRING_NON_DTC))
+			{
+				return SqlHelper.ExecuteDataset(conn, CommandType.StoredProcedure, "spS_LoginAudit",
+					new SqlParameter("@fromDate", fromDate), new SqlParameter("@toDate", toDate)).Tables[0].DefaultView;
+			}
 		}
 
 		/// <summary>
@@ -75,6 +99,23 @@ namespace SciRec.DBUtils
 			foreach (RTPCurrency currency in RewardPartnerDBUtil.RetrieveRTPCurrency(0))
 				currencies[currency.Sid] = currency.CurrencyName;
 			return currencies;
+		}
+
+		/// <summary>
+		/// Sets the combination's Sid: -1 when it is not applicable, 0 when it has no data set,
+		/// else its data set.
+		/// </summary>
+		public static void NonApplicableMatrixCombinations_Select(Brilabex.Admin.Biz.Entity.Common.JobMatrix jobMatrix)
+		{
+			SqlParameter sid = new SqlParameter("@sid", SqlDbType.Int);
+			sid.Direction = ParameterDirection.Output;
+			using (SqlConnection conn = new SqlConnection(SqlHelper.CONN_STRING_NON_DTC))
+			{
+				SqlHelper.ExecuteNonQuery(conn, CommandType.StoredProcedure, "spS_NonApplicableMatrixCombinations",
+					new SqlParameter("@managementFunctionSid", jobMatrix.ManagementFunctionSid), new SqlParameter("@levelSid", jobMatrix.LevelSid),
+					new SqlParameter("@businessFunctionSid", jobMatrix.BusinessFunctionSid), new SqlParameter("@industrySid", jobMatrix.IndustrySid), sid);
+			}
+			jobMatrix.Sid = Convert.ToInt32(sid.Value);
 		}
 	}
 }

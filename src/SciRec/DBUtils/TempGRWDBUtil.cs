@@ -10,7 +10,8 @@ namespace SciRec.DBUtils
 {
 	/// <summary>
 	/// Free-form goals, responsibilities, winning attributes and characters, their comparison
-	/// with the master entries, and the entries a comparison leaves to copy.
+	/// with the master entries, the entries a comparison leaves to copy, and the mass-mail
+	/// tracking figures.
 	/// </summary>
 	public class TempGRWDBUtil
 	{
@@ -141,6 +142,20 @@ namespace SciRec.DBUtils
 		public static void DeleteFFEntry(int sid, string kind)
 		{
 			Execute("spD_FFEntry", new SqlParameter("@sid", sid));
+		}
+
+		/// <summary>
+		/// Clicks and registrations of the mass mails a day, for one source ("0" = all) and a
+		/// date range (yyyy-M-dd, the upper bound excluded; "0" = no range): the date, clicks and
+		/// registrations by mail and language, and each mail's total.
+		/// </summary>
+		public static DataSet GetMassMailList(string heardFrom, string dateFrom, string dateTo)
+		{
+			using (SqlConnection conn = new SqlConnection(SqlHelper.CONN_STRING_NON_DTC))
+			{
+				return SqlHelper.ExecuteDataset(conn, CommandType.StoredProcedure, "spS_MassMailList",
+					new SqlParameter("@heardFrom", heardFrom), new SqlParameter("@dateFrom", dateFrom), new SqlParameter("@dateTo", dateTo));
+			}
 		}
 
 		private static void Execute(string procedure, params SqlParameter[] parameters)

@@ -12,9 +12,9 @@ namespace Brilabex.Admin.Biz.Entity
 		{
 		}
 
-		public JobWinningAttrCategory(int categoryId)
+		public JobWinningAttrCategory(int id)
 		{
-			ID = categoryId;
+			ID = id;
 		}
 	}
 }
