@@ -197,7 +197,7 @@ BEGIN
   WHERE (kindCode = 0 OR m.kindCode = kindCode)
     AND NOT EXISTS (SELECT 1 FROM MatrixDataSetJALROFEN j WHERE j.matrixDataSetSid = matrixDataSetSid
       AND j.JALROFENSid = m.sid AND j.JALROFENKind = m.kind)
-  ORDER BY m.kindCode, m.sid;
+  ORDER BY m.kindCode, m.sid DESC;
 END //
 
 -- Inserts a master entry (sid 0) or updates it, by kind, through the procedures of 04-jobtitles.sql.
@@ -325,9 +325,10 @@ BEGIN
   VALUES (matrixDataSetSid, kind, matrixType, description, isDisplayed, subCategorySid, createdBy);
 END //
 
+-- Takes the staged entry sid, or (sid NULL) every entry of the data set, off the stage.
 CREATE OR REPLACE PROCEDURE spD_TempJALROFEN(IN sid INT, IN matrixDataSetSid INT)
 BEGIN
-  DELETE FROM TempJALROFEN WHERE TempJALROFEN.sid = sid OR (sid = 0 AND TempJALROFEN.matrixDataSetSid = matrixDataSetSid);
+  DELETE FROM TempJALROFEN WHERE TempJALROFEN.sid = sid OR TempJALROFEN.matrixDataSetSid = matrixDataSetSid;
 END //
 
 -- Makes a staged entry a master entry and removes it from the stage.

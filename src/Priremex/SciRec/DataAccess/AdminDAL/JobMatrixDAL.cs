@@ -171,7 +171,7 @@ namespace Priremex.SciRec.DataAccess.AdminDAL
 
 		public static void TempJALROFEN_Delete(int sid)
 		{
-			Execute("spD_TempJALROFEN", new SqlParameter("@sid", sid), new SqlParameter("@matrixDataSetSid", 0));
+			Execute("spD_TempJALROFEN", new SqlParameter("@sid", sid));
 		}
 
 		/// <summary>
@@ -179,7 +179,7 @@ namespace Priremex.SciRec.DataAccess.AdminDAL
 		/// </summary>
 		public static void TempJALROFEN_DeleteAll(int matrixSid)
 		{
-			Execute("spD_TempJALROFEN", new SqlParameter("@sid", 0), new SqlParameter("@matrixDataSetSid", matrixSid));
+			Execute("spD_TempJALROFEN", new SqlParameter("@matrixDataSetSid", matrixSid));
 		}
 
 		#endregion
