@@ -37,6 +37,9 @@ namespace Site.Tests
             $"{m} AND levelOfPositionSid = {l} AND businessFunctionSid = {bf} AND industrySid = {i}; INSERT INTO MatrixDataSet " +
             $"(description, managementFunctionSid, levelOfPositionSid, businessFunctionSid, industrySid) VALUES ('{(bf > 0 ? "Special" : "Common")}', {m}, {l}, {bf}, {i})");
 
+        /// <summary>Removes the test's data sets, which would lengthen other areas' matrix lists.</summary>
+        void Drop(string where) => site.Sql("Admin", "DELETE FROM MatrixDataSet WHERE " + where);
+
         int Goal(string text) => Id("INSERT INTO PositionAchievementsMaster (Achievement) VALUES (@v)", text);
 
         void Link(int set, int goal) => site.Sql("Admin", $"INSERT INTO MatrixDataSetJALROFEN (matrixDataSetSid, JALROFENSid, JALROFENKind) VALUES ({set}, {goal}, 'Goals')");
@@ -85,6 +88,7 @@ namespace Site.Tests
             Assert.DoesNotContain("<td>4,1,0,0</td>", b.Html);
             await b.Get(Href(b, Regex.Match(b.Html, ">(\\d+)</a></td><td>Special").Groups[1].Value));
             Assert.Contains("textBoxDescription", b.Html);
+            Drop("managementFunctionSid = 4");
         }
 
         [Fact]
@@ -103,6 +107,7 @@ namespace Site.Tests
             await b.Click("buttonJobResponsibility", ("controlJobResponsibilityEdit$name", "Run the tender desk"));
             Assert.Equal(1, Count($"SELECT COUNT(*) FROM MatrixDataSetJALROFEN j JOIN PositionResponsibilitiesMaster r ON r.sid = j.JALROFENSid " +
                 $"WHERE j.matrixDataSetSid = {set} AND j.JALROFENKind = 'Responsibilities' AND r.Description = @v", "Run the tender desk"));
+            Drop("managementFunctionSid = 3 AND levelOfPositionSid = 1");
         }
 
         [Fact]
@@ -209,6 +214,7 @@ namespace Site.Tests
             await b.Click("btnRelease", ("txtUserName", "admin@example.com"));
             Assert.Contains("All locks belonged to admin@example.com have been released.", b.Html);
             Assert.Equal(0, Count($"SELECT COUNT(*) FROM MatrixDataSet WHERE sid = {set} AND lockedBy IS NOT NULL"));
+            Drop("managementFunctionSid = 2 AND levelOfPositionSid = 2");
         }
 
         /// <summary>Staged entries of a combination with a common and a special data set: the browser page.</summary>
@@ -250,6 +256,7 @@ namespace Site.Tests
             await b.Click("btnRemoveMapping");
             Assert.Contains("The entry is no longer in the data set.", b.Html);
             Assert.Equal(0, Count($"SELECT COUNT(*) FROM MatrixDataSetJALROFEN WHERE matrixDataSetSid = {special}"));
+            Drop("managementFunctionSid = 2 AND levelOfPositionSid = 1");
         }
 
         [Fact]
@@ -278,6 +285,7 @@ namespace Site.Tests
             Assert.Contains("Managerial,Support", b.Html);
             Assert.Contains(">Load ships on time<", b.Html);
             Assert.Equal(2, Count($"SELECT COUNT(*) FROM MatrixDataSetJALROFEN WHERE matrixDataSetSid = {target}"));
+            Drop("managementFunctionSid = 5");
         }
 
         [Fact]
@@ -308,6 +316,7 @@ namespace Site.Tests
             await RowLink(b, ">Characters<", "Compare");
             await b.Click("btnSave", (InRow(b, ">Calm<", "rbSelect"), "rbSelect"));
             Assert.Contains("Please select subcategory", b.Html);
+            Drop("managementFunctionSid = 1");
         }
 
         /// <summary>Exports the entries of a combination with a common and a special data set; returns the browser on the download.</summary>
@@ -334,6 +343,7 @@ namespace Site.Tests
             Assert.Equal(2, Count("SELECT COUNT(*) FROM MatrixDataSetJALROFEN j JOIN PositionAchievementsMaster g ON g.sid = j.JALROFENSid " +
                 "WHERE j.hasExported AND g.Achievement IN ('Weld the hulls', 'Test the welds')"));
             Assert.NotEmpty(Directory.GetFiles(Path.Combine(site.DataDir, "export"), "*.xml"));
+            Drop("managementFunctionSid = 3 AND levelOfPositionSid = 2");
         }
 
         [Fact]
@@ -348,6 +358,7 @@ namespace Site.Tests
             Assert.Equal(1, Count("SELECT COUNT(*) FROM MatrixDataSetJALROFEN j JOIN PositionAchievementsMaster g ON g.sid = j.JALROFENSid " +
                 "JOIN MatrixDataSet d ON d.sid = j.matrixDataSetSid WHERE g.Achievement = 'Paint the decks' AND d.classification IS NULL AND d.description = 'Special'"));
             Assert.True(File.Exists(Path.Combine(site.DataDir, "export", file.Replace(".xml", "(Imported).xml"))));
+            Drop("managementFunctionSid = 3 AND levelOfPositionSid = 2");
         }
     }
 }
