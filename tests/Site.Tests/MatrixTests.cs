@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Net.Http;
 using System.Text.RegularExpressions;
 using System.Threading.Tasks;
 using Xunit;
@@ -28,7 +29,12 @@ namespace Site.Tests
             return b;
         }
 
-        long Count(string sql, string v = "") => Convert.ToInt64(site.Sql("Admin", sql, ("@v", v)));
+        long Count(string from, string v = "") => Convert.ToInt64(site.Sql("Admin", "SELECT COUNT(*) FROM " + from, ("@v", v)));
+
+        /// <summary>Links of a data set to goals: j the link, g the goal.</summary>
+        long Linked(string where) => Count("MatrixDataSetJALROFEN j JOIN PositionAchievementsMaster g ON g.sid = j.JALROFENSid WHERE " + where);
+
+        long Stem(int goal, string stem) => Count($"GoalsMapEnglishWords m JOIN EnglishWordStems s ON s.Sid = m.EnglishWordStemSid WHERE m.GoalSid = {goal} AND s.Stem = @v", stem);
 
         int Id(string sql, string v = "") => Convert.ToInt32(site.Sql("Admin", sql + "; SELECT LAST_INSERT_ID()", ("@v", v)));
 
@@ -69,7 +75,7 @@ namespace Site.Tests
             await b.Click("buttonSearch");
             await b.Click("buttonAddNewMatrixDataSet");
             Assert.EndsWith("/ExportToXml.aspx", b.Url.AbsolutePath);
-            Assert.Equal(1, Count("SELECT COUNT(*) FROM MatrixDataSet WHERE classification = '4,1,2,4' AND description = 'Special'"));
+            Assert.Equal(1, Count("MatrixDataSet WHERE classification = '4,1,2,4' AND description = 'Special'"));
 
             await b.Get("JALROFENMatrixMgmt.aspx");
             await b.Click("buttonSearch", (M, "4"), (L, "2"));
@@ -99,13 +105,13 @@ namespace Site.Tests
             await b.Click("buttonSearch", (M, "3"), (L, "1"));
             await b.Get(Regex.Match(b.Html, $"BrowseGoals.aspx\\?ID={set}").Value);
             await b.Click("create", (InRow(b, ">" + goal + "<", "checkBoxSid"), "on"));
-            Assert.Equal(1, Count($"SELECT COUNT(*) FROM MatrixDataSetJALROFEN WHERE matrixDataSetSid = {set} AND JALROFENSid = {goal} AND JALROFENKind = 'Goals'"));
+            Assert.Equal(1, Count($"MatrixDataSetJALROFEN WHERE matrixDataSetSid = {set} AND JALROFENSid = {goal} AND JALROFENKind = 'Goals'"));
             Assert.DoesNotContain("Win three tenders", b.Html);
 
             await b.Get(WebUtility.HtmlDecode(Regex.Match(b.Html, $"RetrieveMasterJALROFEN.aspx\\?ID={set}&amp;displayCode=2").Value));
             Assert.Contains("Unmapped Responsibilities", b.Html);
             await b.Click("buttonJobResponsibility", ("controlJobResponsibilityEdit$name", "Run the tender desk"));
-            Assert.Equal(1, Count($"SELECT COUNT(*) FROM MatrixDataSetJALROFEN j JOIN PositionResponsibilitiesMaster r ON r.sid = j.JALROFENSid " +
+            Assert.Equal(1, Count($"MatrixDataSetJALROFEN j JOIN PositionResponsibilitiesMaster r ON r.sid = j.JALROFENSid " +
                 $"WHERE j.matrixDataSetSid = {set} AND j.JALROFENKind = 'Responsibilities' AND r.Description = @v", "Run the tender desk"));
             Drop("managementFunctionSid = 3 AND levelOfPositionSid = 1");
         }
@@ -120,16 +126,16 @@ namespace Site.Tests
             await b.Click("buttonAddJobGoal", ("controlJobGoalEdit$name", "Audit the suppliers"));
             Assert.Contains("the goal already exists", b.Html);
             int goal = Convert.ToInt32(site.Sql("Admin", "SELECT sid FROM PositionAchievementsMaster WHERE Achievement = 'Audit the suppliers'"));
-            Assert.Equal(1, Count($"SELECT COUNT(*) FROM GoalsMapEnglishWords m JOIN EnglishWordStems s ON s.Sid = m.EnglishWordStemSid WHERE m.GoalSid = {goal} AND s.Stem = 'suppliers'"));
+            Assert.Equal(1, Stem(goal, "suppliers"));
 
             string edit = Href(b, goal.ToString());
             await b.Get(edit);
             Assert.Contains("value=\"Audit the suppliers\"", b.Html);
             await b.Click("buttonUpdateJobGoal", ("controlJobGoalEdit$name", "Audit the vendors"));
-            Assert.Equal(1, Count($"SELECT COUNT(*) FROM GoalsMapEnglishWords m JOIN EnglishWordStems s ON s.Sid = m.EnglishWordStemSid WHERE m.GoalSid = {goal} AND s.Stem = 'vendors'"));
+            Assert.Equal(1, Stem(goal, "vendors"));
             await b.Get(edit);
             await b.Click("buttonDeleteJobGoal");
-            Assert.Equal(0, Count($"SELECT COUNT(*) FROM PositionAchievementsMaster WHERE sid = {goal}"));
+            Assert.Equal(0, Count($"PositionAchievementsMaster WHERE sid = {goal}"));
 
             int resp = Id("INSERT INTO PositionResponsibilitiesMaster (Description) VALUES ('Sign the purchase orders')");
             await b.Get("BrowseJALROFEN.aspx");
@@ -165,9 +171,9 @@ namespace Site.Tests
             await RowLink(b, ">Test buyer<", "Rename");
             await b.PostBack(Regex.Match(b.Html, "(?:__doPostBack\\(&#39;|WebForm_DoPostback\\(&quot;)([^&]*UpdateButton)&").Groups[1].Value, "",
                 (Regex.Match(b.Html, "name=\"(existingJobTitle\\$[^\"]*)\" />").Groups[1].Value, "Test chief buyer"));
-            Assert.Equal(1, Count("SELECT COUNT(*) FROM JobTitleMatrix WHERE name = 'Test chief buyer'"));
+            Assert.Equal(1, Count("JobTitleMatrix WHERE name = 'Test chief buyer'"));
             await RowLink(b, ">Test chief buyer<", "Delete");
-            Assert.Equal(0, Count("SELECT COUNT(*) FROM JobTitleMatrix WHERE name LIKE 'Test %'"));
+            Assert.Equal(0, Count("JobTitleMatrix WHERE name LIKE 'Test %'"));
 
             await b.Get("JobTitleMapMatrix.aspx");
             await b.Click("btnAddNew", ("newJobTitle", "Test planner"), ("JobFunctionList", "3"), ("LevelofPositionList", "2"));
@@ -177,7 +183,7 @@ namespace Site.Tests
             await RowLink(b, ">Test planner<", "Save");
             Assert.Contains("<td>Test planner</td><td>Operations</td><td>Managerial</td>", b.Html);
             await RowLink(b, ">Test planner<", "Delete");
-            Assert.Equal(0, Count("SELECT COUNT(*) FROM JobTitleMapJobFunction m JOIN JobTitleMatrix t ON t.sid = m.jobTitleSid WHERE t.name = 'Test planner'"));
+            Assert.Equal(0, Count("JobTitleMapJobFunction m JOIN JobTitleMatrix t ON t.sid = m.jobTitleSid WHERE t.name = 'Test planner'"));
         }
 
         [Fact]
@@ -213,7 +219,7 @@ namespace Site.Tests
             var b = await Menu("ReleaseLock.aspx");
             await b.Click("btnRelease", ("txtUserName", "admin@example.com"));
             Assert.Contains("All locks belonged to admin@example.com have been released.", b.Html);
-            Assert.Equal(0, Count($"SELECT COUNT(*) FROM MatrixDataSet WHERE sid = {set} AND lockedBy IS NOT NULL"));
+            Assert.Equal(0, Count($"MatrixDataSet WHERE sid = {set} AND lockedBy IS NOT NULL"));
             Drop("managementFunctionSid = 2 AND levelOfPositionSid = 2");
         }
 
@@ -240,9 +246,9 @@ namespace Site.Tests
             await b.Click(T + "Button1", (T + "jalrofenDescription", "No kind given"));
             Assert.Contains("Please select data type.", b.Html);
             await RowLink(b, ">Count the cash<", "Remove");
-            Assert.Equal(1, Count($"SELECT COUNT(*) FROM TempJALROFEN WHERE matrixDataSetSid = {special}"));
+            Assert.Equal(1, Count($"TempJALROFEN WHERE matrixDataSetSid = {special}"));
             await b.Click(T + "btnDeleteAll");
-            Assert.Equal(0, Count($"SELECT COUNT(*) FROM TempJALROFEN WHERE matrixDataSetSid = {special}"));
+            Assert.Equal(0, Count($"TempJALROFEN WHERE matrixDataSetSid = {special}"));
 
             await b.Click("btnGo", ("dpdFilter", "Responsibilities"));
             Assert.DoesNotContain("Train the branch staff", b.Html);
@@ -251,11 +257,11 @@ namespace Site.Tests
             Assert.EndsWith("/EditJALROFEN.aspx", b.Url.AbsolutePath);
             await b.Click("btnSave", ("jalrofenDescription", "Train all branch staff"));
             Assert.EndsWith("/BrowseTempJALROFEN.aspx", b.Url.AbsolutePath);
-            Assert.Equal(1, Count($"SELECT COUNT(*) FROM PositionAchievementsMaster WHERE sid = {goal} AND Achievement = 'Train all branch staff'"));
+            Assert.Equal(1, Count($"PositionAchievementsMaster WHERE sid = {goal} AND Achievement = 'Train all branch staff'"));
             await RowLink(b, ">Train all branch staff<", "Edit");
             await b.Click("btnRemoveMapping");
             Assert.Contains("The entry is no longer in the data set.", b.Html);
-            Assert.Equal(0, Count($"SELECT COUNT(*) FROM MatrixDataSetJALROFEN WHERE matrixDataSetSid = {special}"));
+            Assert.Equal(0, Count($"MatrixDataSetJALROFEN WHERE matrixDataSetSid = {special}"));
             Drop("managementFunctionSid = 2 AND levelOfPositionSid = 1");
         }
 
@@ -276,15 +282,15 @@ namespace Site.Tests
             await b.Click("btnSave", (InRow(b, "Plan the harbour crane shifts", "rbSelect"), "rbSelect"));
             Assert.EndsWith("/CopyMatrix.aspx", b.Url.AbsolutePath);
             int converted = Convert.ToInt32(site.Sql("Admin", "SELECT sid FROM PositionAchievementsMaster WHERE Achievement = 'Load ships on time'"));
-            Assert.Equal(2, Count($"SELECT COUNT(*) FROM MatrixDataSetJALROFEN WHERE matrixDataSetSid = {special} AND JALROFENSid IN ({converted}, {master})"));
-            Assert.Equal(1, Count($"SELECT COUNT(*) FROM TempJALROFEN WHERE matrixDataSetSid = {special}"));
+            Assert.Equal(2, Count($"MatrixDataSetJALROFEN WHERE matrixDataSetSid = {special} AND JALROFENSid IN ({converted}, {master})"));
+            Assert.Equal(1, Count($"TempJALROFEN WHERE matrixDataSetSid = {special}"));
 
             await b.Click("CopyMatrix1$Button1", (InRow(b, "Load ships on time", "chkCopyed"), "on"), (InRow(b, "Plan the harbour", "chkCopyed"), "on"),
                 ("CopyMatrix1$chkSupport2", "on"));
             Assert.EndsWith("/InputResult.aspx", b.Url.AbsolutePath);
             Assert.Contains("Managerial,Support", b.Html);
             Assert.Contains(">Load ships on time<", b.Html);
-            Assert.Equal(2, Count($"SELECT COUNT(*) FROM MatrixDataSetJALROFEN WHERE matrixDataSetSid = {target}"));
+            Assert.Equal(2, Count($"MatrixDataSetJALROFEN WHERE matrixDataSetSid = {target}"));
             Drop("managementFunctionSid = 5");
         }
 
@@ -300,8 +306,7 @@ namespace Site.Tests
             Assert.EndsWith("/CompareFFGRW.aspx", b.Url.AbsolutePath);
             Assert.Contains($"<span id=\"lblMatrixSid\">{set}</span>", b.Html);
             await b.Click("btnSave", (InRow(b, "Cut the courier costs", "rbSelect"), "rbSelect"));
-            Assert.Equal(1, Count($"SELECT COUNT(*) FROM MatrixDataSetJALROFEN j JOIN PositionAchievementsMaster g ON g.sid = j.JALROFENSid " +
-                $"WHERE j.matrixDataSetSid = {set} AND j.JALROFENKind = 'Goals' AND g.Achievement = 'Cut the courier costs'"));
+            Assert.Equal(1, Linked($"j.matrixDataSetSid = {set} AND j.JALROFENKind = 'Goals' AND g.Achievement = 'Cut the courier costs'"));
 
             Assert.Contains("Hire two drivers", b.Html);
             await b.Click("btnSave", (InRow(b, "Hire two drivers", "rbSelect"), "rbSelect"));
@@ -309,7 +314,7 @@ namespace Site.Tests
             await b.Click("btnSet", (M, "1"), (L, "2"));
             Assert.Contains($"<span id=\"lblMatrixSid\">{other}</span>", b.Html);
             await b.Click("btnDelete", (InRow(b, "Hire two drivers", "rbSelect"), "rbSelect"));
-            Assert.Equal(0, Count("SELECT COUNT(*) FROM FreeFormJALROFEN WHERE description = 'Hire two drivers'"));
+            Assert.Equal(0, Count("FreeFormJALROFEN WHERE description = 'Hire two drivers'"));
             Assert.Contains("Paint the depot", b.Html);
 
             await b.Get("BrowseFFGRW.aspx");
@@ -340,24 +345,31 @@ namespace Site.Tests
             Assert.StartsWith("<?xml", b.Html);
             Assert.Contains("<Achievement>Weld the hulls</Achievement>", b.Html);
             Assert.Contains("<MatrixDataSet>", b.Html);
-            Assert.Equal(2, Count("SELECT COUNT(*) FROM MatrixDataSetJALROFEN j JOIN PositionAchievementsMaster g ON g.sid = j.JALROFENSid " +
-                "WHERE j.hasExported AND g.Achievement IN ('Weld the hulls', 'Test the welds')"));
+            Assert.Equal(2, Linked("j.hasExported AND g.Achievement IN ('Weld the hulls', 'Test the welds')"));
             Assert.NotEmpty(Directory.GetFiles(Path.Combine(site.DataDir, "export"), "*.xml"));
             Drop("managementFunctionSid = 3 AND levelOfPositionSid = 2");
         }
 
         [Fact]
-        public async Task AnExportedFileIsImportedAsNewAndDuplicateRecords()
+        public async Task AnExportedFileIsUploadedAndImportedAsNewAndDuplicateRecords()
         {
-            await Export("Paint the decks", "Check the rigging");
+            string xml = (await Export("Paint the decks", "Check the rigging")).Html;
             site.Sql("Admin", "DELETE FROM PositionAchievementsMaster WHERE Achievement = 'Paint the decks'");
             var b = await Menu("ImportFormXml.aspx");
-            string file = Regex.Matches(b.Html, "<td>([^<]*\\d{17}\\.xml)</td>").Select(m => m.Groups[1].Value).Max();
-            await b.Click("ImportFromXml1$btnImport", (InRow(b, file, "chkSelect"), "on"));
+            using (var http = new HttpClient(new HttpClientHandler { CookieContainer = b.Cookies }))
+            {
+                var form = new MultipartFormDataContent();
+                foreach (var field in b.Fields()) form.Add(new StringContent(field.Value), field.Key);
+                form.Add(new StringContent("Upload"), "ImportFromXml1$upload");
+                form.Add(new StringContent(xml), "ImportFromXml1$FileUpload1", "fleet.xml");
+                (await http.PostAsync(b.Url, form)).EnsureSuccessStatusCode();
+            }
+            await b.Get("ImportFormXml.aspx");
+            await b.Click("ImportFromXml1$btnImport", (InRow(b, ">fleet.xml<", "chkSelect"), "on"));
             Assert.Contains("The total counts:2 ,the new records :1 ,the duplicate records:1 !", b.Html);
-            Assert.Equal(1, Count("SELECT COUNT(*) FROM MatrixDataSetJALROFEN j JOIN PositionAchievementsMaster g ON g.sid = j.JALROFENSid " +
-                "JOIN MatrixDataSet d ON d.sid = j.matrixDataSetSid WHERE g.Achievement = 'Paint the decks' AND d.classification IS NULL AND d.description = 'Special'"));
-            Assert.True(File.Exists(Path.Combine(site.DataDir, "export", file.Replace(".xml", "(Imported).xml"))));
+            Assert.Equal(1, Linked("g.Achievement = 'Paint the decks' AND j.matrixDataSetSid IN (SELECT sid FROM MatrixDataSet WHERE description = 'Special' AND classification IS NULL)"));
+            Assert.True(File.Exists(Path.Combine(site.DataDir, "export", "fleet(Imported).xml")));
+            Assert.False(File.Exists(Path.Combine(site.DataDir, "export", "fleet.xml")));
             Drop("managementFunctionSid = 3 AND levelOfPositionSid = 2");
         }
     }
