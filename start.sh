@@ -111,11 +111,13 @@ http {
   scgi_temp_path $DATA_DIR/nginx;
   server {
     listen 127.0.0.1:$ADMIN_PORT;
-    location / { include /etc/nginx/fastcgi_params; fastcgi_param PATH_INFO ""; fastcgi_param SCRIPT_FILENAME \$document_root\$fastcgi_script_name; fastcgi_pass unix:$FCGI; root $ROOT/src/Admin; }
+    location / { include /etc/nginx/fastcgi_params; fastcgi_param PATH_INFO ""; fastcgi_param SCRIPT_FILENAME \$document_root\$fastcgi_script_name; fastcgi_pass unix:$FCGI; root $ROOT/src; }
+    charset utf-8;
   }
   server {
     listen 127.0.0.1:$WEB_PORT;
     location / { include /etc/nginx/fastcgi_params; fastcgi_param PATH_INFO ""; fastcgi_param SCRIPT_FILENAME \$document_root\$fastcgi_script_name; fastcgi_pass unix:$FCGI; root $ROOT/src/Web; }
+    charset utf-8;
   }
 }
 EOF

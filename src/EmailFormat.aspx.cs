@@ -4,6 +4,7 @@ using System.Web.SessionState;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
+using Priremex.BrilaBex.DataAccess;
 
 /// <summary>
 /// Summary description for EmailFormat.

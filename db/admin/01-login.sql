@@ -25,9 +25,13 @@ CREATE TABLE Configuration (
 
 DELIMITER //
 
--- The user with this e-mail address and stored password form.
+-- The user with this e-mail address and stored password form; each attempt is written to LoginAudit.
 CREATE PROCEDURE spS_RetrieveCompanySid(IN emailAddress VARCHAR(100), IN password VARCHAR(100))
 BEGIN
+  INSERT INTO LoginAudit (LoggedInSid, EmailAddress, UserType, loginSuccess, isAdmin)
+  SELECT IFNULL(MAX(cu.companyUserSid), 0), emailAddress, IFNULL(MAX(cu.userType), 0), COUNT(cu.companyUserSid) > 0, IFNULL(MAX(cu.isAdmin), 0)
+  FROM CompanyUsers cu
+  WHERE cu.emailAddress = emailAddress AND cu.password = password AND cu.isDeleted = 0;
   SELECT cu.companyUserSid, cu.emailAddress, cu.firstName, cu.lastName, cu.isAdmin, cu.seniorAdmin, cu.adminUserType
   FROM CompanyUsers cu
   WHERE cu.emailAddress = emailAddress AND cu.password = password AND cu.isDeleted = 0;

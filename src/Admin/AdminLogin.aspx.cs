@@ -12,6 +12,7 @@ using System.Web.Security;
 using Brilabex.Admin.Biz.Entity;
 using BrilaBex.DBUtils;
 using Brilabex.Admin.Framework;
+using Brilabex.Admin.Biz.Service;
 
 namespace Admin
 {

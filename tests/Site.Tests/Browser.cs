@@ -16,6 +16,7 @@ namespace Site.Tests
         public string Html { get; private set; } = "";
         public Uri Url { get; private set; }
         public HttpStatusCode Status { get; private set; }
+        public string CharSet { get; private set; }
 
         public Browser()
         {
@@ -85,6 +86,7 @@ namespace Site.Tests
             using var resp = await client.SendAsync(req);
             Status = resp.StatusCode;
             Url = resp.RequestMessage.RequestUri;
+            CharSet = resp.Content.Headers.ContentType?.CharSet;
             Html = await resp.Content.ReadAsStringAsync();
             return Html;
         }

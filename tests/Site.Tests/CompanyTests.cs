@@ -220,6 +220,7 @@ namespace Site.Tests
                 ("txtPassword", "pw"), ("txtConfirmpass", "pw"), ("chkAdmin", "on"), ("ddnAdminUserType", "1"));
             Assert.Contains("User, Bob, information successfully added.", b.Html);
             Assert.Equal("3 1 1 1", site.Sql("Admin", "SELECT CONCAT_WS(' ', userType, isAdmin, adminUserType, seniorAdmin) FROM CompanyUsers WHERE emailAddress = 'bob@users.example' AND companySid = @s", ("@s", sid)));
+            Assert.EndsWith("/Admin/Default.aspx", (await SignInTests.SignIn(site, "bob@users.example", "pw")).Url.AbsolutePath);
             await Click(b, "btnUpdate", ("txtPassword", "pw"), ("txtConfirmpass", "pw"));
             Assert.Contains("Email already exist!", b.Html);
 
@@ -231,7 +232,7 @@ namespace Site.Tests
             Assert.Equal("ann@users.example", b.Fields()[N(b, "txtEmail")]);
             await Click(b, "btnUpdate", ("txtLname", "Leeds"), ("txtPassword", "pw2"), ("txtConfirmpass", "pw2"), ("ddnUserType", "2"));
             Assert.Contains("User, Ann, information successfully updated.", b.Html);
-            Assert.Equal("Leeds pw2 2", site.Sql("Admin", "SELECT CONCAT_WS(' ', lastName, password, userType) FROM CompanyUsers WHERE emailAddress = 'ann@users.example'"));
+            Assert.Equal("Leeds 1 2", site.Sql("Admin", "SELECT CONCAT_WS(' ', lastName, password = SHA2('pw2', 256), userType) FROM CompanyUsers WHERE emailAddress = 'ann@users.example'"));
         }
 
         [Fact]

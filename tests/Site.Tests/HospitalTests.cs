@@ -22,6 +22,7 @@ namespace Site.Tests
         {
             var b = await SignIn();
             Assert.Equal("/Admin/Index.aspx", b.Url.AbsolutePath);
+            Assert.Equal("utf-8", b.CharSet);
             Assert.Contains("系统外码维护", b.Html);
         }
 

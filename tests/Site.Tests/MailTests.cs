@@ -185,9 +185,19 @@ namespace Site.Tests
         }
 
         [Fact]
+        public async Task RefusedAndSuccessfulSignInsAreWrittenToTheLoginAudit()
+        {
+            site.Sql("Admin", "DELETE FROM LoginAudit");
+            await SignInTests.SignIn(site, "admin@example.com", "wrong");
+            var b = await Open("Login audit");
+            Assert.Equal(new[] { "0 0 0 0", "1 1 1 1" }, Regex.Matches(b.Html, "<td>(\\d+)</td><td>admin@example.com</td><td>(\\w+)</td><td>(\\w+)</td><td>(\\w+)</td>")
+                .Select(m => string.Join(" ", m.Groups.Cast<Group>().Skip(1))));
+        }
+
+        [Fact]
         public async Task LoginAuditIsFilteredByDatesAndTextSortedAndPaged()
         {
-            site.Sql("Admin", "INSERT INTO LoginAudit (LoggedInSid, EmailAddress, loginSuccess, loggedDate) SELECT seq, " +
+            site.Sql("Admin", "DELETE FROM LoginAudit; INSERT INTO LoginAudit (LoggedInSid, EmailAddress, loginSuccess, loggedDate) SELECT seq, " +
                 "CONCAT(IF(seq % 5, 'kim', 'lee'), seq, '@example.com'), 1, '2021-06-01 10:00' + INTERVAL seq DAY FROM seq_1_to_25");
             var b = await Open("Login audit");
             string[] Rows() => Cells(b.Html, "(?:kim|lee)\\d+@example.com");

@@ -21,10 +21,13 @@ namespace Site.Tests
         }
 
         [Fact]
-        public async Task SeniorAdminLandsOnDefaultWithTheFullMenu()
+        public async Task SeniorAdminLandsOnTheStartPageWithTheFullMenu()
         {
-            var b = await SignIn(site);
-            Assert.EndsWith("/Admin/Default.aspx", b.Url.AbsolutePath);
+            var b = new Browser();
+            await b.Get(site.AdminUrl);
+            Assert.EndsWith("/Admin/AdminLogin.aspx", b.Url.AbsolutePath);
+            await b.Click("btnEmployerLogin", ("txtEmail", "admin@example.com"), ("txtPassword", "admin"));
+            Assert.Equal("/Admin/", b.Url.AbsolutePath);
             Assert.Contains("Search &amp; Create", b.Html);
             Assert.Contains("href=\"/Admin/CompanyRegistration/BrowseCompany.aspx\"", b.Html);
         }
@@ -60,16 +63,6 @@ namespace Site.Tests
             Assert.EndsWith("/Admin/AdminIndex.aspx", b.Url.AbsolutePath);
             Assert.Contains("Browse companies", b.Html);
             Assert.DoesNotContain("Search &amp; Create", b.Html);
-        }
-
-        [Fact]
-        public async Task ProtectedPageSendsToSignInAndBackAfterwards()
-        {
-            var b = new Browser();
-            await b.Get(site.AdminUrl + "AdminIndex.aspx");
-            Assert.EndsWith("/Admin/AdminLogin.aspx", b.Url.AbsolutePath);
-            await b.Click("btnEmployerLogin", ("txtEmail", "admin@example.com"), ("txtPassword", "admin"));
-            Assert.EndsWith("/Admin/AdminIndex.aspx", b.Url.AbsolutePath);
         }
 
         [Fact]

@@ -3,6 +3,7 @@ using System.Collections;
 using System.ComponentModel;
 using Brilabex.Admin.Framework;
 using Brilabex.Admin.Biz.Entity;
+using Brilabex.Admin.Biz.Service;
 using System.Web;
 using System.Web.SessionState;
 using System.Web.UI;
@@ -10,6 +11,7 @@ using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 using BrilaBex.CommonClasses;
 using SciRec.DBUtils;
+using BrilaBex.DBUtils;
 
 namespace Admin.Candidate
 {

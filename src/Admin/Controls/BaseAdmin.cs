@@ -6,6 +6,7 @@ namespace Admin.Controls
 	using System.Web.UI.HtmlControls;
 	using System.Data.SqlClient;
 	using Brilabex.Admin.Biz.Entity;
+	using Brilabex.Admin.Biz.Service;
 	using Brilabex.Admin.Framework;
 
 	/// <summary>

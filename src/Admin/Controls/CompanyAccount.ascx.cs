@@ -10,6 +10,9 @@ namespace Admin.Controls
 	using System.Collections;
 	using BrilaBex.DBUtils;
 	using SciRec.CommonClasses;
+	using BrilaBex.CommonClasses;
+	using ErrorHandler = SciRec.CommonClasses.ErrorHandler;
+	using GeneralUtil = SciRec.CommonClasses.GeneralUtil;
 	using BrilaBex.Web;
 
 	using Brilabex.Admin.Biz.Entity;

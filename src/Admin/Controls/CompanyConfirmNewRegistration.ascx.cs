@@ -187,7 +187,7 @@ namespace Admin.Controls
 				objaddparam.Param_firstName = new System.Data.SqlTypes.SqlString(lblFname.Text);
 				objaddparam.Param_middleName = new System.Data.SqlTypes.SqlString(lblMname.Text);
 				objaddparam.Param_lastName  = new System.Data.SqlTypes.SqlString(lblLname.Text);
-				objaddparam.Param_password = new System.Data.SqlTypes.SqlString(lblPassword.Text);
+				objaddparam.Param_password = new System.Data.SqlTypes.SqlString(BrilaBex.DBUtils.CompanyDBUtil.GetEncryptPassword(lblPassword.Text));
 		
 				objadd.Execute(ref objaddparam);
 				fnPanelToggle();

@@ -7,6 +7,7 @@ using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
+using Brilabex.Admin.Biz.Service;
 using Brilabex.Admin.Biz.Entity;
 using SciRec.CommonClasses;
 using SciRec.CommonClasses.SciRecCommonSession;

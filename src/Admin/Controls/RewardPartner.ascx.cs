@@ -6,6 +6,7 @@ using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 using SciRec.DBUtils;
 using Brilabex.Admin.Biz.Entity;
+using Brilabex.Admin.Biz.Service;
 
 namespace Admin.Controls
 {

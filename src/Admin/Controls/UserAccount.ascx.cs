@@ -251,7 +251,7 @@ namespace Admin.Controls
                 spU_CompanyUsers.Param_middleName = new SqlString(txtMname.Text);
                 spU_CompanyUsers.Param_lastName = new SqlString(txtLname.Text);
                 spU_CompanyUsers.Param_emailAddress = new SqlString(txtEmail.Text);
-                spU_CompanyUsers.Param_password = new SqlString(txtPassword.Text);
+                spU_CompanyUsers.Param_password = new SqlString(BrilaBex.DBUtils.CompanyDBUtil.GetEncryptPassword(txtPassword.Text));
             	spU_CompanyUsers.Param_userType = new SqlInt32(Convert.ToInt32(ddnUserType.SelectedValue));
                 spU_CompanyUsers.Param_isAdmin = new SqlBoolean(chkAdmin.Checked);
 
@@ -288,7 +288,7 @@ namespace Admin.Controls
                 spI_CompanyUsers.Param_middleName = new SqlString(txtMname.Text);
                 spI_CompanyUsers.Param_lastName = new SqlString(txtLname.Text);
                 spI_CompanyUsers.Param_emailAddress = new SqlString(txtEmail.Text.Trim());
-                spI_CompanyUsers.Param_password = new SqlString(txtPassword.Text);
+                spI_CompanyUsers.Param_password = new SqlString(BrilaBex.DBUtils.CompanyDBUtil.GetEncryptPassword(txtPassword.Text));
                 spI_CompanyUsers.Param_userType = new SqlInt32(Convert.ToInt32(ddnUserType.SelectedValue));
                 spI_CompanyUsers.Param_isAdmin = new SqlBoolean(chkAdmin.Checked);
 

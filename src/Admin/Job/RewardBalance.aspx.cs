@@ -9,10 +9,14 @@ namespace Admin.Job
 	using System.Web.UI.WebControls;
 	using System.Web.UI.HtmlControls;
 	using Brilabex.Admin.Biz.Entity;
+	using Brilabex.Admin.Biz.Service;
 	using System.Security.Cryptography;
 	using System.Web.Security;
 	using SciRec.DBUtils;
 	using SciRec.CommonClasses;
+	using BrilaBex.DBUtils;
+	using BrilaBex.CommonClasses;
+	using ErrorHandler = SciRec.CommonClasses.ErrorHandler;
 	#endregion
 
 	/// <summary>

@@ -13,6 +13,9 @@ namespace Admin.Reports
 
 	using SciRec.Web.DropDownLists;
 	using SciRec.CommonClasses;
+	using BrilaBex.Web.DropDownLists;
+	using BrilaBex.CommonClasses;
+	using ErrorHandler = SciRec.CommonClasses.ErrorHandler;
 	#endregion
 
 	/// <summary>

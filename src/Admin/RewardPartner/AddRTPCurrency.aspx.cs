@@ -9,6 +9,7 @@ namespace Admin.RewardPartner
 	using SciRec.DBUtils;
 	using SciRec.CommonClasses;
 	using Brilabex.Admin.Framework;
+	using Brilabex.Admin.Biz.Service;
 
 	
 	/// <summary>

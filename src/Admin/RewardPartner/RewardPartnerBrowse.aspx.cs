@@ -7,6 +7,7 @@ namespace Admin.RewardPartner
 	using System.Web.UI.WebControls;
 	using System.Web.UI.HtmlControls;
 	using Brilabex.Admin.Biz.Entity;
+	using Brilabex.Admin.Biz.Service;
 	using SciRec.DBUtils;
 	using Brilabex.Admin.Framework;
 	using SciRec.CommonClasses;
