@@ -126,7 +126,7 @@ namespace Site.Tests
         public async Task SummaryShowsDetailsResumeAppliedJobsAndChangesStatus()
         {
             int id = Candidate("Sue", "Summary");
-            int job = Applied(id, "Summary engineer");
+            int job = Applied(id, "Summary engineer", 7.5m);
             site.Sql("Admin", @"INSERT INTO CandidateQualification (candidateSid, gradYear, schoolProgName, degreeName) VALUES (@c, 1999, 'North College', 'BSc');
                 INSERT INTO CandidateProExperience (candidateSid, fromMonth, fromYear, parentCompanyName, hiringDeptName, positionName) VALUES (@c, '03', '2004', 'Acme Group', 'Acme Labs', 'Lab head');
                 INSERT INTO CandidateProExperienceItem VALUES (LAST_INSERT_ID(), 'Achievement', 'Doubled output');
@@ -136,6 +136,7 @@ namespace Site.Tests
             await Filter(b, "[Name]", " = ", "Sue Summary");
             await b.PostBack(Link(b, "Sue Summary"));
             Assert.Contains("<span id=\"candidateEmail\">sue@example.com</span>", b.Html);
+            Assert.Contains("<span id=\"currentRewardBalance\">7.50</span>", b.Html);
             Assert.Contains(">No Resume Uploaded</a>", b.Html);
             await b.PostBack("viewSciRecResume");
             foreach (var text in new[] { "North College", "03/2004 to present", "<B>Lab head</B>", "Doubled output", "Persistent" })
@@ -167,6 +168,8 @@ namespace Site.Tests
             await b.Get(site.AdminUrl + "Candidate/Octopus/OctopusMembership.aspx?candidateSid=" + id);
             foreach (var (label, value) in new[] { ("lblCardNumber", "CARD-7"), ("lblLoyaltyNumber", "LOY-7"), ("lblIdentityNumber", "ID-7"), ("lblPassportNumber", "PASS-7") })
                 Assert.Contains($"<span id=\"{label}\">{value}</span>", b.Html);
+            await b.Get(site.AdminUrl + "Candidate/Octopus/OctopusMembership.aspx?candidateSid=" + Candidate("Nina", "Nocard"));
+            Assert.Contains("<span id=\"lblCardNumber\"></span>", b.Html);
         }
 
         [Fact]

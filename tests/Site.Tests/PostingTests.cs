@@ -71,12 +71,15 @@ INSERT INTO PositionCandidate VALUES (9100, 501, 1, 95, 'Invited', 1), (9100, 50
             var b = await Report("2031-05-31", "2031-05-01");
             Assert.Contains("id=\"DateRangeValidator\" style=\"color:Red;\">", b.Html);
             Assert.Empty(ReportIds(b));
+            await b.Click("btnSubmit", ("DateFrom", ""), ("DateTo", "2031-05-31"));
+            Assert.Contains("id=\"DateRangeValidator\" style=\"color:Red;\">", b.Html);
         }
 
         [Fact]
         public async Task ReportFilterNarrowsTheRowsByTextOrDay()
         {
             var b = await Report("2031-05-01", "2031-05-31");
+            await b.PostBack(Target(b, "2"));
             await b.Click("JobPostingReport1$FilterButton", ("JobPostingReport1$FilterColumnsList", "[jobTitle]"),
                 ("JobPostingReport1$FilterOperaterList", " Like "), ("JobPostingReport1$FilterStrTextBox", "engineer"));
             Assert.Equal(new[] { "9100" }, ReportIds(b));

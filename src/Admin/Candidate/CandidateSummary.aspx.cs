@@ -276,6 +276,7 @@ namespace Admin.Candidate
 
 			//--Current Reward Balance
 			string curBalance = getBalance();
+			currentRewardBalance.InnerText = curBalance;
 
 			//--Upload Resume
 			setupViewUploadedResume();

@@ -219,6 +219,7 @@ namespace Admin.Controls
 		
 		private void FilterButton_Click(object sender, EventArgs e) 
 		{
+			DataGrid1.CurrentPageIndex = 0;
 			BuildFilterString();
 			BindGridFromSession();
 		}

@@ -53,8 +53,7 @@ namespace Admin.Job
 
 		private void btnSubmit_Click(object sender, System.EventArgs e)
 		{
-			// Range checking runs only when both dates have text; if either is empty the validator
-			// stays valid and the conversions below still run.
+			// An empty or unreadable date makes the range invalid.
 			if (DateFrom.Text.Length > 0 && DateTo.Text.Length > 0) 
 			{
 				if (Utility.IsDate(DateFrom.Text) && Utility.IsDate(DateTo.Text))
@@ -66,6 +65,8 @@ namespace Admin.Job
 				else
 					DateRangeValidator.IsValid = false;
 			}
+			else
+				DateRangeValidator.IsValid = false;
 
 
 			if (DateRangeValidator.IsValid)

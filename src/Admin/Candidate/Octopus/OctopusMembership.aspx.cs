@@ -33,7 +33,9 @@ namespace Admin.Candidate.Octopus
 
 				OctopusMembershipCredentials omc = MembershipCredentialsDBUtil.GetOctopusMembershipCredentialsInfo(sid);
 
-				// The result is used without a null check.
+				// With no row the labels stay empty.
+				if (omc == null)
+					return;
 				lblCardNumber.Text = omc.CardNumber;
 
 				lblLoyaltyNumber.Text = omc.MembershipNumber;
