@@ -285,4 +285,4 @@ DELIMITER ;
 -- Look-up lists the pages offer.
 INSERT INTO FunctionalSpecialtyMaster (description) VALUES ('Engineering'), ('Finance'), ('Human Resources'), ('Marketing'), ('Sales');
 INSERT INTO WinningAttributeCategory (description) VALUES ('Knowledge'), ('Skill'), ('Trait');
-INSERT INTO CharacterCategory (description) VALUES ('Completion'), ('Style'), ('Value');
+INSERT INTO CharacterCategory (sid, description) VALUES (1, 'Value'), (2, 'Style'), (3, 'Completion');

@@ -92,8 +92,7 @@ namespace Site.Tests
                 ("controlFilter$filterOperaterList", " = "), ("controlFilter$filterStrTextBox", "special"));
             Assert.Contains("<td>4,1,2,4</td>", b.Html);
             Assert.DoesNotContain("<td>4,1,0,0</td>", b.Html);
-            await b.Get(Href(b, Regex.Match(b.Html, ">(\\d+)</a></td><td>Special").Groups[1].Value));
-            Assert.Contains("textBoxDescription", b.Html);
+            Assert.DoesNotContain("UpdateJobMatrixDataSet.aspx", b.Html);
             Drop("managementFunctionSid = 4");
         }
 
@@ -321,6 +320,9 @@ namespace Site.Tests
             await RowLink(b, ">Characters<", "Compare");
             await b.Click("btnSave", (InRow(b, ">Calm<", "rbSelect"), "rbSelect"));
             Assert.Contains("Please select subcategory", b.Html);
+            await b.Click("btnSave", (InRow(b, ">Calm<", "rbSelect"), "rbSelect"), (InRow(b, ">Calm<", "subCategorySid"), "1"));
+            Assert.Equal(1, Count("CharacterRows WHERE name = 'Calm' AND categoryName = 'Value'"));
+            site.Sql("Admin", "DELETE FROM CharactersMaster WHERE description = 'Calm'");
             Drop("managementFunctionSid = 1");
         }
 
@@ -356,20 +358,23 @@ namespace Site.Tests
             string xml = (await Export("Paint the decks", "Check the rigging")).Html;
             site.Sql("Admin", "DELETE FROM PositionAchievementsMaster WHERE Achievement = 'Paint the decks'");
             var b = await Menu("ImportFormXml.aspx");
-            using (var http = new HttpClient(new HttpClientHandler { CookieContainer = b.Cookies }))
+            async Task<string> Upload(string name)
             {
+                using var http = new HttpClient(new HttpClientHandler { CookieContainer = b.Cookies });
                 var form = new MultipartFormDataContent();
                 foreach (var field in b.Fields()) form.Add(new StringContent(field.Value), field.Key);
                 form.Add(new StringContent("Upload"), "ImportFromXml1$upload");
-                form.Add(new StringContent(xml), "ImportFromXml1$FileUpload1", "fleet.xml");
-                (await http.PostAsync(b.Url, form)).EnsureSuccessStatusCode();
+                form.Add(new StringContent(xml), "ImportFromXml1$FileUpload1", name);
+                return await (await http.PostAsync(b.Url, form)).EnsureSuccessStatusCode().Content.ReadAsStringAsync();
             }
+            await Upload("fleet.xml");
             await b.Get("ImportFormXml.aspx");
             await b.Click("ImportFromXml1$btnImport", (InRow(b, ">fleet.xml<", "chkSelect"), "on"));
             Assert.Contains("The total counts:2 ,the new records :1 ,the duplicate records:1 !", b.Html);
             Assert.Equal(1, Linked("g.Achievement = 'Paint the decks' AND j.matrixDataSetSid IN (SELECT sid FROM MatrixDataSet WHERE description = 'Special' AND classification IS NULL)"));
             Assert.True(File.Exists(Path.Combine(site.DataDir, "export", "fleet(Imported).xml")));
             Assert.False(File.Exists(Path.Combine(site.DataDir, "export", "fleet.xml")));
+            Assert.Contains(">hull.xml<", await Upload("hull.xml"));
             Drop("managementFunctionSid = 3 AND levelOfPositionSid = 2");
         }
     }

@@ -818,8 +818,8 @@ namespace Admin.Controls
                     {
                         CheckBox chkSelectAll = (CheckBox)e.Item.FindControl("chkSelect");
                         // The saved string starts with a space, so item k reads character k+1.
-                        // Example: " 010" ticks only item 1. A page with more rows than when it
-                        // was saved would read past the string and throw.
+                        // Example: " 010" ticks only item 1. Upload drops the saved ticks, as a
+                        // page with more rows than when it was saved would read past the string.
                         chkSelectAll.Checked = hpage[grdImportFromXml.CurrentPageIndex].ToString()[e.Item.ItemIndex + 1].ToString() == "1" ? true : false;//body的chk
 
                     }
@@ -880,6 +880,7 @@ namespace Admin.Controls
         protected void upload_Click(object sender, EventArgs e)
         {
             UpFile();
+            this.ViewState["page"] = null;
             // Rebinding shows the new file at once.
             fileBind();
         }

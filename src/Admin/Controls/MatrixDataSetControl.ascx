@@ -5,9 +5,7 @@
 </asp:Panel>
 <asp:DataGrid id="matrixDataSetDataGrid" runat="server" AutoGenerateColumns="false" AllowPaging="true" PageSize="10">
   <Columns>
-    <asp:TemplateColumn HeaderText="Data set">
-      <ItemTemplate><a href='UpdateJobMatrixDataSet.aspx?ID=<%# Eval("Sid") %>'><%# Eval("Sid") %></a></ItemTemplate>
-    </asp:TemplateColumn>
+    <asp:BoundColumn DataField="Sid" HeaderText="Data set" />
     <asp:BoundColumn DataField="Sid" HeaderText="Sid" />
     <asp:BoundColumn DataField="Description" HeaderText="Description" />
     <asp:BoundColumn DataField="Classification" HeaderText="Classification" />
