@@ -423,7 +423,7 @@ CREATE OR REPLACE PROCEDURE sp_retrieveJALROFEN(IN datatype VARCHAR(20), IN crea
 BEGIN
   SELECT j.sid AS mgrsid, j.JALROFENKind AS kind, m.name AS description,
     IFNULL(CONCAT(c.firstName, ' ', c.lastName), '') AS createdBy, j.createdDate,
-    IFNULL(j.updatedDate, '1900-01-01') AS updatedDate, IF(j.hasExported, 'Yes', 'No') AS hasExported
+    IFNULL(j.updatedDate, TIMESTAMP '1900-01-01 00:00:00') AS updatedDate, IF(j.hasExported, 'Yes', 'No') AS hasExported
   FROM MatrixDataSetJALROFEN j
   JOIN (
     SELECT 'Goals' AS kind, sid, Achievement AS name FROM PositionAchievementsMaster

@@ -336,6 +336,7 @@ namespace Site.Tests
             await b.Get("JobMatrix/JALROFENMatrixMgmt.aspx");
             await b.Click("buttonSearch", (M, "3"), (L, "2"), (B, "2"), (I, "1"));
             Assert.EndsWith("/ExportToXml.aspx", b.Url.AbsolutePath);
+            Assert.DoesNotContain("Jan 01, 1900", b.Html);
             await b.Click("ExportToXml1$btnExport", goals.Select(g => (InRow(b, ">" + g + "<", "chkSelect"), "on")).ToArray());
             return b;
         }
