@@ -9,7 +9,7 @@ using DAL;
 namespace BLL
 {
     /// <summary>
-    /// 通用业务操作：拼写SQL语句（值按SQL字符串转义）、执行、查询
+    /// 通用业务操作：拼写SQL语句（值如页面所交，已按SqlEncode转义）、执行、查询
     /// </summary>
     public static class BLL
     {
@@ -18,9 +18,24 @@ namespace BLL
             return value == null ? null : value.Replace("'", "''");
         }
 
+        /// <summary>SqlEncode 的逆：'' 还原为一个 '，得到所输入的文字</summary>
+        public static string SqlDecode(string value)
+        {
+            return value == null ? null : value.Replace("''", "'");
+        }
+
+        /// <summary>页面交来的值多已按SqlEncode转义：先还原，单个 ' 照原样，再转义一次</summary>
         private static string SqlLiteral(object value)
         {
-            return value == null ? "NULL" : "'" + SqlEncode(value.ToString()) + "'";
+            return value == null ? "NULL" : "'" + SqlEncode(SqlDecode(value.ToString())) + "'";
+        }
+
+        /// <summary>页面按SqlEncode转义后交来的各值还原为所输入的文字，以便作参数写入</summary>
+        internal static Hashtable SqlDecode(Hashtable values)
+        {
+            Hashtable decoded = new Hashtable();
+            foreach (DictionaryEntry e in values) decoded[e.Key] = e.Value is string ? SqlDecode((string)e.Value) : e.Value;
+            return decoded;
         }
 
         public static DataTable getDataTable(string sql)

@@ -100,10 +100,10 @@ namespace Site.Tests
         {
             var b = await SignIn();
             await b.Get("/Admin/Clinic_Item_ChildPage.aspx?ClinicClass=02&ClinicCode=C100&Specification=&Unit=次");
-            await b.Click("btn_Save", ("hidRecordsValues", "1,针灸,ZJ,;2,针刺,ZC,"));
+            await b.Click("btn_Save", ("hidRecordsValues", "1,针灸,ZJ,;2,O'Brien,OB,"));
             Assert.Contains("保存成功", b.Html);
             Assert.Equal("针灸", site.Sql("His", "select ClinicName from Clinic_Item where ClinicCode='C100'"));
-            Assert.Equal("针灸,针刺", site.Sql("His", "select group_concat(ClinicName order by ClinicNo) from Clinic_Item_Name where ClinicCode='C100'"));
+            Assert.Equal("针灸,O'Brien", site.Sql("His", "select group_concat(ClinicName order by ClinicNo) from Clinic_Item_Name where ClinicCode='C100'"));
         }
 
         [Fact]
@@ -150,16 +150,19 @@ namespace Site.Tests
         }
 
         [Fact]
-        public async Task RoleIsAddedWithItsRightsThenEdited()
+        public async Task RoleIsAddedWithItsRightsEditedAndDeleted()
         {
             var b = await SignIn();
             await b.Get("/Admin/GroupEdit.aspx?strAct=add&subSysID=MAINT");
             Assert.Equal("{\"value\":false}", await b.Ajax("Web.Admin.GroupEdit", "GetIsSameRoleName", "{\"strSubSysID\":\"MAINT\",\"strRoleName\":\"系统管理员\"}"));
-            await b.Click("btnSave", ("RoleName", "审核员"), ("chkRights$1", "数据维护"));
+            await b.Click("btnSave", ("RoleName", "O'Neil组"), ("chkRights$1", "数据维护"));
             Assert.Contains("添加角色成功", b.Html);
             await b.Click("btnSave", ("chkRights$0", "数据删除"));
             Assert.Contains("修改角色成功", b.Html);
-            Assert.Equal("数据删除,数据维护", site.Sql("His", "select RoleRight from G_B_Role where RoleName='审核员'"));
+            Assert.Equal("数据删除,数据维护", site.Sql("His", "select RoleRight from G_B_Role where RoleName='O''Neil组'"));
+            await b.Click("btnDel");
+            Assert.Contains("删除角色成功", b.Html);
+            Assert.Equal(0L, site.Sql("His", "select count(*) from G_B_Role where RoleName like 'O%Neil组'"));
         }
 
         [Fact]

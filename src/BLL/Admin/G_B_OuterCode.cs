@@ -43,8 +43,9 @@ namespace BLL.Admin
         private static Hashtable Values(string ocTable, string ocField, string ocFieldTitle, string ocFieldDisplay, string ocFieldValue,
             string ocValueCondition, string ocStatisFlag, string hospitalID)
         {
-            return new Hashtable { { "OcTable", ocTable }, { "OcField", ocField }, { "OcFieldTitle", ocFieldTitle }, { "OcFieldDisplay", ocFieldDisplay },
-                { "OcFieldValue", ocFieldValue }, { "OcValueCondition", ocValueCondition }, { "OcStatisFlag", ocStatisFlag }, { "HospitalID", hospitalID } };
+            return new Hashtable { { "OcTable", BLL.SqlEncode(ocTable) }, { "OcField", BLL.SqlEncode(ocField) }, { "OcFieldTitle", BLL.SqlEncode(ocFieldTitle) },
+                { "OcFieldDisplay", BLL.SqlEncode(ocFieldDisplay) }, { "OcFieldValue", BLL.SqlEncode(ocFieldValue) }, { "OcValueCondition", BLL.SqlEncode(ocValueCondition) },
+                { "OcStatisFlag", BLL.SqlEncode(ocStatisFlag) }, { "HospitalID", BLL.SqlEncode(hospitalID) } };
         }
 
         private static string[] Key(string ocTable, string ocField, string hospitalID)

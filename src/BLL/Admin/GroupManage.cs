@@ -12,12 +12,12 @@ namespace BLL.Admin
     {
         public static bool InsertGroupRights(string table, Hashtable values)
         {
-            return DataOper.InsertTable(table, values);
+            return DataOper.InsertTable(table, BLL.SqlDecode(values));
         }
 
         public static bool UpdateGroupRights(string table, Hashtable values, string[] where)
         {
-            return DataOper.UpdateTable(table, values, where);
+            return DataOper.UpdateTable(table, BLL.SqlDecode(values), where);
         }
 
         public static bool DelGroupRights(string table, string[] where)

@@ -23,12 +23,12 @@ namespace BLL.Admin
 
         public static bool InsertModule(string table, Hashtable values)
         {
-            return DataOper.InsertTable(table, values);
+            return DataOper.InsertTable(table, BLL.SqlDecode(values));
         }
 
         public static bool UpdateModule(string table, Hashtable values, string[] where)
         {
-            return DataOper.UpdateTable(table, values, where);
+            return DataOper.UpdateTable(table, BLL.SqlDecode(values), where);
         }
 
         public static bool DelModule(string table, string[] where)

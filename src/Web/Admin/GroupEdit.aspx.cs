@@ -95,7 +95,7 @@ namespace Web.Admin
                 BLL.Admin.GroupManage.InsertGroupRights("G_B_Role", htName);
                 strActID.Value = "mod";
                 btnDel.Enabled = true;
-                RoleID.Value = roleName;
+                RoleID.Value = RoleName.Text;
                 labMessage.Text = "添加角色成功！";
             }
             else if (strActID.Value == "mod")
@@ -111,7 +111,7 @@ namespace Web.Admin
                 if (BLL.Admin.GroupManage.UpdateGroupRights("G_B_Role", htName, new string[] {"RoleName='" + okRoleName + "'","SubsysID='"+BLL.BLL.SqlEncode(hid_SubSysID.Value)+"'"}))
                 {
                     labMessage.Text = "修改角色成功！";
-                    RoleID.Value = roleName;
+                    RoleID.Value = RoleName.Text;
                     hid_SubSysID.Value = subsysID;
                 }
                 else
@@ -128,7 +128,7 @@ namespace Web.Admin
         {
             //获取角色名称
             string roleName = BLL.BLL.SqlEncode(RoleID.Value);
-            if (BLL.Admin.GroupManage.DelGroupRights("G_B_Role", new string[] { "RoleName='" + roleName + "'", "SubsysID='" + BLL.BLL.SqlEncode(hid_SubSysID.Value) + "'" }))
+            if (BLL.Admin.GroupManage.DelGroupRights("G_B_Role", new string[] { "RoleName='" + roleName + "'" }))
             {
                 labMessage.Text = "删除角色成功！";
                 Response.Write("<script language=javascript>");
