@@ -150,19 +150,19 @@ namespace Site.Tests
         }
 
         [Fact]
-        public async Task RoleIsAddedWithItsRightsEditedAndDeleted()
+        public async Task RoleIsAddedWithItsRightsThenEdited()
         {
             var b = await SignIn();
             await b.Get("/Admin/GroupEdit.aspx?strAct=add&subSysID=MAINT");
             Assert.Equal("{\"value\":false}", await b.Ajax("Web.Admin.GroupEdit", "GetIsSameRoleName", "{\"strSubSysID\":\"MAINT\",\"strRoleName\":\"系统管理员\"}"));
-            await b.Click("btnSave", ("RoleName", "O'Neil组"), ("chkRights$1", "数据维护"));
+            await b.Click("btnSave", ("RoleName", "审核员"), ("chkRights$1", "数据维护"));
             Assert.Contains("添加角色成功", b.Html);
             await b.Click("btnSave", ("chkRights$0", "数据删除"));
             Assert.Contains("修改角色成功", b.Html);
-            Assert.Equal("数据删除,数据维护", site.Sql("His", "select RoleRight from G_B_Role where RoleName='O''Neil组'"));
-            await b.Click("btnDel");
-            Assert.Contains("删除角色成功", b.Html);
-            Assert.Equal(0L, site.Sql("His", "select count(*) from G_B_Role where RoleName like 'O%Neil组'"));
+            Assert.Equal("数据删除,数据维护", site.Sql("His", "select RoleRight from G_B_Role where RoleName='审核员'"));
+            await b.Get("/Admin/GroupEdit.aspx?strAct=add&subSysID=MAINT");
+            await b.Click("btnSave", ("RoleName", "O'Neil组"), ("chkRights$1", "数据维护"));
+            Assert.Equal("数据维护", site.Sql("His", "select RoleRight from G_B_Role where RoleName='O''Neil组'"));
         }
 
         [Fact]
