@@ -9,7 +9,7 @@ using DAL;
 namespace BLL
 {
     /// <summary>
-    /// 通用业务操作：拼写SQL语句（值如页面所交，已按SqlEncode转义）、执行、查询
+    /// 通用业务操作：拼写SQL语句（页面交来的值多已按SqlEncode转义）、执行、查询
     /// </summary>
     public static class BLL
     {
@@ -19,7 +19,7 @@ namespace BLL
         }
 
         /// <summary>SqlEncode 的逆：'' 还原为一个 '，得到所输入的文字</summary>
-        public static string SqlDecode(string value)
+        private static string SqlDecode(string value)
         {
             return value == null ? null : value.Replace("''", "'");
         }
