@@ -9,9 +9,9 @@ namespace Site.Tests
         readonly SiteFixture site;
         public HospitalTests(SiteFixture site) { this.site = site; }
 
-        async Task<Browser> SignIn(string account = "admin", string password = "admin")
+        async Task<Browser> SignIn(string account = "admin", string password = "admin", Browser b = null)
         {
-            var b = new Browser();
+            b ??= new Browser();
             await b.Get(site.WebUrl + "Default.aspx");
             await b.Click("btnLogin", ("txtAccount", account), ("txtPassword", password));
             return b;
@@ -20,10 +20,13 @@ namespace Site.Tests
         [Fact]
         public async Task SignInOpensTheStartPage()
         {
-            var b = await SignIn();
+            // one browser: the recruitment admin's cookies (path /Admin, any port) go along
+            var b = await SignIn(b: await SignInTests.SignIn(site));
             Assert.Equal("/Admin/Index.aspx", b.Url.AbsolutePath);
             Assert.Equal("utf-8", b.CharSet);
             Assert.Contains("系统外码维护", b.Html);
+            await b.Get("System_OuterCode_Buttom.aspx");
+            Assert.DoesNotContain("/Default.aspx", b.Html);
         }
 
         [Fact]
@@ -151,19 +154,19 @@ namespace Site.Tests
         }
 
         [Fact]
-        public async Task RoleIsAddedWithItsRightsThenEdited()
+        public async Task RoleIsAddedWithItsRightsEditedAndDeleted()
         {
             var b = await SignIn();
             await b.Get("/Admin/GroupEdit.aspx?strAct=add&subSysID=MAINT");
             Assert.Equal("{\"value\":false}", await b.Ajax("Web.Admin.GroupEdit", "GetIsSameRoleName", "{\"strSubSysID\":\"MAINT\",\"strRoleName\":\"系统管理员\"}"));
-            await b.Click("btnSave", ("RoleName", "审核员"), ("chkRights$1", "数据维护"));
+            await b.Click("btnSave", ("RoleName", "O'Neil组"), ("chkRights$1", "数据维护"));
             Assert.Contains("添加角色成功", b.Html);
             await b.Click("btnSave", ("chkRights$0", "数据删除"));
             Assert.Contains("修改角色成功", b.Html);
-            Assert.Equal("数据删除,数据维护", site.Sql("His", "select RoleRight from G_B_Role where RoleName='审核员'"));
-            await b.Get("/Admin/GroupEdit.aspx?strAct=add&subSysID=MAINT");
-            await b.Click("btnSave", ("RoleName", "O'Neil组"), ("chkRights$1", "数据维护"));
-            Assert.Equal("数据维护", site.Sql("His", "select RoleRight from G_B_Role where RoleName='O''Neil组'"));
+            Assert.Equal("数据删除,数据维护", site.Sql("His", "select RoleRight from G_B_Role where RoleName='O''Neil组'"));
+            await b.Click("btnDel");
+            Assert.Contains("删除角色成功", b.Html);
+            Assert.Equal(0L, site.Sql("His", "select count(*) from G_B_Role where RoleName like 'O%Neil组'"));
         }
 
         [Fact]

@@ -80,7 +80,7 @@ namespace Site.Tests
         {
             // The ticket outlives a lost session: Default.aspx then reads a missing session value.
             var b = await SignIn(site);
-            foreach (var c in b.Cookies.GetAllCookies().Where(c => c.Name == "ASP.NET_SessionId")) c.Expired = true;
+            foreach (var c in b.Cookies.GetAllCookies().Where(c => c.Name == "AdminSessionId")) c.Expired = true;
             await b.Get(site.AdminUrl + "Default.aspx");
             Assert.Equal(System.Net.HttpStatusCode.InternalServerError, b.Status);
             var mail = Directory.GetFiles(site.MailDir).Select(File.ReadAllText).Single(m => m.Contains("NullReferenceException"));

@@ -95,7 +95,7 @@ namespace Web.Admin
                 BLL.Admin.GroupManage.InsertGroupRights("G_B_Role", htName);
                 strActID.Value = "mod";
                 btnDel.Enabled = true;
-                RoleID.Value = roleName;
+                RoleID.Value = RoleName.Text;
                 labMessage.Text = "添加角色成功！";
             }
             else if (strActID.Value == "mod")
@@ -111,7 +111,7 @@ namespace Web.Admin
                 if (BLL.Admin.GroupManage.UpdateGroupRights("G_B_Role", htName, new string[] {"RoleName='" + okRoleName + "'","SubsysID='"+BLL.BLL.SqlEncode(hid_SubSysID.Value)+"'"}))
                 {
                     labMessage.Text = "修改角色成功！";
-                    RoleID.Value = roleName;
+                    RoleID.Value = RoleName.Text;
                     hid_SubSysID.Value = subsysID;
                 }
                 else
