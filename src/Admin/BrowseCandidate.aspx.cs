@@ -272,7 +272,7 @@ namespace Admin
                 }
                 else
                 {
-                    dataViewObj = Session["SESSIONKEY_BROWSEDELETEDCANDIDATEDATAVIEW"];
+                    dataViewObj = Session["SESSIONKEY_BROWSECANDIDATEDATAVIEW"];
 
                     if (dataViewObj == null)
                     {
@@ -318,9 +318,9 @@ namespace Admin
                         dv.RowFilter = "";
                     }
 
-                    // The grid is always sorted newest first, regardless of the stored sort
-                    // expression.
-                    dv.Sort = "createDate desc";
+                    // The grid uses the stored sort expression, or newest first when none is
+                    // stored.
+                    dv.Sort = sSortExpression.Length > 0 ? sSortExpression : "createDate desc";
 
                     // Convert the object to a datable.
                     this.browseCandidateDataGrid.DataSource = dv;
@@ -554,7 +554,7 @@ namespace Admin
 			try{
                 
                 DataView dataView = null;
-                if (((Button)this.Parent.FindControl("btnDelete")).Text == "Submit Deletions")
+                if (this.Parent == null || ((Button)this.Parent.FindControl("btnDelete")).Text == "Submit Deletions")
                 {
                     dataView = (DataView)Session["SESSIONKEY_BROWSECANDIDATEDATAVIEW"];
                 }
