@@ -271,7 +271,7 @@ namespace Admin.Candidate
 
 			candidateName.Text = objCandidate.fullName;
 			candidateEmail.Text = objCandidate.emailAddress;
-			candidatePassword.Text = objCandidate.password;
+			candidatePassword.Text = "********";
 			candidateRegistrationDate.Text = objCandidate.CreatedDate.ToShortDateString();
 
 			//--Current Reward Balance
