@@ -45,9 +45,9 @@ namespace Admin.CompanyRegistration
 
         protected void Page_Load(object sender, EventArgs e)
         {
-            // Throws NullReferenceException when the session has no "SeniorAdmin" entry, and only
+            // A missing "SeniorAdmin" entry keeps the default menu, and only
             // the exact string "false" switches to the reduced menu.
-            if (Session["SeniorAdmin"].ToString() == "false")
+            if (Convert.ToString(Session["SeniorAdmin"]) == "false")
             {
                 menu.SourceFile = "~/Controls/NavigatorMenuLite.xml";
             }
