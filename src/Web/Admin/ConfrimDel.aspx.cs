@@ -37,14 +37,14 @@ namespace Admin
             string HospitalID = Session["HospitalID"].ToString().Replace("'", "''");
 
             //表名称
-            String[] tableName = GetTableName().Split(',');
+            String[] tableName = GetTableName().Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
             String[] tableCNameAndHospitalIDFlag;
             String[] tcName;
             String[] tableName_view_values;
             string sql = "";
             //表名称
             string tableName_view = GetTableName_view();
-            tcName = tableName_view.Split(',');
+            tcName = tableName_view.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
             //生成表名称字符串
             Tab = "<div id='div_div' name='ConfirmDelete'  style='width:100%;height:560px;overflow:auto;'>";
             //全选
@@ -136,7 +136,7 @@ namespace Admin
                                             view_TabValue = view_TabValue + dt_view.Rows[rowindex][column].ToString();
                                     
 
-                                    Tab = Tab + "<td id='"+column+"'>" + dt_view.Rows[rowindex][column].ToString() + "</td>";
+                                    Tab = Tab + "<td id='"+column+"'>" + HttpUtility.HtmlEncode(dt_view.Rows[rowindex][column].ToString()) + "</td>";
 
                                     //最后一列是多个主键
                                     if (columnsindex == fieldName_View.Length - 1)
@@ -251,7 +251,7 @@ namespace Admin
                                         TabValue = TabValue + dt.Rows[rowindex][column].ToString();
 
                            
-                                Tab = Tab + "<td id='"+column+"'>" + dt.Rows[rowindex][column].ToString() + "</td>";
+                                Tab = Tab + "<td id='"+column+"'>" + HttpUtility.HtmlEncode(dt.Rows[rowindex][column].ToString()) + "</td>";
 
                                 //最后一列是多个主键
                                 if (columnsindex == fieldName.Length - 1)
@@ -475,16 +475,41 @@ right join (select TableName from G_S_Table) t1 ON t1.TableName=tab.name and col
             return value == null ? null : value.Replace("'", "''");
         }
 
+        //当前用户是否有数据删除权限
+        private bool HasDelRight()
+        {
+            System.Web.SessionState.HttpSessionState s = HttpContext.Current.Session;
+            if (s == null || s["AccountID"] == null || s["HospitalID"] == null)
+                return false;
+            string right = new UserPower().getSysRights(s["AccountID"].ToString().Trim(), "MAINT", s["HospitalID"].ToString());
+            return right != null && right.IndexOf(",数据删除,") >= 0;
+        }
+
+        //表名是否在字典表或视图中
+        private bool IsListedTable(string tableName)
+        {
+            if (tableName == null || tableName == "")
+                return false;
+            foreach (string v in (GetTableName() + "," + GetTableName_view()).Split(','))
+            {
+                if (v.Split('#')[0] == tableName)
+                    return true;
+            }
+            return false;
+        }
+
         #endregion
 
         #region 删除表
-        [AjaxMethod]
+        [AjaxMethod(HttpSessionStateRequirement.Read)]
         public bool DelTable(String RowValue)
         {
 
             try
             {
                 if (RowValue == null || RowValue == "")
+                    return false;
+                if (!HasDelRight())
                     return false;
                 String[] rowArr = RowValue.Split('|');
                 for (int i = 0; i < rowArr.Length - 1; i++)
@@ -493,6 +518,8 @@ right join (select TableName from G_S_Table) t1 ON t1.TableName=tab.name and col
                     String tableName = str[0];
                     String PK = str[1];
                     String isHospitalIDFlag = str[2];
+                    if (!IsListedTable(tableName))
+                        return false;
                     if (isHospitalIDFlag == "1")
                     {
                         BLL.Admin.CommonManage.DelTable(tableName, PK, isHospitalIDFlag);
@@ -512,13 +539,15 @@ right join (select TableName from G_S_Table) t1 ON t1.TableName=tab.name and col
         #endregion
 
         #region 恢复表
-        [AjaxMethod]
+        [AjaxMethod(HttpSessionStateRequirement.Read)]
         public bool RecoTable(String RowValue)
         {
 
             try
             {
                 if (RowValue == null || RowValue == "")
+                    return false;
+                if (!HasDelRight())
                     return false;
                 String[] rowArr = RowValue.Split('|');
                 for (int i = 0; i < rowArr.Length - 1; i++)
@@ -527,6 +556,8 @@ right join (select TableName from G_S_Table) t1 ON t1.TableName=tab.name and col
                     String tableName = str[0];
                     String PK = str[1];
                     String isHospitalIDFlag = str[2];
+                    if (!IsListedTable(tableName))
+                        return false;
                     if (isHospitalIDFlag == "1")
                     {
                         BLL.Admin.CommonManage.RecoTable(tableName, PK, isHospitalIDFlag);
