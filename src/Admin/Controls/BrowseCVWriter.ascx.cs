@@ -121,6 +121,7 @@ namespace Admin.Controls
 					}
 					// Binding has to happen before the default filter column is set, because
 					// BindGridFromDB refills FilterColumnsList.
+					AdminState.RestoreGridPageNumber(ref browseCandidateDataGrid);
 					BindGridFromDB();
 					// set default values
 					if (showDeleted) FilterColumnsList.SelectedValue="[isDeleted]";
@@ -136,7 +137,7 @@ namespace Admin.Controls
 		
 				Show_SortBy();
 				
-				// The page number is restored after binding, so it applies to the grid as it is
+				// The page number is also restored here, after binding, for the grid as it is
 				// now populated.
 				AdminState.RestoreGridPageNumber(ref browseCandidateDataGrid);
 				setFilterEnableState();
