@@ -235,6 +235,7 @@ namespace Admin.Controls
 		{
 			// Task 1.2: Filter Companies View
 			BrowseCompanyDataGrid.CurrentPageIndex = e.NewPageIndex;
+			BuildFilterString();
 			BindGridFromSession();
 		}
 
