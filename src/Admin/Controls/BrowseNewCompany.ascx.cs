@@ -249,6 +249,7 @@ namespace Admin.Controls
         private void BrowseCompanyDataGrid_PageIndexChanged(object source, DataGridPageChangedEventArgs e)
         {
             BrowseCompanyDataGrid.CurrentPageIndex = e.NewPageIndex;
+            BuildFilterString();
 
             BindGridFromSession();
         }
