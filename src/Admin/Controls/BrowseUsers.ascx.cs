@@ -58,6 +58,7 @@ namespace Admin.Controls
 
 		public void Page_Grid(Object sender, DataGridPageChangedEventArgs e)
 		{
+			this.filterExpression = Convert.ToString(ViewState["FilterExpression"]);
 			BrowseUserDataGrid.CurrentPageIndex = e.NewPageIndex;
 			this.BindGridFromSession();
 		}
@@ -149,6 +150,8 @@ namespace Admin.Controls
 				// the RowFilter expression.
 				this.filterExpression = new StringBuilder().Append(FilterColumnsList.SelectedItem.Value).Append(FilterOperaterList.SelectedItem.Value).Append("'").Append(FilterStrTextBox.Text.Replace("'", "''")).Append("'").ToString();
 			}			
+			ViewState["FilterExpression"] = this.filterExpression;
+			BrowseUserDataGrid.CurrentPageIndex = 0;
 			BindGridFromSession();
 		}
 		
@@ -174,6 +177,7 @@ namespace Admin.Controls
 
 		private void BrowseUserDataGrid_PageIndexChanged(object source, System.Web.UI.WebControls.DataGridPageChangedEventArgs e)
 		{
+			this.filterExpression = Convert.ToString(ViewState["FilterExpression"]);
 			BrowseUserDataGrid.CurrentPageIndex = e.NewPageIndex;
 			this.BindGridFromSession();	
 		}
