@@ -626,9 +626,10 @@ namespace Admin.Controls
 			}
 			catch (Exception exp)
 			{
-				// Exceptions are passed to the error handler and OK is still returned, so the
-				// caller goes on to its posting-status step and transfer.
+				// Exceptions are passed to the error handler and ERROR is returned, so the
+				// caller stops before its posting-status step and transfer.
 				ErrorHandler.HandleError(exp);
+				return ERROR;
 			}
 			return OK;
 		}
@@ -761,10 +762,14 @@ namespace Admin.Controls
 		{
 			// OldPostingNo is stored only by PopulateCompanyInformation on the first load in edit
 			// mode. This handler therefore depends on that load having happened in the same
-			// session. These parses sit outside any try block, so non-numeric text throws out of
-			// the handler.
+			// session. Blank or non-numeric posting count text stops the handler with a message.
 			int oldPosting=int.Parse(Session["OldPostingNo"].ToString());
-			int newPosting=int.Parse(txtPostingNo.Text);
+			int newPosting;
+			if(!int.TryParse(txtPostingNo.Text, out newPosting))
+			{
+				lblException.Text = "Please enter a numeric posting count";
+				return;
+			}
 
 			// Any change to the posting count requires the plan addition box to be ticked.
 			// Otherwise CustomValidatePlanAddition1 fails the page.
