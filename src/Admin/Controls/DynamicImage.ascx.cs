@@ -47,7 +47,11 @@ namespace Admin.Controls
 		public byte[] ImageBytes
 		{
 			get{ return imageBytes; }
-			set{ imageBytes = value; }
+			set
+			{
+				StorageKey="";
+				imageBytes = value;
+			}
 		}
 
 		[Browsable(false)]
