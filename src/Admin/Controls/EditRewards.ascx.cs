@@ -135,10 +135,15 @@ namespace Admin.Controls
 
 		private void btnSave_Click(object sender, System.EventArgs e)
 		{
-			// Page.IsValid relies on RegularExpressionValidator1; an empty box still reaches
-			// decimal.Parse, which throws and is logged.
+			// Page.IsValid relies on RegularExpressionValidator1; an empty box is flagged through
+			// that validator and nothing is saved.
 			if(this.Page.IsValid)
 			{
+				if(txtJobReward.Text.Trim() == string.Empty)
+				{
+					RegularExpressionValidator1.IsValid = false;
+					return;
+				}
 				try
 				{
 					int positionSid = int.Parse(this.ViewState["positionSid"].ToString());
