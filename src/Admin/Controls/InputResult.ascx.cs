@@ -205,8 +205,8 @@ namespace Admin.Controls
         {
             get
             {
-                // This throws once fillData has added a second id, for example "3,7".
-                return int.Parse(lblCommonMatrixID.Text);
+                // Only the first id is returned once fillData has added more, for example "3,7".
+                return int.Parse(lblCommonMatrixID.Text.Split(',')[0]);
             }
         }
 
@@ -214,7 +214,7 @@ namespace Admin.Controls
         {
             get
             {
-                return int.Parse(lblSpecialMatrixID.Text);
+                return int.Parse(lblSpecialMatrixID.Text.Split(',')[0]);
             }
         }
 
