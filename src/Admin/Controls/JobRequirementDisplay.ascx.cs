@@ -224,7 +224,7 @@ namespace Admin.Controls
         {
           if(string.Empty != objPosition.SummaryPositionTitle)
           {
-            lblPositiontitle.Text = objPosition.SummaryPositionTitle;
+            lblPositiontitle.Text = HttpUtility.HtmlEncode(objPosition.SummaryPositionTitle);
           } 
           else
           {
@@ -252,7 +252,7 @@ namespace Admin.Controls
       }
       if(string.Empty != objPosition.DirectSupervisor)
       {
-        lblDirectSupervisor.Text = objPosition.DirectSupervisor;
+        lblDirectSupervisor.Text = HttpUtility.HtmlEncode(objPosition.DirectSupervisor);
       }
       else
       {
@@ -577,6 +577,7 @@ namespace Admin.Controls
 		private void InitializeComponent()
 		{    
 			this.btnSubmit.Click += new System.EventHandler(this.btnSubmit_Click);
+			this.rptGeographicalCoverage.ItemDataBound += new System.Web.UI.WebControls.RepeaterItemEventHandler(this.rptGeographicalCoverage_ItemDataBound_1);
 			this.Load += new System.EventHandler(this.Page_Load);
 
 		}
