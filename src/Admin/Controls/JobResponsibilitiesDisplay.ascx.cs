@@ -35,6 +35,11 @@ namespace Admin.Controls
 				JobID = Int32.Parse((string)Session["JobID"]);
 				GetData();
 			}	
+			else
+			{
+				JobID = Int32.Parse((string)Session["JobID"]);
+				GetData();
+			}
 		}
 		
 
