@@ -61,7 +61,7 @@ namespace Admin.Controls
 
                 // ViewState keeps the last loaded specialty; when it differs from the current one
                 // the grid returns to page 0, so a page index from the old list is not reused.
-                if (ViewState["OrgID"] != null && ViewState["OrgID"].ToString().Length > 0 && ViewState["OrgID"].ToString() != jobSpecialtyID)
+                if (ViewState["OrgID"] != null && ViewState["OrgID"].ToString() != jobSpecialtyID)
                     ResetPaging();
 
                 // Titles are loaded and the add button is shown only for a real specialty.
@@ -94,6 +94,7 @@ namespace Admin.Controls
                 // Keyword search is limited to the current specialty and replaces the list loaded
                 // in Page_Load; an empty keyword keeps the full list.
                 jobTitles = JobTitleService.SearchJobTitles(int.Parse(jobSpecialtyID), keyword);
+                ResetPaging();
             }
         }
         #endregion	
@@ -237,6 +238,11 @@ namespace Admin.Controls
         protected void DataGrid1_Page(object sender, DataGridPageChangedEventArgs e)
         {
             DataGrid1.CurrentPageIndex = e.NewPageIndex;
+
+            // Paging keeps the keyword filter entered in the search box.
+            string keyword = txtKeyWords.Text;
+            if (keyword != null && keyword.Length > 0)
+                jobTitles = JobTitleService.SearchJobTitles(int.Parse(jobSpecialtyID), keyword);
         }
         #endregion
 
