@@ -155,15 +155,15 @@ namespace Admin.Controls
 					lblPositionID.Text=objPosition.Sid.ToString();
 					if( string.Empty!=objPosition.SummaryPositionTitle)
 					{
-						this.lblPositionTitle.Text = objPosition.SummaryPositionTitle;
-						lblPositionName.Text=objPosition.SummaryPositionTitle;
+						this.lblPositionTitle.Text = Server.HtmlEncode(objPosition.SummaryPositionTitle);
+						lblPositionName.Text=Server.HtmlEncode(objPosition.SummaryPositionTitle);
 					}
 					else
 					{
-						this.lblPositionTitle.Text = objPosition.positionName;
-						lblPositionName.Text=objPosition.positionName;
+						this.lblPositionTitle.Text = Server.HtmlEncode(objPosition.positionName);
+						lblPositionName.Text=Server.HtmlEncode(objPosition.positionName);
 					}
-					lblCompanyName.Text=objPosition.CompanyName;
+					lblCompanyName.Text=Server.HtmlEncode(objPosition.CompanyName);
 					lblSubmitter.Text=objPosition.CreatedBy_firstName.Trim();
 					if(objPosition.CreatedBy_middleName.Trim().Length > 0)
 						lblSubmitter.Text += " " + objPosition.CreatedBy_middleName.Trim();
@@ -650,7 +650,7 @@ namespace Admin.Controls
 					{
 						if (string.Empty!=objCompensation.Notes)
 						{
-							lblOtherBenefits.Text=objCompensation.Notes;	
+							lblOtherBenefits.Text=Server.HtmlEncode(objCompensation.Notes);	
 						}
 					}
 				}
