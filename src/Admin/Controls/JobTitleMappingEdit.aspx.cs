@@ -78,6 +78,11 @@ namespace Admin.Controls
 				{
 					this.ViewState["OrgID"] = "";
 				}
+
+				if(this.txtKeyWords.Text != null && this.txtKeyWords.Text.Length > 0)
+				{
+					jobTitles = JobTitleService.SearchJobTitles(Int32.Parse(jobSpecialtyID),this.txtKeyWords.Text);
+				}
 			}
 		}
 
@@ -90,6 +95,7 @@ namespace Admin.Controls
 				// search replaces any browse results loaded there, and it passes -1 when no
 				// specialty is picked.
 				jobTitles = JobTitleService.SearchJobTitles(Int32.Parse(jobSpecialtyID),strKeyWords);
+				ResetPaging();
 			}
 		}
 
@@ -262,6 +268,14 @@ namespace Admin.Controls
 		private void ddlJobSpecialtySelect_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
 			txtKeyWords.Text="";
+			if(jobSpecialtyID != "-1")
+			{
+				GetData(Convert.ToInt32(jobSpecialtyID));
+			}
+			else
+			{
+				jobTitles = null;
+			}
 		}
 
 		
