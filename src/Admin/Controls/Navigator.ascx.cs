@@ -55,11 +55,14 @@ namespace Admin.Controls
 				BaseRef = Context.Request.ApplicationPath;
 
 			// read the navigator XML file
-			XmlTextReader sourceReader = new XmlTextReader(Context.Server.MapPath(sourceFilePath));
-			// A null resolver stops the XML and XSLT readers from fetching external entities or
-			// resources.
-			sourceReader.XmlResolver = null;
-			XPathDocument doc = new XPathDocument(sourceReader);
+			XPathDocument doc;
+			using (XmlTextReader sourceReader = new XmlTextReader(Context.Server.MapPath(sourceFilePath)))
+			{
+				// A null resolver stops the XML and XSLT readers from fetching external entities or
+				// resources.
+				sourceReader.XmlResolver = null;
+				doc = new XPathDocument(sourceReader);
+			}
 			XslCompiledTransform trans = new XslCompiledTransform();
  
 			// construct XSLT argument list
@@ -69,11 +72,13 @@ namespace Admin.Controls
 			argList.AddParam("BaseRef", "", BaseRef);
 
 			// read XSLT transform file 
-			XmlTextReader tmpReader=new XmlTextReader(Context.Server.MapPath(transformFilePath));
-			tmpReader.XmlResolver = null;
+			using (XmlTextReader tmpReader=new XmlTextReader(Context.Server.MapPath(transformFilePath)))
+			{
+				tmpReader.XmlResolver = null;
 
-			// load XSLT
-			trans.Load(tmpReader);
+				// load XSLT
+				trans.Load(tmpReader);
+			}
 
 			// transform document
 			trans.Transform(doc, argList ,writer); 
