@@ -224,10 +224,10 @@ namespace Admin.Controls
                 // Get the ListType from the Querystring to identify where the request came from ? CandidateUI or Tree Head UI
                 int listType = GetListTypeFromQueryString();
                 string tempDisplay = "Will be displayed with activation";
-                lblCandidateName.Text = objCandidate.firstName + " " + objCandidate.lastName;
+                lblCandidateName.Text = HttpUtility.HtmlEncode(objCandidate.firstName + " " + objCandidate.lastName);
                 if (listType == 1)
                 {
-                    lblCandidateName.Text = objCandidate.firstName;
+                    lblCandidateName.Text = HttpUtility.HtmlEncode(objCandidate.firstName);
                     lblAddressLine1.Text = tempDisplay;
                     lblAddressLine2.Text = tempDisplay;
                     lblEmail.Text = tempDisplay;
@@ -250,7 +250,7 @@ namespace Admin.Controls
                 }
                 else
                 {
-                    lblAddressLine1.Text = objCandidate.homeAddrLine1;
+                    lblAddressLine1.Text = HttpUtility.HtmlEncode(objCandidate.homeAddrLine1);
                     StringBuilder sbAdress2 = new StringBuilder();
                     if (objCandidate.homeAddrLine2 != string.Empty)
                     {
@@ -275,8 +275,8 @@ namespace Admin.Controls
                     {
                         sbAdress2.Append(" " + objCandidate.zipCode);
                     }
-                    lblAddressLine2.Text = sbAdress2.ToString();
-                    lblEmail.Text = objCandidate.emailAddress;
+                    lblAddressLine2.Text = HttpUtility.HtmlEncode(sbAdress2.ToString());
+                    lblEmail.Text = HttpUtility.HtmlEncode(objCandidate.emailAddress);
 
                     lblPhone1.Text = objCandidate.phoneType1description;
                     lblPhone2.Text = objCandidate.phoneType2description;
@@ -496,7 +496,7 @@ namespace Admin.Controls
                 {
                     lblStockPlan.Text = objCandidateCompensation.stockPlanName;
                 }
-                lblOtherCompensation.Text = objCandidateCompensation.otherBenefits;
+                lblOtherCompensation.Text = HttpUtility.HtmlEncode(objCandidateCompensation.otherBenefits);
             }
             catch (Exception ex)
             {
