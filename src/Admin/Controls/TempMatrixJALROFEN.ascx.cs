@@ -173,11 +173,12 @@ namespace Admin.Controls
 
 		protected void TempJALROFENDataGrid_Delete(object source, System.Web.UI.WebControls.DataGridCommandEventArgs e)
 		{
-			// DataSource is not persisted across postbacks, so this cast sees null unless the grid
-			// was rebound in the same request.
-			ArrayList array=(ArrayList)this.TempJALROFENDataGrid.DataSource;
-			TempJALROFEN obj=(TempJALROFEN)array[e.Item.ItemIndex];
-			int sid=obj.Sid;	
+			// DataSource is not persisted across postbacks, so the row Sid is read from SidList,
+			// which is kept in grid order.
+			string[] sids=this.SidList.Split(',');
+			int sid=int.Parse(sids[e.Item.ItemIndex]);
+			JobMatrixDAL.TempJALROFEN_Delete(sid);
+			this.fillData();
 		}
 
 		protected void btnRemove_Clicked(object sender, System.Web.UI.WebControls.CommandEventArgs e){
