@@ -306,6 +306,8 @@ namespace Admin.Controls
 
                 if (error.IndexOf("IX_CompanyUsers") != -1)
                     lblMessage.Text = "Email already exist!";
+                else
+                    lblException.Text = sqlex.Message + sqlex.StackTrace;
                 
             }
             catch (Exception ex)
