@@ -20,7 +20,7 @@ namespace Admin
             if (!IsPostBack)
             {
                 //--Check if logged in user is a normal admin, then remove 'Search & Create' link.
-                if (Session["SeniorAdmin"].ToString() == "false")
+                if (Convert.ToString(Session["SeniorAdmin"]) == "false")
                 {
                     menu.SourceFile = "~/Controls/NavigatorMenuLite.xml";                
                 }

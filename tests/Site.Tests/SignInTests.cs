@@ -78,10 +78,13 @@ namespace Site.Tests
         [Fact]
         public async Task UnhandledErrorIsMailedToSupport()
         {
-            // The ticket outlives a lost session: Default.aspx then reads a missing session value.
+            // The ticket outlives a lost session: the start page still opens, the staged-entries
+            // page then reads the missing admin user.
             var b = await SignIn(site);
             foreach (var c in b.Cookies.GetAllCookies().Where(c => c.Name == "AdminSessionId")) c.Expired = true;
             await b.Get(site.AdminUrl + "Default.aspx");
+            Assert.Equal(System.Net.HttpStatusCode.OK, b.Status);
+            await b.Get(site.AdminUrl + "JobMatrix/BrowseTempJALROFEN.aspx");
             Assert.Equal(System.Net.HttpStatusCode.InternalServerError, b.Status);
             var mail = Directory.GetFiles(site.MailDir).Select(File.ReadAllText).Single(m => m.Contains("NullReferenceException"));
             Assert.Contains("Admin - Application_Error", mail);
