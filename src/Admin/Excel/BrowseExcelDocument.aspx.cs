@@ -53,8 +53,8 @@ namespace Admin.Excel
 			Exception ex = Server.GetLastError().GetBaseException();
 			System.String strErr;
 			strErr = "<b>Error Caught in Page_Error event</b><hr><br><br>" +
-				"<b>Error in: </b>"   + Request.Url.ToString()   +
-				"<br><b>Error Message: </b>" + ex.Message.ToString()+
+				"<b>Error in: </b>"   + HttpUtility.HtmlEncode(Request.Url.ToString())   +
+				"<br><b>Error Message: </b>" + HttpUtility.HtmlEncode(ex.Message.ToString())+
 				"<br><b>Stack Trace:</b><br>"   +
 				ex.StackTrace.ToString();
 			Response.Write(strErr.ToString());
