@@ -110,8 +110,8 @@ namespace Admin.JobMatrix
 					// 1st time free form entry data which is come from previous page, use directly to process
 					htEntry = TempGRWDBUtil.GetFFGRWEntryList(sids.ToString(), objType.ToString());
 
-					// When no entries come back, the session keys are left as they were, and the
-					// index read below may belong to an earlier run or be missing.
+					// When no entries come back, the stored entry list is cleared, the index is reset,
+					// and the grid and Save button are hidden.
 					if (htEntry != null && htEntry.Count > 0)
 					{
 						Session["freeFormJALROFEN"] = htEntry;
@@ -120,6 +120,14 @@ namespace Admin.JobMatrix
 						Session["ffEntryIndex"] = 1;				//set time for entry to 1
 						Session["ffBackURL"] = backURL;		//set back url
 					}
+					else
+					{
+						Session.Remove("freeFormJALROFEN");
+						Session["ffEntryIndex"] = 1;
+						Session["ffBackURL"] = backURL;
+						jalrofenTempDataGrid.Visible = false;
+						btnSave.Visible = false;
+					}
 				}
 				// This expects ffEntryIndex to be in the session; if it is missing, ToString
 				// throws.
@@ -127,7 +135,7 @@ namespace Admin.JobMatrix
 				this.BindGrid(index);
 				jalrofenTempDataGrid.Columns[6].Visible = false;	//Edit comming soon, temp set to false
 				//Setting default Matrix, because there is no Matrix id information from the free entry forms(1-JALROFEN)
-				if(!IsPostBack)
+				if(!IsPostBack && Session["freeFormJALROFEN"] != null)
 				{
 					this.setDefaultMatrix();
 				}
