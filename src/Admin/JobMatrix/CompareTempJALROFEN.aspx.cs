@@ -80,10 +80,18 @@ namespace Admin.JobMatrix
 						this.Session["backURL"] = backURL;
 					}
 				}
-				// Throws if the session holds no entryIndex, for instance when the lookup above
-				// returned no entries.
-				index = Convert.ToInt32(this.Session["entryIndex"].ToString());
-				BindGrid(index);
+				// Without an entryIndex in session, for instance when the lookup above returned no
+				// entries, there is nothing to compare.
+				if (this.Session["entryIndex"] == null)
+				{
+					jalrofenTempDataGrid.Visible = false;
+					btnSave.Visible = false;
+				}
+				else
+				{
+					index = Convert.ToInt32(this.Session["entryIndex"].ToString());
+					BindGrid(index);
+				}
 				if (this.Session["matrixString"] != null)
 				{
 					matrixString = this.Session["matrixString"].ToString();
@@ -324,7 +332,7 @@ namespace Admin.JobMatrix
 					TempJobMatrixInfo1.BusinessFuncID = getID(Request.QueryString["business"]);
 					TempJobMatrixInfo1.LevelID = getID(Request.QueryString["level"]);
 					TempJobMatrixInfo1.IndustryID = getID(Request.QueryString["industry"]);
-					Response.Redirect("CopyMatrix.aspx" + "?matrixString=" + matrixString + "&management=" + Request.QueryString["management"].ToString()+"&business="+ Request.QueryString["business"].ToString()+"&level="+ Request.QueryString["level"].ToString()+"&industry="+Request.QueryString["industry"].ToString(), false);
+					Response.Redirect("CopyMatrix.aspx" + "?matrixString=" + matrixString + "&management=" + Request.QueryString["management"]+"&business="+ Request.QueryString["business"]+"&level="+ Request.QueryString["level"]+"&industry="+Request.QueryString["industry"], false);
 				
 				}
 				else
