@@ -234,6 +234,8 @@ namespace Admin.JobMatrix
 
         protected void btnSave_Click(object sender, System.EventArgs e)
         {
+            if (!Page.IsValid)
+                return;
             try
             {
                 CommonFunctions objCom = new CommonFunctions();
