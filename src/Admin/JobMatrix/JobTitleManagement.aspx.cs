@@ -107,6 +107,9 @@ public class JobTitleManagement : System.Web.UI.Page
           // With no rows the grid is hidden rather than bound.
           if (jobTitles.Count > 0)
           {
+              int pageCount = (jobTitles.Count + existingJobTitle.PageSize - 1) / existingJobTitle.PageSize;
+              if (existingJobTitle.CurrentPageIndex >= pageCount)
+                  existingJobTitle.CurrentPageIndex = pageCount - 1;
               existingJobTitle.DataSource = jobTitles;
               existingJobTitle.DataBind();
               existingJobTitle.Visible = true;
