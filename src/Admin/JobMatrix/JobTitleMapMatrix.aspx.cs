@@ -191,6 +191,10 @@ namespace Admin.JobMatrix
 			System.Collections.ArrayList SearchResult=JobMatrixService.GetJobTitleMapJobFunctionList(strSearchJobTitle,"JobTitleName");
 			if(SearchResult.Count>0)
 			{
+				if(existingRelationship.CurrentPageIndex * existingRelationship.PageSize >= SearchResult.Count)
+				{
+					existingRelationship.CurrentPageIndex = (SearchResult.Count - 1) / existingRelationship.PageSize;
+				}
 				existingRelationship.DataSource=SearchResult;
 				existingRelationship.DataBind();
 				existingRelationship.Visible=true;
@@ -238,9 +242,9 @@ namespace Admin.JobMatrix
 				}
 				catch
 				{
-					// Once the placeholder is gone no item has value "0", so this fallback throws
-					// as well when the stored value is missing from the list.
-					jfDDL.SelectedValue="0";
+					// Once the placeholder is gone no item has value "0", so the first remaining
+					// item is selected when the stored value is missing from the list.
+					jfDDL.SelectedIndex=0;
 				}
 			
 				lpDDL= (DropDownList)this.existingRelationship.Items[this.existingRelationship.EditItemIndex].Cells[2].FindControl("LevelofPositionList1");
@@ -262,7 +266,7 @@ namespace Admin.JobMatrix
 				}
 				catch
 				{
-					lpDDL.SelectedValue="0";
+					lpDDL.SelectedIndex=0;
 				}
 			}
 		}
@@ -287,6 +291,7 @@ namespace Admin.JobMatrix
 			// mapping and the row stays in edit mode.
 			if(JobMatrixService.UpdateJobTitleMapJobFunction(sid,jobtitle,jobfunction,levelofposition) == 0)
 			{
+				this.btnFindRelationship.Enabled=true;
 				existingRelationship.EditItemIndex =-1;
 				doSearch();
 			}
