@@ -56,20 +56,28 @@ namespace Admin.JobMatrix
 				sid = System.Convert.ToInt32(obj);
 			
 			obj = this.Context.Items["managementFunctionSid"];
+			if ( obj == null)
+				obj = ViewState["managementFunctionSid"];
 			if ( obj != null)
-				managementFunctionSid = System.Convert.ToInt32(obj);
+				ViewState["managementFunctionSid"] = managementFunctionSid = System.Convert.ToInt32(obj);
 
 			obj = this.Context.Items["businessFunctionSid"];
+			if ( obj == null)
+				obj = ViewState["businessFunctionSid"];
 			if ( obj != null)
-				businessFunctionSid = System.Convert.ToInt32(obj);
+				ViewState["businessFunctionSid"] = businessFunctionSid = System.Convert.ToInt32(obj);
 
 			obj = this.Context.Items["levelOfPositionSid"];
+			if ( obj == null)
+				obj = ViewState["levelOfPositionSid"];
 			if ( obj != null)
-				levelOfPositionSid = System.Convert.ToInt32(obj);
+				ViewState["levelOfPositionSid"] = levelOfPositionSid = System.Convert.ToInt32(obj);
 
 			obj = this.Context.Items["industrySid"];
+			if ( obj == null)
+				obj = ViewState["industrySid"];
 			if ( obj != null)
-				industrySid = System.Convert.ToInt32(obj);
+				ViewState["industrySid"] = industrySid = System.Convert.ToInt32(obj);
 		}
 
 
