@@ -59,6 +59,8 @@ namespace Admin
 		}
 		protected void Button1_Click(object sender, System.EventArgs e)
 		{
+			if(Session["AdminUserType"].ToString()=="3")
+				return;
 			if(FileUpload1.HasFile)
 			{
 
