@@ -19,8 +19,8 @@ namespace Admin
     {
         private int pageSize = 10;
         private int currentPageNumber = 1;
-        private static int rowCount;
-        private static int pageCount;
+        private int rowCount;
+        private int pageCount;
 
         protected System.Web.UI.HtmlControls.HtmlHead Head1;
         protected System.Web.UI.HtmlControls.HtmlForm form1;
@@ -50,6 +50,10 @@ namespace Admin
                 lbtnPrevious.Enabled = false;
                 lbtnFirst.Enabled = false;
                 SetComboxControl();
+            }
+            else if (this.ViewState["pageCount"] != null)
+            {
+                pageCount = (int)this.ViewState["pageCount"];
             }
         }
         protected void btnSearch_Click(object sender, EventArgs e)
@@ -131,6 +135,7 @@ namespace Admin
 
             rowCount = (int)cmd.Parameters["@Total"].Value;
             pageCount = (rowCount - 1) / pageSize + 1;
+            this.ViewState["pageCount"] = pageCount;
             
             this.ViewState["currentPageNumber"] = currentPageNumber;
             this.lblMessage.Text = "共找到" + rowCount + "条记录, 当前第" + currentPageNumber + "/" + pageCount + "页";
