@@ -140,6 +140,11 @@ namespace Admin.Reports
 				this.lblRecordCount.Text="Total Records Found: " + Convert.ToString(MatrixComboRptControl.Count);
 				this.lblRecordCount.Visible=true;
 			}
+			else
+			{
+				this.lblRecordCount.Text="";
+				this.lblRecordCount.Visible=false;
+			}
 		}
 
 		/// <summary>
