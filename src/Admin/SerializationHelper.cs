@@ -56,7 +56,7 @@ namespace Admin
             
             try
             {
-                byte[] content = (byte[])sqlBinary;
+                byte[] content = sqlBinary.IsNull ? null : sqlBinary.Value;
                 if (content == null)
                 {
                     return null;
