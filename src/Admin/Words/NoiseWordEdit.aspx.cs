@@ -90,6 +90,7 @@ namespace Admin.Words
 			int Sid=0;
 			string addWordSid;
 
+			lblException.Text = "";
 			// Stops before saving when any character is above 255, leaving the message label set.
 			if(!checkChinese(txtName.Text))
 			{
