@@ -59,8 +59,10 @@ namespace SciRec.Web.DropDownLists
 							colValue = templateColumn.HeaderText;
 						}
 						if (colValue.Length >0)
+						{
 							oRow[1] = colValue;
-						dtable.Rows.Add(oRow);
+							dtable.Rows.Add(oRow);
+						}
 					}
 				}
 
