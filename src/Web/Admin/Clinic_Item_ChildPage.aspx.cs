@@ -88,9 +88,9 @@ namespace Web.Admin
                     foreach (DataRow thisRow in DT.Rows)
                     {
                         i++;
-                        strTableRows = strTableRows + "<tr><td>" + thisRow["ClinicNo"].ToString() + "</td><td>" +
-                            thisRow["ClinicName"].ToString() + "</td><td>" + thisRow["PhoneticCode"].ToString() +
-                            "</td><td>" + thisRow["WangCode"].ToString() + "</td><td><input type='button' value='修改' class='htc_btn' onclick='modify(" + i + ")' /></td>"
+                        strTableRows = strTableRows + "<tr><td>" + HttpUtility.HtmlEncode(thisRow["ClinicNo"].ToString()) + "</td><td>" +
+                            HttpUtility.HtmlEncode(thisRow["ClinicName"].ToString()) + "</td><td>" + HttpUtility.HtmlEncode(thisRow["PhoneticCode"].ToString()) +
+                            "</td><td>" + HttpUtility.HtmlEncode(thisRow["WangCode"].ToString()) + "</td><td><input type='button' value='修改' class='htc_btn' onclick='modify(" + i + ")' /></td>"
                             + "<td><input type='button' value='删除' class='htc_btn' onclick='del(" + i + ")' /></td></tr>";
 
                     }
@@ -136,7 +136,7 @@ namespace Web.Admin
 
             strSQL = BLL.BLL.getDeleteSQL(strTableName, arlist) + ";";
             strSQL = strSQL + BLL.BLL.getDeleteSQL("Clinic_Item", arlist) + ";";
-            string[] haveins = hidRecordsValues.Value.Split(';');   
+            string[] haveins = hidRecordsValues.Value.Split(new char[] { ';' }, StringSplitOptions.RemoveEmptyEntries);   
             string[] reocrdvalue = new string[4]; 
             for (int i = 0; i < haveins.Count(); i++)
             {
