@@ -282,6 +282,11 @@ namespace Web.Admin
         //保存
         protected void btn_Save_Click(object sender, EventArgs e)
         {
+            if (strHospitalID == "")
+            {
+                lb_mx.Text = "时间已超时，请重新登录！";
+                return;
+            }
             if (txt_Fee.Text.Trim() == "")
             {
                 lb_mx.Text = "请输入费别";
@@ -416,12 +421,25 @@ namespace Web.Admin
             wbm.Text = "";
             txt_Flag.Text = "";
             Txt_InputSettleDeadline.Text = "";
+            txt_ItemLimit.Text = "";
+            txt_OutpDayLimit.Text = "";
+            txt_ChronicDayLimit.Text = "";
+            txt_EmergencyDayLimit.Text = "";
+            txt_RecipeCostLimit.Text = "";
+            txt_PrepayLimit.Text = "";
+            txt_PrepayRatio.Text = "";
+            Txt_MaxMedicationAdvance.Text = "";
             txt_Flag.Text = "Add";
         }
 
         //删除
         protected void btnDel_Command(object sender, CommandEventArgs e)
         {
+            if (strHospitalID == "")
+            {
+                lb_mx.Text = "时间已超时，请重新登录！";
+                return;
+            }
             int rowNum = Convert.ToInt32(e.CommandArgument);
             int pageCount = Convert.ToInt32(sgv1.PageSize);
             int rownumber = rowNum % pageCount;
