@@ -212,9 +212,14 @@ namespace Web.Admin
         /// <param name="HospitalID"></param>
         /// <param name="AreaPatTypeNo"></param>
         /// <returns></returns>
-        [AjaxPro.AjaxMethodAttribute]
+        [AjaxPro.AjaxMethodAttribute(AjaxPro.HttpSessionStateRequirement.Read)]
         public string SaveFee(string Fee, string no, string PhoneticCode, string WangCode, string HospitalID,string AreaPatTypeNo)
         {
+            if (HttpContext.Current.Session == null || HttpContext.Current.Session["HospitalID"] == null)
+            {
+                return "2";
+            }
+            HospitalID = HttpContext.Current.Session["HospitalID"].ToString();
             Hashtable Table = new Hashtable();
             Table.Add("FeeType", Fee.Trim());
             Table.Add("No", no);
@@ -259,9 +264,14 @@ namespace Web.Admin
         /// <param name="HospitalID"></param>
         /// <param name="AreaPatTypeNo"></param>
         /// <returns></returns>
-        [AjaxPro.AjaxMethodAttribute]
+        [AjaxPro.AjaxMethodAttribute(AjaxPro.HttpSessionStateRequirement.Read)]
         public string UpdateFee(string Fee, string no, string PhoneticCode, string WangCode,string HospitalID,string AreaPatTypeNo)
         {
+            if (HttpContext.Current.Session == null || HttpContext.Current.Session["HospitalID"] == null)
+            {
+                return "2";
+            }
+            HospitalID = HttpContext.Current.Session["HospitalID"].ToString();
             Hashtable table = new Hashtable();
             table.Add("FeeType", Fee.Trim());
             table.Add("No", no);
