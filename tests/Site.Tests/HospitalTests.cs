@@ -199,6 +199,8 @@ namespace Site.Tests
             await b.Get("/Admin/System_OuterCode_Buttom.aspx");
             Assert.Contains("<td>G_B_Fee_Type</td><td>FeeType</td><td>费别名称</td>", b.Html);
             Assert.Contains("按日统计", b.Html);
+            await b.PostBack("sgv1", "DoubleClick$1"); // the top frame's list gets the flag's code
+            Assert.Contains("getElementById('ddl_OcStatisFlag').value='3'", b.Html);
             await b.PostBack("sgv1$ctl03$img_del");
             Assert.Equal(0L, site.Sql("His", "select count(*) from G_B_OuterCode where OcTable='G_B_Fee_Type'"));
         }

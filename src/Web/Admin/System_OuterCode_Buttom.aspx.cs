@@ -60,6 +60,14 @@ namespace Web.Admin
             sgv1.PageIndex = Convert.ToInt32(ViewState["PageIndex"]);
         }
 
+        private static string StatisFlagCode(string strText)
+        {
+            if (strText == "不进行统计") return "0";
+            if (strText == "日报统计") return "1";
+            if (strText == "按日统计") return "3";
+            return strText;
+        }
+
         protected void sgv1_RowCommand(object sender, GridViewCommandEventArgs e)
         {
 
@@ -74,7 +82,7 @@ namespace Web.Admin
                 string strOcFieldDisplay = sgv1.Rows[gridviewIndex].Cells[3].Text.Replace("&nbsp;", "").Trim();
                 string strOcFieldValue = sgv1.Rows[gridviewIndex].Cells[4].Text.Replace("&nbsp;", "").Trim();
                 string strOcValueCondition = sgv1.Rows[gridviewIndex].Cells[5].Text.Replace("&nbsp;", "").Trim();
-                string strOcStatisFlag = sgv1.Rows[gridviewIndex].Cells[6].Text.Replace("&nbsp;", "").Trim();
+                string strOcStatisFlag = StatisFlagCode(sgv1.Rows[gridviewIndex].Cells[6].Text.Replace("&nbsp;", "").Trim());
 
                 Response.Write("<script type='text/javascript'>");
                 Response.Write("window.parent.frames['Top'].document.getElementById('txt_OcTable').value='" + strOcTable + "';");
