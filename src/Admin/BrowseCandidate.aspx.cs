@@ -131,6 +131,7 @@ namespace Admin
                             Session["SORTBY"] = "RegistrationDate desc";
                         }
                     }
+                    currentSessionObject.RestoreGridPageNumber(ref this.browseCandidateDataGrid);
                     BindGridFromDB();
 
                     // The deleted view preselects the isDeleted entry, which also disables the

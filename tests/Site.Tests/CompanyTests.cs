@@ -78,6 +78,8 @@ namespace Site.Tests
             await b.PostBack(Regex.Match(b.Html, "__doPostBack\\(&#39;([^&]*)&#39;,&#39;&#39;\\)\">2<").Groups[1].Value);
             Assert.Contains($">0 Page {pageSize + 1:00}<", b.Html);
             Assert.DoesNotContain(">0 Page 01<", b.Html);
+            await b.Click("btnDelete"); // saving comes back to the same page
+            Assert.Contains($">0 Page {pageSize + 1:00}<", b.Html);
 
             await Click(b, "FilterButton", ("FilterColumnsList", "[name]"), ("FilterOperaterList", " = "), ("FilterStrTextBox", "0 Page 03"));
             Assert.Contains(">0 Page 03<", b.Html);

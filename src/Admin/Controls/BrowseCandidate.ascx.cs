@@ -98,6 +98,7 @@ namespace Admin.Controls
 						}				
 					}
 
+					objSessionState.RestoreGridPageNumber(ref browseCandidateDataGrid);
 					BindGridFromDB();
 
 					if (showDeleted)

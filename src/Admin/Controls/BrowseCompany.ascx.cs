@@ -60,6 +60,7 @@ namespace Admin.Controls
 					}
 					
 					//bind new data to datagrid
+					pageState.RestoreGridPageNumber(ref BrowseCompanyDataGrid);
 					BindGridFromDB();
 				}
 				//Advanced version of search lead using ADO book 2 page 226

@@ -75,6 +75,7 @@ namespace Admin.Controls
                         }
                     }
 
+                    appUiState.RestoreGridPageNumber(ref BrowseCompanyDataGrid);
                     BindGridFromDB();
 
                     if (showDeleted)

@@ -53,6 +53,7 @@ namespace Admin.Controls
                         aminSessionState.RestoreUI(ref filterExpression,ref FilterColumnsList,ref FilterOperaterList,ref FilterStrTextBox);
                         Session["SAVESTATEREWARDPARTNER"]=null;
                     }
+                    aminSessionState.RestoreGridPageNumber(ref BrowseRewardPartnerDataGrid);
                     BindGridFromDB();
                 }
                 // this call will correctrly restore datagrid page number after going back from AddUser
