@@ -64,7 +64,7 @@ namespace Admin.Controls
 
 				// OrgID holds the specialty last loaded. A different selection sends the grid back
 				// to page 0, so an old page index is not applied to the new results.
-				if(this.ViewState["OrgID"] != null && this.ViewState["OrgID"].ToString().Length >0 && (this.ViewState["OrgID"].ToString() != jobSpecialtyID))
+				if(this.ViewState["OrgID"] != null && (this.ViewState["OrgID"].ToString() != jobSpecialtyID))
 				{
 					ResetPaging();
 				}
