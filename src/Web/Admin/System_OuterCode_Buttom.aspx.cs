@@ -112,7 +112,7 @@ namespace Web.Admin
                 string strOcFieldDisplay = sgv1.Rows[gridviewIndex].Cells[3].Text.Replace("&nbsp;", "").Trim();
                 string strOcFieldValue = sgv1.Rows[gridviewIndex].Cells[4].Text.Replace("&nbsp;", "").Trim();
                 string strOcValueCondition = sgv1.Rows[gridviewIndex].Cells[5].Text.Replace("&nbsp;", "").Trim();
-                string strOcStatisFlag = sgv1.Rows[gridviewIndex].Cells[6].Text.Replace("&nbsp;", "").Trim();
+                string strOcStatisFlag = StatisFlagCode(sgv1.Rows[gridviewIndex].Cells[6].Text.Replace("&nbsp;", "").Trim());
 
                 Response.Write("<script type='text/javascript'>");
                 Response.Write("window.parent.frames['Top'].document.getElementById('txt_OcTable').value='" + strOcTable + "';");
