@@ -71,13 +71,13 @@ namespace Admin
 		private void Page_Load(object sender, System.EventArgs e)
 		{
 			//Put user code to initialize the page here
-			if(Session["SeniorAdmin"].ToString()=="false")
+			if(Convert.ToString(Session["SeniorAdmin"])=="false")
 			{
-				if(Session["AdminUserType"].ToString()=="0")
+				if(Convert.ToString(Session["AdminUserType"])=="0")
 				{
 					menu.SourceFile = "~/Controls/NavigatorMenuLite.xml"; 
 				}
-				if(Session["AdminUserType"].ToString()=="2")
+				if(Convert.ToString(Session["AdminUserType"])=="2")
 				{
 					menu.SourceFile = "~/Controls/NavigatorMenuSales.xml"; 
 				}

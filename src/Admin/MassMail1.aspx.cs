@@ -37,7 +37,7 @@ namespace Admin
 
 		protected void Page_Load(object sender, System.EventArgs e)
 		{
-			if(Session["AdminUserType"].ToString()=="3")
+			if(Convert.ToString(Session["AdminUserType"])=="3")
 			{
 				menu.SourceFile="~/Controls/NavigatorMenuSalesLite.xml";
 				Button1.Enabled=false;
@@ -59,7 +59,7 @@ namespace Admin
 		}
 		protected void Button1_Click(object sender, System.EventArgs e)
 		{
-			if(Session["AdminUserType"].ToString()=="3")
+			if(Convert.ToString(Session["AdminUserType"])=="3")
 				return;
 			if(FileUpload1.HasFile)
 			{

@@ -40,7 +40,7 @@ namespace Admin
 
         protected void Page_Load(object sender, EventArgs e)
         {
-            if (Session["AdminUserType"].ToString() == "3")
+            if (Convert.ToString(Session["AdminUserType"]) == "3")
             {
                 menu.SourceFile = "~/Controls/NavigatorMenuSalesLite.xml";
             }

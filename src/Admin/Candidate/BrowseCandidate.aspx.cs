@@ -22,7 +22,7 @@ namespace Admin.Candidate
         #region Event Handler
         private void Page_Load(object sender, System.EventArgs e)
         {
-            if (Session["SeniorAdmin"].ToString() == "false")
+            if (Convert.ToString(Session["SeniorAdmin"]) == "false")
             {
                 menu.SourceFile = "~/Controls/NavigatorMenuLite.xml";
             }

@@ -31,7 +31,7 @@ namespace Admin.Candidate
 
         private void Page_Load(object sender, System.EventArgs e)
         {
-            if (Session["SeniorAdmin"].ToString() == "false") { menu.SourceFile = "~/Controls/NavigatorMenuLite.xml"; } 
+            if (Convert.ToString(Session["SeniorAdmin"]) == "false") { menu.SourceFile = "~/Controls/NavigatorMenuLite.xml"; } 
 
 
             if (!IsPostBack)

@@ -43,7 +43,7 @@ namespace Admin.Candidate
 		private void Page_Load(object sender, System.EventArgs e)
 		{
 			// Put user code to initialize the page here
-			if(Session["SeniorAdmin"].ToString()=="false")
+			if(Convert.ToString(Session["SeniorAdmin"])=="false")
 			{
 				menu.SourceFile = "~/Controls/NavigatorMenuLite.xml";
 			}

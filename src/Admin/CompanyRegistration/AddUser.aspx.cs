@@ -19,7 +19,7 @@ namespace Admin.CompanyRegistration
 		private void Page_Load(object sender, System.EventArgs e)
 		{
 			// Exactly "false" in session selects the reduced menu.
-			if (Session["SeniorAdmin"].ToString() == "false")
+			if (Convert.ToString(Session["SeniorAdmin"]) == "false")
 				menu.SourceFile = "~/Controls/NavigatorMenuLite.xml";
 		}
 

@@ -19,7 +19,7 @@ namespace Admin.CompanyRegistration
 		private void Page_Load(object sender, System.EventArgs e)
 		{
 			// Non-senior admins get the reduced navigation menu.
-			if(Session["SeniorAdmin"].ToString()=="false")
+			if(Convert.ToString(Session["SeniorAdmin"])=="false")
 			{
 				menu.SourceFile = "~/Controls/NavigatorMenuLite.xml"; 
 			}

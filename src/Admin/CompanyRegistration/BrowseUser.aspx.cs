@@ -21,8 +21,8 @@ namespace Admin.CompanyRegistration
         private void Page_Load(object sender, System.EventArgs e)
         {
             // Staff whose SeniorAdmin flag is "false" get the reduced menu; a missing session
-            // value throws.
-            if (Session["SeniorAdmin"].ToString() == "false")
+            // value keeps the full one.
+            if (Convert.ToString(Session["SeniorAdmin"]) == "false")
             {
                 menu.SourceFile = "~/Controls/NavigatorMenuLite.xml";
             }

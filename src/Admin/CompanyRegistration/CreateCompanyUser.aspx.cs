@@ -19,7 +19,7 @@ namespace Admin.CompanyRegistration
 		private void Page_Load(object sender, System.EventArgs e)
 		{
 			// The reduced menu is used only when the session value is exactly "false".
-			if (Session["SeniorAdmin"].ToString() == "false")
+			if (Convert.ToString(Session["SeniorAdmin"]) == "false")
 				menu.SourceFile = "~/Controls/NavigatorMenuLite.xml";
 		}
 

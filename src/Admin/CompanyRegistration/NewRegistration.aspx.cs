@@ -20,9 +20,8 @@ namespace Admin.CompanyRegistration
 
         private void Page_Load(object sender, System.EventArgs e)
         {
-            // Throws if Session["SeniorAdmin"] is missing. Any value other than "false" keeps the
-            // full menu.
-            if (Session["SeniorAdmin"].ToString() == "false")
+            // Any value other than "false", a missing one included, keeps the full menu.
+            if (Convert.ToString(Session["SeniorAdmin"]) == "false")
             {
                 menu.SourceFile = "~/Controls/NavigatorMenuLite.xml";
             }

@@ -21,7 +21,7 @@ namespace Admin.CompanyRegistration
 		private void Page_Load(object sender, System.EventArgs e)
 		{
 			// If not SeniorAdmin, display the lite menu
-			if ( Session["SeniorAdmin"].ToString() == "false" )
+			if ( Convert.ToString(Session["SeniorAdmin"]) == "false" )
 			{
 				menu.SourceFile = "~/Controls/NavigatorMenuLite.xml";
 			}

@@ -15,7 +15,7 @@ namespace Admin.CompanyRegistration
 
         private void Page_Load(object sender, System.EventArgs e)
         {
-            if (Session["SeniorAdmin"].ToString() == "false")
+            if (Convert.ToString(Session["SeniorAdmin"]) == "false")
             {
                 menu.SourceFile = "~/Controls/NavigatorMenuLite.xml";
             }

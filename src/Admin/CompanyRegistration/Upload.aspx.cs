@@ -25,7 +25,7 @@ namespace Admin.CompanyRegistration
 
         protected void Page_Load(object sender, EventArgs e)
         {
-            if (Session["SeniorAdmin"].ToString() == "false")
+            if (Convert.ToString(Session["SeniorAdmin"]) == "false")
             {
                 menu.SourceFile = "~/Controls/NavigatorMenuLite.xml";
             }

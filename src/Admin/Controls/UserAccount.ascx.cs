@@ -57,7 +57,7 @@ namespace Admin.Controls
         #region Page Handler Methods
         private void Page_Load(object sender, System.EventArgs e)
         {
-            if(Session["SeniorAdmin"].ToString() == "false")
+            if(Convert.ToString(Session["SeniorAdmin"]) == "false")
             {
                 ddnAdminUserType.Enabled = false;
             }
@@ -177,7 +177,7 @@ namespace Admin.Controls
                         ddnAdminUserType.ClearSelection();
                         ddnAdminUserType.Items.FindByValue("1").Selected = true;
 
-                        if(Session["SeniorAdmin"].ToString() == "false")
+                        if(Convert.ToString(Session["SeniorAdmin"]) == "false")
                         {
                             //--Hide and disable fileds
                             txtPassword.Visible = false;
@@ -322,7 +322,7 @@ namespace Admin.Controls
         /// </summary>
         private string GetSelectedAdminType()
         {
-            if (Session["SeniorAdmin"].ToString() == "false")
+            if (Convert.ToString(Session["SeniorAdmin"]) == "false")
             {
                 return "0";
             }

@@ -20,7 +20,7 @@ namespace Admin.Job
 	
 		private void Page_Load(object sender, System.EventArgs e)
 		{
-			if (Session["SeniorAdmin"].ToString() == "false")
+			if (Convert.ToString(Session["SeniorAdmin"]) == "false")
 			{		
 				menu.SourceFile = "~/Controls/NavigatorMenuLite.xml";
 			}	

@@ -32,7 +32,7 @@ namespace Admin.Job
 		{
 			// When the session value is exactly "false", the page switches to the reduced menu;
 			// any other value keeps the full menu.
-			if (Session["SeniorAdmin"].ToString() == "false")
+			if (Convert.ToString(Session["SeniorAdmin"]) == "false")
 				menu.SourceFile = "~/Controls/NavigatorMenuLite.xml";
 			
 			// Defaults are set only on the first request so that a postback keeps the dates the

@@ -19,7 +19,7 @@ namespace Admin.Job
 		private void Page_Load(object sender, System.EventArgs e)
 		{
 			//Check Menu if it's Junior or Senior Admin  
-			if(Session["SeniorAdmin"].ToString() == "false")
+			if(Convert.ToString(Session["SeniorAdmin"]) == "false")
 			{
 				menu.SourceFile = "~/Controls/NavigatorMenuLite.xml";
 			}

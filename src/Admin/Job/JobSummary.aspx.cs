@@ -16,9 +16,8 @@ namespace Admin.Job
         protected System.Web.UI.HtmlControls.HtmlForm Form1;
         private void Page_Load(object sender, System.EventArgs e)
         {
-            // Throws when the session has no "SeniorAdmin" entry; only the exact string "false"
-            // selects the reduced menu.
-            if (Session["SeniorAdmin"].ToString() == "false")
+            // Only the exact string "false" in the "SeniorAdmin" entry selects the reduced menu.
+            if (Convert.ToString(Session["SeniorAdmin"]) == "false")
             {
                 menu.SourceFile = "~/Controls/NavigatorMenuLite.xml";
             }

@@ -9,9 +9,9 @@ namespace Admin.Job {
 		protected System.Web.UI.HtmlControls.HtmlForm Form1;
 
 		private void Page_Load(object sender, System.EventArgs e) {
-			// A missing SeniorAdmin session value throws. Only the exact text "false" switches the
-			// menu to the lite version.
-			if(Session["SeniorAdmin"].ToString() == "false") {
+			// Only the exact text "false" in the SeniorAdmin session value switches the menu to the
+			// lite version.
+			if(Convert.ToString(Session["SeniorAdmin"]) == "false") {
 				menu.SourceFile = "~/Controls/NavigatorMenuLite.xml";
 			}
 		}

@@ -22,13 +22,13 @@ namespace Admin.JobMatrix
 	
 		protected void Page_Load(object sender, System.EventArgs e)
 		{
-			if (Session["SeniorAdmin"].ToString()=="false")
+			if (Convert.ToString(Session["SeniorAdmin"])=="false")
 			{
-				if (Session["AdminUserType"].ToString()=="0")
+				if (Convert.ToString(Session["AdminUserType"])=="0")
 				{
 					menu.SourceFile = "~/Controls/NavigatorMenuLite.xml";
 				}
-				if (Session["AdminUserType"].ToString()=="2")
+				if (Convert.ToString(Session["AdminUserType"])=="2")
 				{
 					menu.SourceFile ="~/Controls/NavigatorMenuSales.xml";
 				}

@@ -39,9 +39,8 @@ namespace Admin.Logs
 		/// </summary>
 		private void Page_Load(object sender, System.EventArgs e)
 		{
-            // Session["SeniorAdmin"] must already be set, otherwise ToString throws before the
-            // page loads; only the exact string "false" switches to the reduced menu.
-            if (Session["SeniorAdmin"].ToString() == "false")
+            // Only the exact string "false" in Session["SeniorAdmin"] switches to the reduced menu.
+            if (Convert.ToString(Session["SeniorAdmin"]) == "false")
             {
                 menu.SourceFile = "~/Controls/NavigatorMenuLite.xml";
             }
