@@ -29,7 +29,6 @@ namespace Admin.Controls
 		protected System.Web.UI.WebControls.ImageButton DeleteImageButton;
 		protected System.Web.UI.WebControls.DataGrid BrowseCompanyDataGrid;
 		protected Brilabex.Admin.Framework.AbstractClasses.Abstract_Company company;
-		// Task 1.2: Filter Companies View
 		private string filterExpression = string.Empty;		
 
 		/// <summary>
@@ -224,7 +223,6 @@ namespace Admin.Controls
 		/// </summary>
 		public System.Text.StringBuilder CreateColumns(System.Web.UI.WebControls.DataGrid dataGrid)
 		{
-			// Task 1.2: Filter Companies View
 			string[] FilterColumns = {"[companySid]","[name]"};
 
 			StringBuilder strFilterColumns = new StringBuilder(string.Join(",",FilterColumns));
@@ -234,7 +232,6 @@ namespace Admin.Controls
 
 		private void BrowseCompanyDataGrid_PageIndexChanged(object source, System.Web.UI.WebControls.DataGridPageChangedEventArgs e)
 		{
-			// Task 1.2: Filter Companies View
 			BrowseCompanyDataGrid.CurrentPageIndex = e.NewPageIndex;
 			BuildFilterString();
 			BindGridFromSession();
@@ -250,7 +247,6 @@ namespace Admin.Controls
 			LinkButton Ibtn;
 
 			Ibtn=(LinkButton)source;
-			// Task 1.2: Filter Companies View
 			string argument = Ibtn.CommandArgument.ToString();
 			string[] strarr = argument.Split(';');
 			// Context.Items survive Server.Transfer but not a redirect; Add throws if the key
@@ -322,7 +318,6 @@ namespace Admin.Controls
 
 				// Rebuilt from the current controls so the saved state matches what the user sees.
 				BuildFilterString();
-				// Task 1.2: Filter Companies View
 				AdminSessionState pageState = new AdminSessionState(BrowseCompanyDataGrid.CurrentPageIndex, filterExpression, FilterColumnsList.SelectedIndex, FilterOperaterList.SelectedIndex, FilterStrTextBox.Text);
 				Session["SAVESTATECOMPANY"] = pageState;
 				

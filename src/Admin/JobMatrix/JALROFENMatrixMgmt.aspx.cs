@@ -530,7 +530,7 @@ namespace Admin.JobMatrix
                 matrixCombination.ManagementFunctionSid = controlJobMatrix.ManagementFunctionListSelectedValue;
                 matrixCombination.IndustrySid = controlJobMatrix.IndustryListSelectedValue;
 
-                //-- Check for Rule Amendment #3476 request in SciRec core database
+                //-- Check for non-applicable matrix combinations in SciRec core database
                 SciRec.DBUtils.GeneralDBUtil.NonApplicableMatrixCombinations_Select(matrixCombination);
 
                 //-- Return matrix SID

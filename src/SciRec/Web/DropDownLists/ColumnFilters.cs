@@ -5,7 +5,7 @@ using System.Web.UI.WebControls;
 namespace SciRec.Web.DropDownLists
 {
 	/// <summary>
-	/// Task for fowards page filters.
+	/// Filter lists for the browse pages.
 	/// Advanced version of search lead using ADO book 2, page 226
 	/// 4-30-2007
 	/// </summary>
