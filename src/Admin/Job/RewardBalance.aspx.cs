@@ -144,12 +144,12 @@ namespace Admin.Job
 		/// </summary>
 		private void InitializeComponent()
 		{    
-			this.btnIssueRewards.ServerClick += new System.EventHandler(this.Submit1_ServerClick);
+			this.btnIssueRewards.ServerClick += new System.EventHandler(this.btnIssueRewards_ServerClick);
 			this.Load += new System.EventHandler(this.Page_Load);
 		}
 		#endregion
 		#region Button Click Events
-		private void Submit1_ServerClick(object sender, System.EventArgs e)
+		private void btnIssueRewards_ServerClick(object sender, System.EventArgs e)
 		{
 			try 
 			{
