@@ -71,7 +71,7 @@ namespace BLL
             return CBase.HISExecuteNonQuery(sql);
         }
 
-        public static bool ExitOrNot(string[] tables, ArrayList where)
+        public static bool ExistOrNot(string[] tables, ArrayList where)
         {
             return getDataTable(DBSelect.GetSqlByCondition(tables, new string[] { "*" }, where)).Rows.Count > 0;
         }

@@ -345,7 +345,7 @@ namespace Web.Admin
                     a_al.Add("HospitalID='" + strHospitalID + "'");
                     // If the new key already exists, the whole batch is abandoned and the form is
                     // cleared, so nothing has been written yet.
-                    if (exitOrNot(a_al))
+                    if (existOrNot(a_al))
                     {
                         lb_mx.Text = "记录已存在";
                         bind_ddl_Type();
@@ -395,7 +395,7 @@ namespace Web.Admin
                 a_al.Add("Unit='" + SqlValue(txt_Unit.Text.Trim()) + "'");
 
                 a_al.Add("HospitalID='" + strHospitalID + "'");
-                if (exitOrNot(a_al))
+                if (existOrNot(a_al))
                 {
                     lb_mx.Text = "记录已存在";
                     bind_ddl_Type();
@@ -617,10 +617,10 @@ namespace Web.Admin
         /// <summary>
         /// 验证记录是否存在
         /// </summary>
-        private bool exitOrNot(ArrayList al)
+        private bool existOrNot(ArrayList al)
         {
             string[] strTable = { strTableName };
-             return BLL.BLL.ExitOrNot(strTable, al);
+             return BLL.BLL.ExistOrNot(strTable, al);
         }
         /// <summary>
         /// 项目是否已有对应的价表记录
@@ -630,7 +630,7 @@ namespace Web.Admin
         [AjaxPro.AjaxMethodAttribute(AjaxPro.HttpSessionStateRequirement.Read)]
         public bool isExistItemNum(string strClinicClass, string strClinicCode, string strSpec,string strUnit)
         {
-            bool blnIsExit = false;
+            bool blnIsExist = false;
             ArrayList arl = new ArrayList();
             arl.Add("Price_VS_Clinic.ClinicClass='" + SqlValue(strClinicClass) + "'");
             arl.Add("Price_VS_Clinic.ClinicCode='" + SqlValue(strClinicCode) + "'");
@@ -640,9 +640,9 @@ namespace Web.Admin
             DataTable dt = Get_Price_VS_Clinic(arl);
             if (dt.Rows.Count > 0)
             {
-                blnIsExit = true;
+                blnIsExist = true;
             }          
-            return blnIsExit;
+            return blnIsExist;
             
         }
     }

@@ -372,7 +372,7 @@ namespace Web.Admin
             if (ddl_Unit.Enabled == true)
             {//如果为true表示是新增，否则为修改保存
              //判断是否已存在记录
-                if (exitOrNot())
+                if (existOrNot())
                 {
                     this.lb_mx.Text = "记录已存在，添加失败！";
                     return;
@@ -504,14 +504,14 @@ namespace Web.Admin
         /// 判断该行数据是否已存在
         /// </summary>
         /// <returns></returns>
-        private bool exitOrNot()
+        private bool existOrNot()
         {
             string[] sourceTable = { strTbName };
             ArrayList AL = new ArrayList();
             AL.Add("WardCode='" + SqlText(hidPaAreaID.Value.Trim()) + "'");
             AL.Add("DeptCode='" + SqlText(hidDeptID.Value.Trim()) + "'");
             AL.Add("HospitalID='" + strHospitalID + "'");
-            return BLL.BLL.ExitOrNot(sourceTable, AL);
+            return BLL.BLL.ExistOrNot(sourceTable, AL);
         }
         /// <summary>
         /// 获取序号最大值

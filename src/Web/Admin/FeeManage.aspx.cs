@@ -375,7 +375,7 @@ namespace Web.Admin
             }
             else if (txt_Flag.Text == "Add")
             {
-                if (!exitOrNot())  //数据库是否已存在费别
+                if (!existOrNot())  //数据库是否已存在费别
                 {
                     if (BLL.Admin.FeeManage.InsertTable(strTableName, ht))
                     {
@@ -508,13 +508,13 @@ namespace Web.Admin
         /// 判断数据库中是否已经存在该费别
         /// </summary>
         /// <returns></returns>
-        private bool exitOrNot()
+        private bool existOrNot()
         {
             string[] TableName = { strTableName };  //表名称
             ArrayList AL = new ArrayList();
             AL.Add("HospitalID='"+strHospitalID+"'");
             AL.Add("FeeType='" + txt_Fee.Text.Trim().Replace("'", "''") + "'");
-            return BLL.BLL.ExitOrNot(TableName, AL);
+            return BLL.BLL.ExistOrNot(TableName, AL);
         }
         
         /// <summary>

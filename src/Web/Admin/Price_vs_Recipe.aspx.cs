@@ -216,7 +216,7 @@ namespace Web.Admin
                 return;
             }
             ht.Add("HospitalID", strHospitalID);
-            if (exitOrNot() == true)
+            if (existOrNot() == true)
             {
                 labFlag.InnerText = "0";
                 lb_mx.Text = "记录已存在";
@@ -305,14 +305,14 @@ namespace Web.Admin
             return BLL.DBSelect.GetSqlByCondition(Tables, Columns, AL);
         }
 
-        private bool exitOrNot()
+        private bool existOrNot()
         {
             string[] Tables = new string[] { strTableName };
             ArrayList AL = new ArrayList();
             AL.Add("HospitalID='" + strHospitalID + "'");
             AL.Add("RecipeCode='" + ddl_Recipe.SelectedValue.Trim().Replace("'", "''") + "'");
             AL.Add("PriceCode='" + ddl_Price.SelectedValue.Trim().Replace("'", "''") + "'");
-            return BLL.BLL.ExitOrNot(Tables, AL);
+            return BLL.BLL.ExistOrNot(Tables, AL);
         }
     }
 }
