@@ -576,12 +576,12 @@ namespace Admin
                     CheckBox checkbox = (CheckBox)currentItem.FindControl("isDeleted");
  
                     // Non-numeric or empty IDs become 0, which normally matches no row.
-                    if (labelCandidateID.Text.Length > 0 && GeneralUtil.IsNumeric(labelCandidateID.Text.ToString()))
+                    if (labelCandidateID.Text.Length > 0 && GeneralUtil.IsNumeric(labelCandidateID.Text))
                         candidateID = Convert.ToInt32(labelCandidateID.Text);
                     else
                         candidateID = 0;
 
-                    if (labelJobID.Text.Length > 0 && GeneralUtil.IsNumeric(labelJobID.Text.ToString()))
+                    if (labelJobID.Text.Length > 0 && GeneralUtil.IsNumeric(labelJobID.Text))
                         jobPositionID = Convert.ToInt32(labelJobID.Text);
                     else
                         jobPositionID = 0;
@@ -599,7 +599,7 @@ namespace Admin
                                 // several job rows.
                                 if (!colDeleteCandidates.ContainsKey(candidateID))
                                 {
-                                    colDeleteCandidates.Add(candidateID, Convert.ToBoolean(checkbox.Checked));
+                                    colDeleteCandidates.Add(candidateID, checkbox.Checked);
                                 }
                             }
                         }

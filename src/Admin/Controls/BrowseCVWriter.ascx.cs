@@ -75,7 +75,7 @@ namespace Admin.Controls
 			{
 				
 				Page.ClientScript.RegisterStartupScript(GetType(), "openWindow", Utility.createOpenWindowJavascript("CandidateDetails"),false);
-				browseCandidateDataGrid.PageSize=(int)Convert.ToInt16(Brilabex.Admin.Framework.Environment.GetSetting("Admin.PageSize"));
+				browseCandidateDataGrid.PageSize=Convert.ToInt16(Brilabex.Admin.Framework.Environment.GetSetting("Admin.PageSize"));
 				
 				if(!IsPostBack)
 				{
@@ -514,7 +514,7 @@ namespace Admin.Controls
 					CheckBox deleteCb = (CheckBox)dataGridItem.FindControl("isDeleted");
 					
 					// An id that is missing or not numeric becomes 0 and is looked up as 0.
-					if (candidateIDControl.Text.Length > 0 && GeneralUtil.IsNumeric(candidateIDControl.Text.ToString()))
+					if (candidateIDControl.Text.Length > 0 && GeneralUtil.IsNumeric(candidateIDControl.Text))
 					{
 						candidateID = Convert.ToInt32 (candidateIDControl.Text);
 					}
@@ -523,7 +523,7 @@ namespace Admin.Controls
 						candidateID = 0;
 					}
 
-					if (JobIDControl.Text.Length > 0 && GeneralUtil.IsNumeric(JobIDControl.Text.ToString()))
+					if (JobIDControl.Text.Length > 0 && GeneralUtil.IsNumeric(JobIDControl.Text))
 					{
 						JobID = Convert.ToInt32 (JobIDControl.Text);
 					}
@@ -544,7 +544,7 @@ namespace Admin.Controls
 							{
 								if( ! colDeleteCandidates.ContainsKey(candidateID))
 								{
-									colDeleteCandidates.Add( candidateID, Convert.ToBoolean(deleteCb.Checked));
+									colDeleteCandidates.Add( candidateID, deleteCb.Checked);
 								}
 							}
 						}

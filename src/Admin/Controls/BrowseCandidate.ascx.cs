@@ -492,12 +492,12 @@ namespace Admin.Controls
                     Label objJobID = (Label)objItem.FindControl("JobID");
 					CheckBox cbisDelete = (CheckBox) objItem.FindControl("isDeleted");
 
-                    if (objCandidateID.Text.Length > 0 && GeneralUtil.IsNumeric(objCandidateID.Text.ToString()))
+                    if (objCandidateID.Text.Length > 0 && GeneralUtil.IsNumeric(objCandidateID.Text))
 						CandidateID = Convert.ToInt32(objCandidateID.Text);
 					else
 						CandidateID = 0;
 
-                    if (objJobID.Text.Length > 0 && GeneralUtil.IsNumeric(objJobID.Text.ToString()))
+                    if (objJobID.Text.Length > 0 && GeneralUtil.IsNumeric(objJobID.Text))
                         JobID = Convert.ToInt32(objJobID.Text);
                     else
                         JobID = 0;
@@ -518,7 +518,7 @@ namespace Admin.Controls
 								//If the key does not exists in the List, just insert the Row
 								if (colDeleteCandidates.ContainsKey(CandidateID) == false)
 								{
-									colDeleteCandidates.Add(CandidateID, Convert.ToBoolean(cbisDelete.Checked));
+									colDeleteCandidates.Add(CandidateID, cbisDelete.Checked);
 								}
 							}
 						}

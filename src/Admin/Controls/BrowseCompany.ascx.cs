@@ -42,7 +42,7 @@ namespace Admin.Controls
 			{
 				// Page size comes from the "Admin.PageSize" setting; Convert.ToInt16 throws for
 				// values above 32767 or non-numeric text, which lands in HandleError.
-				BrowseCompanyDataGrid.PageSize= (int)System.Convert.ToInt16(Brilabex.Admin.Framework.Environment.GetSetting("Admin.PageSize"));
+				BrowseCompanyDataGrid.PageSize= System.Convert.ToInt16(Brilabex.Admin.Framework.Environment.GetSetting("Admin.PageSize"));
 					
 				if(!IsPostBack)
 				{
@@ -247,7 +247,7 @@ namespace Admin.Controls
 			LinkButton Ibtn;
 
 			Ibtn=(LinkButton)source;
-			string argument = Ibtn.CommandArgument.ToString();
+			string argument = Ibtn.CommandArgument;
 			string[] strarr = argument.Split(';');
 			// Context.Items survive Server.Transfer but not a redirect; Add throws if the key
 			// already exists for this request.
@@ -261,7 +261,7 @@ namespace Admin.Controls
 			LinkButton Ibtn;
 
 			Ibtn=(LinkButton)source;
-			string argument = Ibtn.CommandArgument.ToString();
+			string argument = Ibtn.CommandArgument;
 			this.Context.Items.Add("companysid",argument);
 			Server.Transfer(Request.ApplicationPath+"/CompanyRegistration/UpdateRegistration.aspx");
 		}
@@ -290,7 +290,7 @@ namespace Admin.Controls
 
 					// A missing or non-numeric sid becomes 0, which normally matches no row and is
 					// skipped.
-					if (sidLabel.Text.Length > 0 && GeneralUtil.IsNumeric(sidLabel.Text.ToString()))
+					if (sidLabel.Text.Length > 0 && GeneralUtil.IsNumeric(sidLabel.Text))
 						CompanySid = System.Convert.ToInt32(sidLabel.Text);
 					else
 						CompanySid = 0;
@@ -309,7 +309,7 @@ namespace Admin.Controls
 								//Delete performance improvement: only record items changed their status
 								if (!colDeleteCompanies.ContainsKey(CompanySid))
 								{
-									colDeleteCompanies.Add(CompanySid, Convert.ToBoolean(IsDeleted.Checked));
+									colDeleteCompanies.Add(CompanySid, IsDeleted.Checked);
 								}
 							}
 						}

@@ -287,7 +287,7 @@ namespace Admin.Controls
                     Label lbl = (Label)di.FindControl("companySid");
                     CheckBox chkDeleted = (CheckBox)di.FindControl("isDeleted");
 
-                    if ((lbl.Text.Length > 0) && (GeneralUtil.IsNumeric(lbl.Text.ToString())))
+                    if ((lbl.Text.Length > 0) && (GeneralUtil.IsNumeric(lbl.Text)))
                         iCompanySid = Convert.ToInt32(lbl.Text);
                     else
                         iCompanySid = 0;
@@ -308,7 +308,7 @@ namespace Admin.Controls
                             {
                                 if (!colDeleteCompanies.ContainsKey(iCompanySid))
                                 {
-                                    colDeleteCompanies.Add(iCompanySid, Convert.ToBoolean(chkDeleted.Checked));
+                                    colDeleteCompanies.Add(iCompanySid, chkDeleted.Checked);
                                 }
                             }
                         }

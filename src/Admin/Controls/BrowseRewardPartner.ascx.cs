@@ -292,7 +292,7 @@ namespace Admin.Controls
                     Label lblSid=(Label)objItem.FindControl("companySid");
                     CheckBox chkDeleted=(CheckBox)objItem.FindControl("isDeleted");
                     // A blank or non-numeric sid is looked up as 0.
-                    if (lblSid.Text.Length > 0 && GeneralUtil.IsNumeric(lblSid.Text.ToString()))
+                    if (lblSid.Text.Length > 0 && GeneralUtil.IsNumeric(lblSid.Text))
                         companySid = Convert.ToInt32(lblSid.Text);
                     else
                         companySid = 0;
@@ -310,7 +310,7 @@ namespace Admin.Controls
                                 // recorded, and each sid is added at most once.
                                 if(!colDeleteCompanies.ContainsKey(companySid))
                                 {
-                                    colDeleteCompanies.Add(companySid,Convert.ToBoolean(chkDeleted.Checked));
+                                    colDeleteCompanies.Add(companySid,chkDeleted.Checked);
                                 }
                             }
                         }

@@ -146,7 +146,7 @@ namespace Admin.Controls
 			LinkButton Ibtn;
 
 			Ibtn=(LinkButton)source;
-			string argument = Ibtn.CommandArgument.ToString();
+			string argument = Ibtn.CommandArgument;
 			string[] strarr = argument.Split(';');
 			this.Context.Items.Add("usersid", strarr[0]);
 			// After Split, strarr[2] is never null; a short argument throws
@@ -168,7 +168,7 @@ namespace Admin.Controls
 			LinkButton Ibtn;
 
 			Ibtn=(LinkButton)source;
-			string argument = Ibtn.CommandArgument.ToString();
+			string argument = Ibtn.CommandArgument;
 			string[] strarr = argument.Split(';');
 			this.Context.Items.Add("usersid", strarr[0]);
 			if (strarr[2] == null || (strarr[2]).CompareTo("1") == 0)
@@ -204,7 +204,7 @@ namespace Admin.Controls
 					Label sidLabel = (Label)dataGridItem.FindControl("userSid");
 					CheckBox IsDeleted = (CheckBox)dataGridItem.FindControl("isDeleted");
 
-					if (sidLabel.Text.Length > 0 && GeneralUtil.IsNumeric(sidLabel.Text.ToString()))
+					if (sidLabel.Text.Length > 0 && GeneralUtil.IsNumeric(sidLabel.Text))
 						userSid = System.Convert.ToInt32(sidLabel.Text);
 					else
 						userSid = 0;
@@ -223,7 +223,7 @@ namespace Admin.Controls
 								//Delete performance improvement: only record items changed their status
 								if (!arrDeleteUsers.ContainsKey(userSid))
 								{
-									arrDeleteUsers.Add(userSid, Convert.ToBoolean(IsDeleted.Checked));
+									arrDeleteUsers.Add(userSid, IsDeleted.Checked);
 								}
 							}
 						}

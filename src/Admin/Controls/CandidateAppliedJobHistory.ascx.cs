@@ -231,7 +231,7 @@ namespace Admin.Controls
 
 				// Reads the position id from the second cell; a non-numeric cell throws and is
 				// passed to the error handler.
-				int positionID = Convert.ToInt32(e.Item.Cells[1].Text);
+				int positionID = Convert.ToInt32(e.Item.Cells[JOB_POSITION_ID].Text);
 
 				SetItemsToGrid(positionID, e.Item);
 			}

@@ -281,7 +281,7 @@ namespace Admin.Controls
 				Session.Remove("companyid");
 				// Server.Transfer keeps the same HttpContext, so these Context.Items values are
 				// readable by CreateCompanyUser.aspx.
-				this.Context.Items.Add("companyname",txtCompanyname.Text.ToString()); 
+				this.Context.Items.Add("companyname",txtCompanyname.Text); 
 				this.Context.Items.Add("companydescription",txtCompanyDescription.Text);
  
 				if (txtLogo.Value.Length > 0)
@@ -305,20 +305,20 @@ namespace Admin.Controls
 						return;
 					}			
 				}
-				this.Context.Items.Add("division",txtDivision.Text.ToString()); 
-				this.Context.Items.Add("address",txtAddress.Text.ToString()); 
-				this.Context.Items.Add("address1",txtAddress1.Text.ToString()); 
-				this.Context.Items.Add("address2",txtAddress2.Text.ToString()); 
-				this.Context.Items.Add("city",txtCity.Text.ToString()); 
+				this.Context.Items.Add("division",txtDivision.Text); 
+				this.Context.Items.Add("address",txtAddress.Text); 
+				this.Context.Items.Add("address1",txtAddress1.Text); 
+				this.Context.Items.Add("address2",txtAddress2.Text); 
+				this.Context.Items.Add("city",txtCity.Text); 
 				this.Context.Items.Add("country",cmbCountry.SelectedItem.Text);
 				this.Context.Items.Add("state",cmbStates.SelectedItem.Text); 
-				this.Context.Items.Add("zipcode",txtZip.Text.ToString()); 
+				this.Context.Items.Add("zipcode",txtZip.Text); 
 				string phone=txtPh1.Text;
 				if (txtPh2.Text.Length>0)
 				{
 					// The area code part is optional. Values 1, 416, 5550100 and 22 give
 					// "1-416-5550100(22)", while an empty area code gives "1-5550100(22)".
-					phone+= "-"    + txtPh2.Text.ToString();
+					phone+= "-"    + txtPh2.Text;
 				}
 				phone+= "-" + txtPh3.Text;
 				if (txtExt.Text.Length > 0 )
@@ -327,34 +327,34 @@ namespace Admin.Controls
 				}
 				this.Context.Items.Add("phone",phone);
 				
-				this.Context.Items.Add("fax",txtFax1.Text.ToString() + "-" + txtFax2.Text.ToString() + "-" + txtFax3.Text.ToString());
-				this.Context.Items.Add("mobilephone",txtMob.Text.ToString());
+				this.Context.Items.Add("fax",txtFax1.Text + "-" + txtFax2.Text + "-" + txtFax3.Text);
+				this.Context.Items.Add("mobilephone",txtMob.Text);
 
-				this.Context.Items.Add("regno",txtRegNo.Text.ToString());
-				this.Context.Items.Add("postingno",txtPostingNo.Text.ToString());
-				this.Context.Items.Add("website",txtWebsite.Text.ToString());
-				this.Context.Items.Add("contactname",txtContactName.Text.ToString());
-				this.Context.Items.Add("positiontitle",txtPositionTitle.Text.ToString());
-				this.Context.Items.Add("contactemail",txtEmail.Text.ToString());
+				this.Context.Items.Add("regno",txtRegNo.Text);
+				this.Context.Items.Add("postingno",txtPostingNo.Text);
+				this.Context.Items.Add("website",txtWebsite.Text);
+				this.Context.Items.Add("contactname",txtContactName.Text);
+				this.Context.Items.Add("positiontitle",txtPositionTitle.Text);
+				this.Context.Items.Add("contactemail",txtEmail.Text);
 
 				// The separate phone, fax and choice values are kept in the session so
 				// GetContextItems can refill the form on return.
-				Session["phone1"]=txtPh1.Text.ToString();
-				Session["phone2"]=txtPh2.Text.ToString();
-				Session["phone3"]=txtPh3.Text.ToString();
-				Session["ext"]=txtExt.Text.ToString();
-				Session["mobilephone"]=txtMob.Text.ToString();;
+				Session["phone1"]=txtPh1.Text;
+				Session["phone2"]=txtPh2.Text;
+				Session["phone3"]=txtPh3.Text;
+				Session["ext"]=txtExt.Text;
+				Session["mobilephone"]=txtMob.Text;
 
-				Session["regno"]=txtRegNo.Text.ToString();
-				Session["postingno"]=txtPostingNo.Text.ToString();
-				Session["website"]=txtWebsite.Text.ToString();
-				Session["contactname"]=txtContactName.Text.ToString();
-				Session["positiontitle"]=txtPositionTitle.Text.ToString();
-				Session["contactemail"]=txtEmail.Text.ToString();
+				Session["regno"]=txtRegNo.Text;
+				Session["postingno"]=txtPostingNo.Text;
+				Session["website"]=txtWebsite.Text;
+				Session["contactname"]=txtContactName.Text;
+				Session["positiontitle"]=txtPositionTitle.Text;
+				Session["contactemail"]=txtEmail.Text;
 
-				Session["fax1"]=txtFax1.Text.ToString();
-				Session["fax2"]=txtFax2.Text.ToString();
-				Session["fax3"]=txtFax3.Text.ToString();
+				Session["fax1"]=txtFax1.Text;
+				Session["fax2"]=txtFax2.Text;
+				Session["fax3"]=txtFax3.Text;
 				Session["countrySid"]=cmbCountry.SelectedRecordID;
 				Session["provinceSid"]=cmbStates.SelectedRecordID;
 				Session["size"]=rdoListComSize.SelectedItem.Value.ToString();
@@ -609,7 +609,7 @@ namespace Admin.Controls
 						company.PositionTitle=txtPositionTitle.Text;
 						company.ContactEmail=txtEmail.Text;
 						company.ContactName=txtContactName.Text;
-						company.BlindAdName=Convert.ToString(txtBlindAdName.Text);
+						company.BlindAdName=txtBlindAdName.Text;
 						company.IsApplyBold=chkBold.Checked;
 						company.IsApplyColor=chkColor.Checked;
 						company.IsApplyAvator=chkAvator.Checked;

@@ -116,11 +116,11 @@ namespace Admin.Controls
             lblBusinessFunc.Text = getResults(lblBusinessFunc.Text, businessFunction);
 
             // An id of 0 means the lookup returned no matrix, so it is not added to the list.
-            if (commonMatrixID.ToString() != "0")
+            if (commonMatrixID != 0)
             {
                 lblCommonMatrixID.Text = getResults(lblCommonMatrixID.Text, commonMatrixID.ToString());
             }
-            if (specialMatrixID.ToString() != "0")
+            if (specialMatrixID != 0)
             {
                 lblSpecialMatrixID.Text = getResults(lblSpecialMatrixID.Text, specialMatrixID.ToString());
             }

@@ -30,7 +30,7 @@ namespace Admin.Controls
 
         private void Page_Load(object sender, System.EventArgs e)
         {
-            DataGrid1.PageSize = (int) System.Convert.ToInt16(Brilabex.Admin.Framework.Environment.GetSetting("Admin.PageSize"));
+            DataGrid1.PageSize = System.Convert.ToInt16(Brilabex.Admin.Framework.Environment.GetSetting("Admin.PageSize"));
             if (!IsPostBack)
             {
                 if (masterJob != null)

@@ -248,7 +248,7 @@ namespace Admin.JobMatrix
                 jalrofen.IsDisplayed = chkDisplay.Checked;
                 jalrofen.ShowInSpecial = chkShowSpecial.Checked;
                 //for winning attributes
-                jalrofen.SubCategorySid = int.Parse(this.dpdSubCategory.SelectedValue.ToString());
+                jalrofen.SubCategorySid = int.Parse(this.dpdSubCategory.SelectedValue);
                 jalrofen.UpdatedBy = objCom.GetAdminUser().Sid;
                 // The culture is fixed at "en-US".
                 AdminDAL.JobMatrixDAL.JALROFENMaster_Update_withSpecial(jalrofen, BusinessFuncID, IndustryID, "en-US");

@@ -40,7 +40,7 @@ namespace Admin.JobMatrix
 		protected void buttonSearch_Click(object sender, System.EventArgs e)
 		{
 			MassMailtrackingControl.Visible=true;
-           MassMailtrackingControl.DisplayMass(ddnHeardFromList.SelectedValue.ToString(),ddnHeardFromList.SelectedItem.Text.ToString());
+           MassMailtrackingControl.DisplayMass(ddnHeardFromList.SelectedValue,ddnHeardFromList.SelectedItem.Text);
 		}
 	
 	}

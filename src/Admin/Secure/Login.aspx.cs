@@ -58,7 +58,7 @@ namespace Admin.Secure
         {
             if (Page.IsValid)
             {
-                CompanyUsers user = CompanyDBUtil.RetrieveCompanySid(txtEmail.Text.ToString(), txtPassword.Text.ToString());
+                CompanyUsers user = CompanyDBUtil.RetrieveCompanySid(txtEmail.Text, txtPassword.Text);
                 
                 if (null != user)
                 {

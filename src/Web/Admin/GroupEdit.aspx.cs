@@ -39,7 +39,7 @@ namespace Web.Admin
                 drpSubSys.DataValueField = "SubSysID";
                 this.DataBind();
                 drpSubSys.SelectedValue = subSysID;
-                string ssID = drpSubSys.SelectedValue.ToString().Trim();
+                string ssID = drpSubSys.SelectedValue.Trim();
                 if (ssID != null && !ssID.Equals(""))
                 {
                     GetSubSysRight(ssID);
@@ -49,7 +49,7 @@ namespace Web.Admin
                 if (strActID.Value == "mod")
                 {
 
-                    string rolename = RoleName.Text.ToString().Trim();
+                    string rolename = RoleName.Text.Trim();
                     if (ssID != null && !ssID.Equals("") &&rolename!="")
                     {
                         GetRights(rolename,  ssID);
@@ -200,7 +200,7 @@ namespace Web.Admin
 
         protected void drpSubSys_SelectedIndexChanged(object sender, EventArgs e)
         {
-            string ssID = drpSubSys.SelectedValue.ToString().Trim();
+            string ssID = drpSubSys.SelectedValue.Trim();
             GetSubSysRight(ssID);
         }
 

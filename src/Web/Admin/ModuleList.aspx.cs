@@ -124,7 +124,7 @@ namespace Web.Admin
         {
 
             #region 修改
-            string ModuleID = System.Convert.ToString(e.CommandArgument.ToString());
+            string ModuleID = e.CommandArgument.ToString();
             string script = "<script>document.getElementById('myiframe').src='ModuleEdit.aspx?strAct=mod&ModuleId=" + ModuleID + "'</script>";
             this.Page.RegisterStartupScript("跳转", script);
             TM_ModalPopupExtender.Show();
@@ -134,7 +134,7 @@ namespace Web.Admin
         protected void ImageButton2_Command(object sender, CommandEventArgs e)
         {
             #region 删除
-            string ModuleID = System.Convert.ToString(e.CommandArgument.ToString());
+            string ModuleID = e.CommandArgument.ToString();
             string table = "G_S_Module";
             string[] columns = new string[1];
             columns[0] = "ModuleId='" + ModuleID.Replace("'", "''") + "'";

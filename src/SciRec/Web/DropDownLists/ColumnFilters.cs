@@ -115,7 +115,7 @@ namespace SciRec.Web.DropDownLists
 			string filter = "";
 			try
 			{
-				if (webFilterColumns.SelectedValue.ToString() != "0" && webOperatorList.SelectedValue.ToString() != "0" && webExprValue.Text.Length > 0 )
+				if (webFilterColumns.SelectedValue != "0" && webOperatorList.SelectedValue != "0" && webExprValue.Text.Length > 0 )
 				{
 					// Numbers go unquoted and text is quoted, for example Sid > 5 or name = 'Ann'.
 					if (webOperatorList.SelectedItem.Value.IndexOf("Like") <0 )
