@@ -131,12 +131,10 @@ namespace Admin.Controls
         /// </summary>
         public string getResults(string cmp1, string cmp2)
         {
-            string result = "";
-            string temp = cmp1;
             string[] mycmp1;
             int mylen;
             int i;
-            mycmp1 = temp.Split(',');
+            mycmp1 = cmp1.Split(',');
             mylen = mycmp1.Length;
             for (i = 0; i < mylen; i++)
             {

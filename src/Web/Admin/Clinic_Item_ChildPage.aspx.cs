@@ -120,8 +120,7 @@ namespace Web.Admin
             Hashtable添加.Add("HospitalID", strHospitalID);
             Hashtable添加["Specification"] = Specification;
            Hashtable添加["Unit"] = Unit;
-           Hashtable Hashtable总收费项目添加 = new Hashtable();
-           Hashtable总收费项目添加 = (Hashtable)Hashtable添加.Clone();
+           Hashtable Hashtable总收费项目添加 = (Hashtable)Hashtable添加.Clone();
            Hashtable添加.Add("ClinicNo", "");
            Hashtable添加.Add("ClinicName", "");
            Hashtable添加.Add("PhoneticCode", "");
