@@ -111,7 +111,7 @@ namespace Admin.Controls
         {
             if (e.Row.RowType == DataControlRowType.Header)
             {
-                DynamicTHeaderHepler headerHelper = new DynamicTHeaderHepler();
+                DynamicTHeaderHelper headerHelper = new DynamicTHeaderHelper();
                 // Columns are separated by '#', and text after '@' lists the sub-headers under
                 // that column; the number of leaf columns must match the result set.
                 string headerConfig = "Date#Email 1 Clicked@Chinese,English#Email 1 Register@Chinese,English#Email 2 Clicked@Chinese,English#Email 3 Clicked@Chinese,English#Email 3 Register@Chinese,English#Email 1 Total#Email 2 Total#Email 3 Total";

@@ -6,9 +6,9 @@ namespace Admin.Controls
 	/// <summary>
 	/// Turns a grid's header row into a two-row header.
 	/// </summary>
-	public class DynamicTHeaderHepler
+	public class DynamicTHeaderHelper
 	{
-		public DynamicTHeaderHepler()
+		public DynamicTHeaderHelper()
 		{
 		}
 
