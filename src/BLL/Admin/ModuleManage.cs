@@ -1,5 +1,6 @@
 using System.Collections;
 using System.Data;
+using System.Data.SqlClient;
 using DAL;
 
 namespace BLL.Admin
@@ -11,13 +12,24 @@ namespace BLL.Admin
     {
         public static DataSet GetModuleByID(ArrayList where)
         {
-            return GetModuleList(where);
-        }
-
-        public static DataSet GetModuleList(ArrayList where)
-        {
             DataSet ds = new DataSet();
             ds.Tables.Add(CBase.myDataTable(DBSelect.GetSqlByCondition(new string[] { "G_S_Module" }, new string[] { "*" }, where)));
+            return ds;
+        }
+
+        /// <summary>where 为页面地址的各部分（列名=值）：列名加引号，值作参数</summary>
+        public static DataSet GetModuleList(ArrayList where)
+        {
+            ArrayList conditions = new ArrayList();
+            SqlParameter[] parameters = new SqlParameter[where.Count];
+            for (int i = 0; i < where.Count; i++)
+            {
+                string[] pair = where[i].ToString().Split(new char[] { '=' }, 2);
+                conditions.Add("\"" + pair[0].Replace("\"", "\"\"") + "\"=@p" + i);
+                parameters[i] = new SqlParameter("@p" + i, pair[1]);
+            }
+            DataSet ds = new DataSet();
+            ds.Tables.Add(CBase.myDataTable(DBSelect.GetSqlByCondition(new string[] { "G_S_Module" }, new string[] { "*" }, conditions), parameters));
             return ds;
         }
 

@@ -199,6 +199,7 @@ namespace Web.Admin
                 this.Label1.Text = "<script>javascript:alert('请选择项！')</script>";
                 return;
             }
+            string result = "删除成功！";
             //循环时间处理
             foreach (DataKey dk in ids)
             {
@@ -212,9 +213,9 @@ namespace Web.Admin
                     BLL.Admin.ModuleManage.DelModule(table, columns);
 
                 }
-                catch { }
+                catch { result = "删除失败！"; }
             }
-            this.Label1.Text = "<script>javascript:alert('删除成功！')</script>";
+            this.Label1.Text = "<script>javascript:alert('" + result + "')</script>";
             this.Bind(this.ViewState["Module_Al"] as ArrayList);
         }
     }
