@@ -141,9 +141,13 @@ namespace Site.Tests
                 "SELECT password FROM CompanyUsers WHERE emailAddress = 'rita@reg.example' AND companySid = @s AND pswEncr IS NOT NULL AND pswValidTo > NOW()", ("@s", sid)));
             Assert.Equal("Plan Admin 5", site.Sql("Admin", "SELECT CONCAT_WS(' ', userName, planPurchase) FROM PostingStatus WHERE companySid = @s", ("@s", sid)));
 
-            await Click(b, "btnNext", ("txtPassword", "secret"), ("txtConfirmpass", "secret"));
+            await Click(b, "btnNext", ("txtEmail", "rob@reg.example"), ("txtPassword", "secret"), ("txtConfirmpass", "secret"));
             Assert.Contains("<h3>Confirm registration</h3>", b.Html);
-            Assert.Contains(">rita@reg.example<", b.Html);
+            Assert.Contains(">rob@reg.example<", b.Html);
+            Assert.DoesNotContain("secret", b.Html);
+            await Click(b, "btnCreateacc");
+            Assert.Equal("2bb80d537b1da3e38bd30361aa855686bde0eacd7162fef6a25fe97bf527a25b", site.Sql("Admin",
+                "SELECT password FROM CompanyUsers WHERE emailAddress = 'rob@reg.example' AND companySid = @s", ("@s", sid)));
         }
 
         [Fact]

@@ -90,7 +90,9 @@ namespace Admin.Controls
 					lblMname.Text = this.Context.Items["mname"].ToString();
 					lblLname.Text = this.Context.Items["lname"].ToString();
 					lblEmail.Text = this.Context.Items["email"].ToString();
-					lblPassword.Text = this.Context.Items["password"].ToString();
+					// The password is shown masked and kept, hashed, in the session for the insert.
+					lblPassword.Text = new string('*', this.Context.Items["password"].ToString().Length);
+					Session["password"] = BrilaBex.DBUtils.CompanyDBUtil.GetEncryptPassword(this.Context.Items["password"].ToString());
 
 				}
 				catch(Exception ex) 
@@ -187,7 +189,7 @@ namespace Admin.Controls
 				objaddparam.Param_firstName = new System.Data.SqlTypes.SqlString(lblFname.Text);
 				objaddparam.Param_middleName = new System.Data.SqlTypes.SqlString(lblMname.Text);
 				objaddparam.Param_lastName  = new System.Data.SqlTypes.SqlString(lblLname.Text);
-				objaddparam.Param_password = new System.Data.SqlTypes.SqlString(BrilaBex.DBUtils.CompanyDBUtil.GetEncryptPassword(lblPassword.Text));
+				objaddparam.Param_password = new System.Data.SqlTypes.SqlString(Session["password"].ToString());
 		
 				objadd.Execute(ref objaddparam);
 				fnPanelToggle();

@@ -284,7 +284,7 @@ namespace Admin.Controls
 					status.PlanPurchase=int.Parse(Session["postingno"].ToString());
 					CompanyDBUtil.insertPostingStatus(status,(1));
 					
-					lblMessage.Text =  string.Format("Company , {0}, successfully created.<br>",lblCompanyname.Text);
+					lblMessage.Text =  string.Format("Company , {0}, successfully created.<br>",HttpUtility.HtmlEncode(lblCompanyname.Text));
 				}
 
 				// create users
