@@ -333,9 +333,10 @@ namespace Web.Admin
 
                 sqlStr = sqlStr + ";" + BLL.BLL.getUpdateSQL("Clinic_Item_Name", has, str_arr1);
 
-                // The class and code form part of the key. When either changes, the new key is
-                // checked for duplicates, and every name row still on the old key is moved to it.
-                if (ddl_Type.SelectedValue != lab_OldValue.Text || txt_Code.Text.Trim() != lab_Code.Text)
+                // The class, code, spec and unit form the key. When any of them changes, the new
+                // key is checked for duplicates, and every name row still on the old key is moved to it.
+                if (ddl_Type.SelectedValue != lab_OldValue.Text || txt_Code.Text.Trim() != lab_Code.Text
+                    || txt_Specification.Text.Trim() != txt_Specification_Hid.Text.Trim() || txt_Unit.Text.Trim() != txt_Unit_Hid.Text.Trim())
                 {
                     ArrayList a_al = new ArrayList();
                     a_al.Add("ClinicClass='" + SqlValue(ddl_Type.SelectedValue.Trim()) + "'");

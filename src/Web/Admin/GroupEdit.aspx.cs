@@ -128,7 +128,7 @@ namespace Web.Admin
         {
             //获取角色名称
             string roleName = BLL.BLL.SqlEncode(RoleID.Value);
-            if (BLL.Admin.GroupManage.DelGroupRights("G_B_Role", new string[] { "RoleName='" + roleName + "'" }))
+            if (BLL.Admin.GroupManage.DelGroupRights("G_B_Role", new string[] { "RoleName='" + roleName + "'", "SubsysID='" + BLL.BLL.SqlEncode(hid_SubSysID.Value) + "'" }))
             {
                 labMessage.Text = "删除角色成功！";
                 Response.Write("<script language=javascript>");
