@@ -121,10 +121,9 @@ namespace Admin.Controls
                             string fileName = xmlFileName.Substring(xmlFileName.LastIndexOf("\\") + 1);
                             string fileNameTemp = fileName.Substring(0, fileName.LastIndexOf("."));
                             string newName = ConfigurationManager.AppSettings["ExportDir"] + "\\" + fileNameTemp + "(Imported).xml";
-                            // File.Copy without overwrite throws if the "(Imported)" copy already
-                            // exists. Importing the same original twice therefore stops here,
-                            // before anything reaches the database.
-                            File.Copy(xmlFileName, newName);
+                            // An "(Imported)" copy left by an earlier import of the same name is
+                            // overwritten.
+                            File.Copy(xmlFileName, newName, true);
                         }
 
                     }

@@ -166,7 +166,7 @@ namespace Admin.JobMatrix
             buttonAddNewMatrixDataSet.Visible = false;
             
             //-- Check if combination has appropriate data 
-            int sid = GetJobMatrixSid();
+            sid = GetJobMatrixSid();
 
             if (sid == -1)
             {
@@ -318,6 +318,7 @@ namespace Admin.JobMatrix
             if (Page.IsValid)
             {
                 SetDescription();
+                sid = GetJobMatrixSid();
                 CreateJobMatrix();
                 PopulateMatrixDataSet();
                 buttonAddNewMatrixDataSet.Visible = false;
