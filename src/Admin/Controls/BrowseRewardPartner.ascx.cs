@@ -223,6 +223,7 @@ namespace Admin.Controls
 		{
 			// Set the new CurrentPageIndex. 
 			this.BrowseRewardPartnerDataGrid.CurrentPageIndex = e.NewPageIndex; 
+			BuildFilterString();
 			// Change from database
 			BindGridFromSession();
 		}

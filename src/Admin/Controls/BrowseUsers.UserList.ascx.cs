@@ -85,9 +85,8 @@ namespace Admin.Controls
 		{
 			if (FilterColumnsList.SelectedItem.Value!="0" && FilterOperaterList.SelectedItem.Value!="0" && FilterStrTextBox.Text.Trim()!=string.Empty)
 			{
-				// The operator list elsewhere supplies " Like ", and this exact comparison is
-				// case-sensitive, so only the value " like " gets the trailing wildcard.
-				if (FilterOperaterList.SelectedItem.Value == " like ")
+				// The operator list elsewhere supplies " Like ", so the comparison ignores case.
+				if (FilterOperaterList.SelectedItem.Value.ToLower() == " like ")
 				{
 					// Prefix match: "smi" gives [lastname] like 'smi%'.
 					filterExpression = new StringBuilder().Append(FilterColumnsList.SelectedItem.Value).Append(FilterOperaterList.SelectedItem.Value).Append("'").Append(FilterStrTextBox.Text.Replace("'", "''")).Append("%'").ToString();
@@ -133,6 +132,7 @@ namespace Admin.Controls
 		private void DataGrid1_PageIndexChanged(object source, System.Web.UI.WebControls.DataGridPageChangedEventArgs e)
 		{
 			UserListDataGrid.CurrentPageIndex = e.NewPageIndex;
+			BuildFilterString();
 			BindGridFromSession();
 		}
 
