@@ -97,6 +97,18 @@ namespace Site.Tests
             await b.Get("/Admin/Clinic_Item.aspx");
             await b.PostBack("btn_Save", "", ("ddl_Type", "01"), ("txt_Code", "C001"), ("txt_Name", "又一个"), ("txt_Unit", "次"));
             Assert.Contains("记录已存在", b.Html);
+
+            // the unit is part of the key too: a new unit is checked, and every name row moves to it
+            site.Sql("His", "insert into Clinic_Item values ('01','C002','尿常规','','次','01'),('01','C002','尿检','','盒','01'); " +
+                "insert into Clinic_Item_Name values ('01','C002','','盒','01','1','尿检','NJ',''),('01','C002','','盒','01','2','小便','XB','')");
+            await b.PostBack("btn_refresh", "", ("txt_Name_S", "尿检"));
+            await b.PostBack("sgv1", "DoubleClick$0");
+            await b.PostBack("btn_Save", "", ("txt_Unit", "次"));
+            Assert.Contains("记录已存在", b.Html);
+            await b.PostBack("sgv1", "DoubleClick$0");
+            await b.PostBack("btn_Save", "", ("txt_Unit", "瓶"));
+            Assert.Contains("修改成功", b.Html);
+            Assert.Equal("瓶,瓶", site.Sql("His", "select group_concat(Unit order by ClinicNo) from Clinic_Item_Name where ClinicCode='C002'"));
         }
 
         [Fact]
@@ -164,9 +176,10 @@ namespace Site.Tests
             await b.Click("btnSave", ("chkRights$0", "数据删除"));
             Assert.Contains("修改角色成功", b.Html);
             Assert.Equal("数据删除,数据维护", site.Sql("His", "select RoleRight from G_B_Role where RoleName='O''Neil组'"));
+            site.Sql("His", "insert into G_B_Role values ('OTHER', 'O''Neil组', '')");
             await b.Click("btnDel");
             Assert.Contains("删除角色成功", b.Html);
-            Assert.Equal(0L, site.Sql("His", "select count(*) from G_B_Role where RoleName like 'O%Neil组'"));
+            Assert.Equal("OTHER", site.Sql("His", "select group_concat(SubsysID) from G_B_Role where RoleName like 'O%Neil组'"));
         }
 
         [Fact]
@@ -181,6 +194,9 @@ namespace Site.Tests
             await b.Click("btnExcel");
             Assert.Contains("<td>模块ID</td><td>模块名称</td>", b.Html);
             Assert.Contains("<td>M02</td><td>病区对照</td>", b.Html);
+            await b.Get("/Admin/ModuleList.aspx?ModuleId=M02");
+            Assert.Contains(">M02<", b.Html);
+            Assert.DoesNotContain(">M01<", b.Html);
             await b.Get("/Admin/ModuleList.aspx");
             await b.PostBack("btnDel", "", ("sgvGrid$ctl04$chk", "on"), ("sgvGrid$ctl05$chk", "on"));
             Assert.Equal("M01,M02", site.Sql("His", "select group_concat(ModuleId order by ModuleId) from G_S_Module"));

@@ -93,6 +93,13 @@ namespace Site.Tests
             Assert.Contains("<td>4,1,2,4</td>", b.Html);
             Assert.DoesNotContain("<td>4,1,0,0</td>", b.Html);
             Assert.DoesNotContain("UpdateJobMatrixDataSet.aspx", b.Html);
+
+            // the special set without its common one: Add keeps that one set
+            Drop("managementFunctionSid = 4 AND businessFunctionSid = 0");
+            await b.Get("JALROFENMatrixMgmt.aspx");
+            await b.Click("buttonSearch", (M, "4"), (L, "1"), (B, "2"), (I, "4"));
+            await b.Click("buttonAddNewMatrixDataSet");
+            Assert.Equal(1, Count("MatrixDataSet WHERE classification = '4,1,2,4'"));
             Drop("managementFunctionSid = 4");
         }
 
@@ -375,6 +382,10 @@ namespace Site.Tests
             Assert.Equal(1, Linked("g.Achievement = 'Paint the decks' AND j.matrixDataSetSid IN (SELECT sid FROM MatrixDataSet WHERE description = 'Special' AND classification IS NULL)"));
             Assert.True(File.Exists(Path.Combine(site.DataDir, "export", "fleet(Imported).xml")));
             Assert.False(File.Exists(Path.Combine(site.DataDir, "export", "fleet.xml")));
+            await Upload("fleet.xml");
+            await b.Get("ImportFormXml.aspx");
+            await b.Click("ImportFromXml1$btnImport", (InRow(b, ">fleet.xml<", "chkSelect"), "on"));
+            Assert.Contains("The total counts:2 ,", b.Html);
             Assert.Contains(">hull.xml<", await Upload("hull.xml"));
             Drop("managementFunctionSid = 3 AND levelOfPositionSid = 2");
         }

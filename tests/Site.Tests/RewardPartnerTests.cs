@@ -61,6 +61,13 @@ namespace Site.Tests
             await b.Click("btnDelete", (InRow(b.Html, "Tick Partner", "name=\"([^\"]*isDeleted)\""), ""));
             Assert.Equal(0, Convert.ToInt32(Sql("SELECT isDeleted FROM RewardPartner WHERE sid = @sid", sid)));
             Assert.Contains(">Tick Partner</a>", b.Html);
+
+            // the next page keeps the filter (20 rows a page)
+            for (int i = 1; i <= 21; i++) AddPartner($"Pg {i:00}");
+            await b.Get(b.Url.AbsoluteUri);
+            await b.Click(M + "FilterButton", (M + "FilterColumnsList", "[providerName]"), (M + "FilterOperaterList", " Like "), (M + "FilterStrTextBox", "Pg %"));
+            await b.PostBack(Regex.Match(b.Html, @"__doPostBack\((?:'|&#39;)([^'&]*)(?:'|&#39;),(?:'|&#39;)(?:'|&#39;)\)"">2<").Groups[1].Value);
+            Assert.Equal("Pg 21", string.Join(",", Regex.Matches(b.Html, "RSid=\\d+\">([^<]*)<").Select(m => m.Groups[1].Value)));
         }
 
         [Fact]
