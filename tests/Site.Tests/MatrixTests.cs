@@ -387,6 +387,22 @@ namespace Site.Tests
             await b.Click("ImportFromXml1$btnImport", (InRow(b, ">fleet.xml<", "chkSelect"), "on"));
             Assert.Contains("The total counts:2 ,", b.Html);
             Assert.Contains(">hull.xml<", await Upload("hull.xml"));
+            // Ticks saved on leaving a page stay on their files when a delete, an import or its archive copy changes the list.
+            for (int i = 0; i < 21; i++) File.WriteAllText(Path.Combine(site.DataDir, "export", $"tick{i:00}.xml"), xml);
+            await b.Get("ImportFormXml.aspx");
+            Task<string> Pager(string arrow, params (string, string)[] ticks) =>
+                b.PostBack(Regex.Match(b.Html, "__doPostBack\\((?:'|&#39;)([^'&]*)[^>]*>" + arrow + "<").Groups[1].Value, "", ticks);
+            await Pager("&gt;");
+            await Pager("&lt;", (InRow(b, ">tick19.xml<", "chkSelect"), "on"));
+            await b.PostBack(Regex.Match(b.Html, "ImportFromXml1\\$grdImportFromXml\\$ctl\\d+\\$DeleteButton").Value);
+            await b.Click("ImportFromXml1$btnImport");
+            Assert.Contains("Please select at least one item！", b.Html);
+            await Pager("&lt;");
+            await Pager("&gt;", (InRow(b, ">tick00.xml<", "chkSelect"), "on"));
+            await b.Click("ImportFromXml1$btnImport");
+            Assert.Contains("The total counts:2 ,", b.Html);
+            await b.Click("ImportFromXml1$btnImport");
+            Assert.Contains("Please select at least one item！", b.Html);
             Drop("managementFunctionSid = 3 AND levelOfPositionSid = 2");
         }
     }

@@ -109,23 +109,6 @@ namespace Admin.Controls
                         // The full path goes into the import list whether or not the file is
                         // already an archived copy.
                         selectedFilePath.Add(grdImportFromXml.DataKeys[i].ToString());
-
-                        string xmlFileName = grdImportFromXml.DataKeys[i].ToString();
-                        // Files whose path already has "(Imported)" are archive copies and are not
-                        // copied again. Re-importing one therefore leaves the folder unchanged.
-                        if (!xmlFileName.Contains("(Imported)"))
-                        {
-                            // Builds the archive name beside the original, e.g. "C:\exp\jobs.xml"
-                            // becomes ExportDir + "\jobs(Imported).xml". A name without a dot
-                            // makes LastIndexOf return -1, and the Substring call then throws.
-                            string fileName = xmlFileName.Substring(xmlFileName.LastIndexOf("\\") + 1);
-                            string fileNameTemp = fileName.Substring(0, fileName.LastIndexOf("."));
-                            string newName = ConfigurationManager.AppSettings["ExportDir"] + "\\" + fileNameTemp + "(Imported).xml";
-                            // An "(Imported)" copy left by an earlier import of the same name is
-                            // overwritten.
-                            File.Copy(xmlFileName, newName, true);
-                        }
-
                     }
                 }
             }
@@ -141,6 +124,7 @@ namespace Admin.Controls
                 // as duplicates.
                 int totalcount = 0;
                 int addcount = 0;
+                this.ViewState["page"] = null;
 
                 foreach (string xmlFileNameTemp in selectedFilePath)
                 {
@@ -759,9 +743,27 @@ namespace Admin.Controls
                     dtResponsibilitiesMapEnglishWords.Clear();
                     dtWinningAttributesMapEnglishWords.Clear();
                     dtEnglishWordStems.Clear();
+                    // The copy is made here, not while the pages are read, as a new file would
+                    // shift the rows of the pages still to be read.
+                    string xmlFileName = xmlFileNameTemp;
+                    // Files whose path already has "(Imported)" are archive copies and are not
+                    // copied again. Re-importing one therefore leaves the folder unchanged.
+                    if (!xmlFileName.Contains("(Imported)"))
+                    {
+                        // Builds the archive name beside the original, e.g. "C:\exp\jobs.xml"
+                        // becomes ExportDir + "\jobs(Imported).xml". A name without a dot
+                        // makes LastIndexOf return -1, and the Substring call then throws.
+                        string fileName = xmlFileName.Substring(xmlFileName.LastIndexOf("\\") + 1);
+                        string fileNameTemp = fileName.Substring(0, fileName.LastIndexOf("."));
+                        string newName = ConfigurationManager.AppSettings["ExportDir"] + "\\" + fileNameTemp + "(Imported).xml";
+                        // An "(Imported)" copy left by an earlier import of the same name is
+                        // overwritten.
+                        File.Copy(xmlFileName, newName, true);
+                    }
+
                     // The original is deleted only when it is not itself an "(Imported)" copy. Its
-                    // archive copy was made during selection, so the data stays on disk under the
-                    // new name.
+                    // archive copy was made just above, so the data stays on disk under the new
+                    // name.
                     if (!xmlFileNameTemp.Contains("(Imported)"))
                     {
                         File.Delete(xmlFileNameTemp);
@@ -817,8 +819,8 @@ namespace Admin.Controls
                     {
                         CheckBox chkSelectAll = (CheckBox)e.Item.FindControl("chkSelect");
                         // The saved string starts with a space, so item k reads character k+1.
-                        // Example: " 010" ticks only item 1. Upload drops the saved ticks, as a
-                        // page with more rows than when it was saved would read past the string.
+                        // Example: " 010" ticks only item 1. Upload, import and delete drop the saved
+                        // ticks, as the rows have moved since they were saved.
                         chkSelectAll.Checked = hpage[grdImportFromXml.CurrentPageIndex].ToString()[e.Item.ItemIndex + 1].ToString() == "1" ? true : false;//body的chk
 
                     }
@@ -957,6 +959,7 @@ namespace Admin.Controls
                             // The grid goes back to page 0 because the list has shrunk and the old
                             // page may no longer exist.
                             grdImportFromXml.CurrentPageIndex = 0;
+                            this.ViewState["page"] = null;
                             fileBind();
                             this.Page.RegisterStartupScript("sb5", "<script>alert('删除成功！')</script>");
                         }

@@ -208,14 +208,14 @@ namespace Admin.Excel
 					levelOfPosition.Text = "Managerial"; // "Mgmt."
 				}
 				string description="";
-				bool isDisplay = false;
-				int subCategorySid = 0;
 				int k=0;
 				foreach (DataRow dr in ds.Tables[0].Rows)
 				{
 					if (k > 0 && dr[0].ToString().Length > 0) 
 					{
 						description = dr[0].ToString();
+						bool isDisplay = false;
+						int subCategorySid = 0;
 						
 						if (!(dr[1] == System.DBNull.Value))
 						{
