@@ -743,29 +743,18 @@ namespace Admin.Controls
                     dtResponsibilitiesMapEnglishWords.Clear();
                     dtWinningAttributesMapEnglishWords.Clear();
                     dtEnglishWordStems.Clear();
-                    // The copy is made here, not while the pages are read, as a new file would
-                    // shift the rows of the pages still to be read.
-                    string xmlFileName = xmlFileNameTemp;
-                    // Files whose path already has "(Imported)" are archive copies and are not
-                    // copied again. Re-importing one therefore leaves the folder unchanged.
-                    if (!xmlFileName.Contains("(Imported)"))
-                    {
-                        // Builds the archive name beside the original, e.g. "C:\exp\jobs.xml"
-                        // becomes ExportDir + "\jobs(Imported).xml". A name without a dot
-                        // makes LastIndexOf return -1, and the Substring call then throws.
-                        string fileName = xmlFileName.Substring(xmlFileName.LastIndexOf("\\") + 1);
-                        string fileNameTemp = fileName.Substring(0, fileName.LastIndexOf("."));
-                        string newName = ConfigurationManager.AppSettings["ExportDir"] + "\\" + fileNameTemp + "(Imported).xml";
-                        // An "(Imported)" copy left by an earlier import of the same name is
-                        // overwritten.
-                        File.Copy(xmlFileName, newName, true);
-                    }
-
-                    // The original is deleted only when it is not itself an "(Imported)" copy. Its
-                    // archive copy was made just above, so the data stays on disk under the new
-                    // name.
+                    // Unless the file is itself an "(Imported)" copy, it is archived beside the
+                    // others, e.g. "C:\exp\jobs.xml" becomes ExportDir + "\jobs(Imported).xml",
+                    // overwriting an earlier copy of that name, and the original is deleted. A name
+                    // without a dot makes LastIndexOf return -1, and the Substring call then throws.
+                    // The copy is made here, not while the pages are read, as a new file would shift
+                    // the rows of the pages still to be read.
                     if (!xmlFileNameTemp.Contains("(Imported)"))
                     {
+                        string fileName = xmlFileNameTemp.Substring(xmlFileNameTemp.LastIndexOf("\\") + 1);
+                        string fileNameTemp = fileName.Substring(0, fileName.LastIndexOf("."));
+                        string newName = ConfigurationManager.AppSettings["ExportDir"] + "\\" + fileNameTemp + "(Imported).xml";
+                        File.Copy(xmlFileNameTemp, newName, true);
                         File.Delete(xmlFileNameTemp);
                     }
 
